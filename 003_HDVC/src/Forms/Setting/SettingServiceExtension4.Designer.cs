@@ -1,0 +1,178 @@
+namespace HDVC.Forms.Setting
+{
+    partial class SettingServiceExtension4
+    {
+        /// <summary>
+        /// Required designer variable.
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+
+        /// <summary>
+        /// Clean up any resources being used.
+        /// </summary>
+        /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Windows Form Designer generated code
+
+        /// <summary>
+        /// Required method for Designer support - do not modify
+        /// the contents of this method with the code editor.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.labelHeader = new System.Windows.Forms.Label();
+            this.labelExpiredDateValue = new System.Windows.Forms.Label();
+            this.labelExpiredDate = new System.Windows.Forms.Label();
+            this.labelConnectNumberValue = new System.Windows.Forms.Label();
+            this.labelConnectNumber = new System.Windows.Forms.Label();
+            this.tableLayoutPanelServiceExtension4 = new System.Windows.Forms.TableLayoutPanel();
+            this.buttonFinish = new System.Windows.Forms.Button();
+            this.labelHeader2 = new System.Windows.Forms.Label();
+            this.tableLayoutPanelServiceExtension4.SuspendLayout();
+            this.SuspendLayout();
+            // 
+            // labelHeader
+            // 
+            this.labelHeader.AutoSize = true;
+            this.labelHeader.BackColor = System.Drawing.Color.Black;
+            this.labelHeader.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.labelHeader.ForeColor = System.Drawing.Color.White;
+            this.labelHeader.Location = new System.Drawing.Point(22, 18);
+            this.labelHeader.Name = "labelHeader";
+            this.labelHeader.Size = new System.Drawing.Size(137, 15);
+            this.labelHeader.TabIndex = 0;
+            this.labelHeader.Text = "Registration completed.\r\n";
+            this.labelHeader.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            // 
+            // labelExpiredDateValue
+            // 
+            this.labelExpiredDateValue.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right)));
+            this.labelExpiredDateValue.AutoSize = true;
+            this.labelExpiredDateValue.Location = new System.Drawing.Point(96, 62);
+            this.labelExpiredDateValue.Name = "labelExpiredDateValue";
+            this.labelExpiredDateValue.Size = new System.Drawing.Size(670, 15);
+            this.labelExpiredDateValue.TabIndex = 1;
+            // 
+            // labelExpiredDate
+            // 
+            this.labelExpiredDate.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right)));
+            this.labelExpiredDate.AutoSize = true;
+            this.labelExpiredDate.Location = new System.Drawing.Point(4, 62);
+            this.labelExpiredDate.Name = "labelExpiredDate";
+            this.labelExpiredDate.Size = new System.Drawing.Size(85, 15);
+            this.labelExpiredDate.TabIndex = 1;
+            this.labelExpiredDate.Text = "Expired Date";
+            // 
+            // labelConnectNumberValue
+            // 
+            this.labelConnectNumberValue.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right)));
+            this.labelConnectNumberValue.AutoSize = true;
+            this.labelConnectNumberValue.Location = new System.Drawing.Point(96, 3);
+            this.labelConnectNumberValue.Name = "labelConnectNumberValue";
+            this.labelConnectNumberValue.Size = new System.Drawing.Size(670, 15);
+            this.labelConnectNumberValue.TabIndex = 1;
+            // 
+            // labelConnectNumber
+            // 
+            this.labelConnectNumber.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right)));
+            this.labelConnectNumber.AutoSize = true;
+            this.labelConnectNumber.Location = new System.Drawing.Point(4, 1);
+            this.labelConnectNumber.Name = "labelConnectNumber";
+            this.labelConnectNumber.Size = new System.Drawing.Size(85, 20);
+            this.labelConnectNumber.TabIndex = 0;
+            this.labelConnectNumber.Text = "Connect Number";
+            // 
+            // tableLayoutPanelServiceExtension4
+            // 
+            this.tableLayoutPanelServiceExtension4.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
+            | System.Windows.Forms.AnchorStyles.Right)));
+            this.tableLayoutPanelServiceExtension4.BackColor = System.Drawing.Color.White;
+            this.tableLayoutPanelServiceExtension4.CellBorderStyle = System.Windows.Forms.TableLayoutPanelCellBorderStyle.Single;
+            this.tableLayoutPanelServiceExtension4.ColumnCount = 2;
+            this.tableLayoutPanelServiceExtension4.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 91F));
+            this.tableLayoutPanelServiceExtension4.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 13F));
+            this.tableLayoutPanelServiceExtension4.Controls.Add(this.labelConnectNumber, 0, 0);
+            this.tableLayoutPanelServiceExtension4.Controls.Add(this.labelExpiredDateValue, 1, 1);
+            this.tableLayoutPanelServiceExtension4.Controls.Add(this.labelExpiredDate, 0, 1);
+            this.tableLayoutPanelServiceExtension4.Controls.Add(this.labelConnectNumberValue, 1, 0);
+            this.tableLayoutPanelServiceExtension4.Location = new System.Drawing.Point(12, 95);
+            this.tableLayoutPanelServiceExtension4.Name = "tableLayoutPanelServiceExtension4";
+            this.tableLayoutPanelServiceExtension4.RowCount = 2;
+            this.tableLayoutPanelServiceExtension4.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 20F));
+            this.tableLayoutPanelServiceExtension4.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 20F));
+            this.tableLayoutPanelServiceExtension4.Size = new System.Drawing.Size(770, 118);
+            this.tableLayoutPanelServiceExtension4.TabIndex = 3;
+            // 
+            // buttonFinish
+            // 
+            this.buttonFinish.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+            this.buttonFinish.BackColor = System.Drawing.SystemColors.Control;
+            this.buttonFinish.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
+            this.buttonFinish.FlatAppearance.BorderSize = 0;
+            this.buttonFinish.FlatAppearance.MouseDownBackColor = System.Drawing.Color.FromArgb(((int)(((byte)(192)))), ((int)(((byte)(192)))), ((int)(((byte)(192)))));
+            this.buttonFinish.FlatAppearance.MouseOverBackColor = System.Drawing.Color.FromArgb(((int)(((byte)(125)))), ((int)(((byte)(192)))), ((int)(((byte)(192)))), ((int)(((byte)(192)))));
+            this.buttonFinish.Location = new System.Drawing.Point(669, 458);
+            this.buttonFinish.Name = "buttonFinish";
+            this.buttonFinish.Size = new System.Drawing.Size(100, 30);
+            this.buttonFinish.TabIndex = 0;
+            this.buttonFinish.Text = "Finish";
+            this.buttonFinish.UseVisualStyleBackColor = false;
+            this.buttonFinish.Click += new System.EventHandler(this.buttonQuit_Click);
+            // 
+            // labelHeader2
+            // 
+            this.labelHeader2.AutoSize = true;
+            this.labelHeader2.BackColor = System.Drawing.Color.Black;
+            this.labelHeader2.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.labelHeader2.ForeColor = System.Drawing.Color.White;
+            this.labelHeader2.Location = new System.Drawing.Point(22, 33);
+            this.labelHeader2.Name = "labelHeader2";
+            this.labelHeader2.Size = new System.Drawing.Size(352, 30);
+            this.labelHeader2.TabIndex = 6;
+            this.labelHeader2.Text = "\r\nTerminal ID includes important information. Please keep it safe.";
+            this.labelHeader2.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            // 
+            // SettingServiceExtension4
+            // 
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
+            this.BackColor = System.Drawing.Color.Black;
+            this.ClientSize = new System.Drawing.Size(800, 500);
+            this.Controls.Add(this.labelHeader2);
+            this.Controls.Add(this.tableLayoutPanelServiceExtension4);
+            this.Controls.Add(this.buttonFinish);
+            this.Controls.Add(this.labelHeader);
+            this.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
+            this.Name = "SettingServiceExtension4";
+            this.ShowInTaskbar = false;
+            this.Text = "InitEULAConfirm";
+            this.Load += new System.EventHandler(this.SettingServiceExtension4_Load);
+            this.Paint += new System.Windows.Forms.PaintEventHandler(this.SettingServiceExtension4_Paint);
+            this.Resize += new System.EventHandler(this.SettingServiceExtension4_Resize);
+            this.tableLayoutPanelServiceExtension4.ResumeLayout(false);
+            this.tableLayoutPanelServiceExtension4.PerformLayout();
+            this.ResumeLayout(false);
+            this.PerformLayout();
+
+        }
+
+        #endregion
+
+        private System.Windows.Forms.Label labelHeader;
+        private System.Windows.Forms.Button buttonFinish;
+        private System.Windows.Forms.Label labelConnectNumber;
+        private System.Windows.Forms.Label labelConnectNumberValue;
+        private System.Windows.Forms.Label labelExpiredDate;
+        private System.Windows.Forms.Label labelExpiredDateValue;
+        private System.Windows.Forms.TableLayoutPanel tableLayoutPanelServiceExtension4;
+        private System.Windows.Forms.Label labelHeader2;
+    }
+}
