@@ -6,7 +6,7 @@ using System.Net;
 using System.Text;
 using System.Web;
 using TsunagaruNET.HttpBodyData;
-using TsunagaruNET.HttpBodyData.BodyData;
+using static TsunagaruNET.HttpBodyData.BodyData;
 using System.Web.Script.Serialization;
 
 namespace TsunagaruNET
