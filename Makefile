@@ -1,8 +1,9 @@
 # Root build: the native stand-ins (gcc) and the net48 parts (dotnet SDK), all into bin/.
 BIN := bin
-STUB_LIBS :=
+# Where the code looks for its data files: CommonApplicationData (/usr/share on Mono) + Lorvolin\HD Visual Communication.
+DATA_DIR := /usr/share/Lorvolin/HD Visual Communication
 
-.PHONY: all native managed test run clean
+.PHONY: all native managed install-data test run clean
 all: native managed
 
 native:
@@ -12,8 +13,18 @@ native:
 managed:
 	dotnet build HDVC.slnx -nologo -v q
 
-test: all
-	xvfb-run -a dotnet test tests/Tests.csproj --no-build -nologo
+# Installs the default data files; files already there are kept.
+install-data:
+	mkdir -p "$(DATA_DIR)"
+	for f in VCCoreSetting.xml VCCoreSettingSub.xml; do [ -e "$(DATA_DIR)/$$f" ] || cp "data/$$f" "$(DATA_DIR)/"; done
+	[ -e "$(DATA_DIR)/configdata.db" ] || /usr/bin/python3 -c 'import sqlite3, sys; sqlite3.connect(sys.argv[1]).executescript(open("data/configdata.sql").read())' "$(DATA_DIR)/configdata.db"
+
+test: all install-data
+	MONO_IOMAP=all xvfb-run -a dotnet test tests/Tests.csproj --no-build -nologo
 
 clean:
 	rm -rf $(BIN) */obj tests/obj
+
+# Starts the provisioning server stand-in for the program (needs root): see stubs/start-provisioning.sh.
+provisioning:
+	stubs/start-provisioning.sh

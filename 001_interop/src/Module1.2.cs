@@ -9,7 +9,7 @@ internal partial class Module1
 {
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [DllImport("libc", EntryPoint = "free", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     internal extern static unsafe void delete(void* p0);
 
     internal unsafe static void delete(void* pointer, void* place)

@@ -7,6 +7,7 @@ using System.Security.AccessControl;
 using System.Security.Principal;
 using System.Threading;
 using System.Xml;
+using System.Xml.XPath;
 using System.Xml.Serialization;
 
 internal partial class Module1
@@ -192,6 +193,7 @@ public class DataBase : IDisposable
     private const int ERR_OK = 0;
     private const int ERR_XMLOPEN_FAIL = -4;
     private const int ERR_XMLREAD_FAIL = -4;
+    private const int ERR_NODE_NOTFOUND = -5;
 
     private VCCore m_confData;
     private XmlSerializer m_serializer;
@@ -279,6 +281,74 @@ public class DataBase : IDisposable
     public void SelectSettingXML(int settingMode)
     {
         m_curMode = settingMode;
+    }
+
+    public int ReadSettingParam(string tagName, out string tagValue)
+    {
+        tagValue = null;
+        m_mtx.WaitOne();
+        try {
+            XmlNode node;
+            int result = LoadSettingNode(tagName, out node);
+            if (result == ERR_OK) {
+                tagValue = node.InnerText;
+            }
+            return result;
+        }
+        finally {
+            m_mtx.ReleaseMutex();
+        }
+    }
+
+    public int WriteSettingParam(string tagName, string tagValue)
+    {
+        m_mtx.WaitOne();
+        try {
+            XmlNode node;
+            int result = LoadSettingNode(tagName, out node);
+            if (result != ERR_OK) {
+                return result;
+            }
+            node.InnerText = tagValue;
+            try {
+                m_xmlDoc.Save(CurrentSettingFile());
+            }
+            catch (Exception e1) {
+                Debug.WriteLine(e1.Message);
+                return ERR_XMLOPEN_FAIL;
+            }
+            return ERR_OK;
+        }
+        finally {
+            m_mtx.ReleaseMutex();
+        }
+    }
+
+    // 2 selects VCCoreSettingSub.xml; 1, or no selection yet (0), VCCoreSetting.xml.
+    private string CurrentSettingFile()
+    {
+        return (m_curMode == 2) ? m_settingSubFile : m_settingFile;
+    }
+
+    // Loads the selected file and finds the node named by the XPath tagName.
+    private int LoadSettingNode(string tagName, out XmlNode node)
+    {
+        node = null;
+        try {
+            m_xmlDoc.Load(CurrentSettingFile());
+        }
+        catch (Exception e1) {
+            Debug.WriteLine(e1.Message);
+            return ERR_XMLOPEN_FAIL;
+        }
+
+        try {
+            node = m_xmlDoc.SelectSingleNode(tagName);
+        }
+        catch (XPathException e2) {
+            Debug.WriteLine(e2.Message);
+        }
+        return (node != null) ? ERR_OK : ERR_NODE_NOTFOUND;
     }
 
     private void serializer_UnknownNode(object sender, XmlNodeEventArgs e)
