@@ -262,7 +262,8 @@ static void *run(void *arg)
             notify(N_REGISTER, 0);
         }
         if (end) do_end();
-        if (call && st == IDLE) dial();
+        /* call set-up takes a moment, as over SIP: the program records the call before it hears of it */
+        if (call && st == IDLE) { usleep(500000); dial(); }
         if (answer) do_answer(answer);
         if (p[1].revents & POLLIN) {
             int fd = accept(lfd, NULL, NULL);

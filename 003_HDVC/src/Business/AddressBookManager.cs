@@ -342,13 +342,13 @@ namespace HDVC.Business
         public static int DeleteAllAddressBookData(ComMode conMode)
         {
             string query = "DELETE FROM tblAddressBook";
-            if (conMode == ComMode.ECHONET)
+            if (conMode == ComMode.cmTsunagaruMode)
             {
-                query = query + " WHERE ComMode='" + (int)ComMode.ECHONET + "'";
+                query = query + " WHERE ComMode='" + (int)ComMode.cmTsunagaruMode + "'";
             }
             else
             {
-                query = query + " WHERE ComMode='" + (int)ComMode.CC700 + "'";
+                query = query + " WHERE ComMode='" + (int)ComMode.cmIPMode + "'";
             }
 
             string errorMsg = "";
@@ -463,13 +463,13 @@ namespace HDVC.Business
         public static int GetAddressBookItemCount(ComMode conMode)
         {
             string query = "SELECT COUNT() FROM tblAddressBook";
-            if (conMode == ComMode.ECHONET)
+            if (conMode == ComMode.cmTsunagaruMode)
             {
-                query = query + " WHERE ComMode='" + (int)ComMode.ECHONET + "'";
+                query = query + " WHERE ComMode='" + (int)ComMode.cmTsunagaruMode + "'";
             }
             else
             {
-                query = query + " WHERE ComMode='" + (int)ComMode.CC700 + "'";
+                query = query + " WHERE ComMode='" + (int)ComMode.cmIPMode + "'";
             }
 
             DataTable GUIAddressbookTable;
@@ -649,7 +649,7 @@ namespace HDVC.Business
                         string kanaName = importData.Rows[i][DataAccess.AddressBookKeys[3]].ToString();
                         string callMode = importData.Rows[i][DataAccess.AddressBookKeys[5]].ToString();
 
-                        if (conMode == ComMode.ECHONET)
+                        if (conMode == ComMode.cmTsunagaruMode)
                         {
                             try
                             {
@@ -785,13 +785,13 @@ namespace HDVC.Business
         {
             connectNum = connectNum.Replace("'", "''");
             string query = "SELECT Name FROM tblAddressBook WHERE (ConnectNumber='" + connectNum + "')";
-            if (conMode == ComMode.ECHONET)
+            if (conMode == ComMode.cmTsunagaruMode)
             {
-                query = query + " AND (ComMode='" + (int)ComMode.ECHONET + "')";
+                query = query + " AND (ComMode='" + (int)ComMode.cmTsunagaruMode + "')";
             }
             else
             {
-                query = query + " AND (ComMode='" + (int)ComMode.CC700 + "')";
+                query = query + " AND (ComMode='" + (int)ComMode.cmIPMode + "')";
             }
 
             if (name != null)

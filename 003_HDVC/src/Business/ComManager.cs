@@ -8,8 +8,6 @@ using System.Threading;
 using System.Collections.ObjectModel;
 using System.Linq;
 using TsunagaruNET;
-using Tsunagaru.Core.Utils;
-using Tsunagaru.Debug;
 using HDVC.Data;
 using HDVC.Forms;
 using HDVC.Forms.Common;
@@ -702,9 +700,9 @@ namespace HDVC.Business
 
             try
             {
-                long start = BitConverter.ToInt32(IPAddress.Parse(startIpAddr).GetAddressBytes().Reverse().ToArray(), 0);
-                long end = BitConverter.ToInt32(IPAddress.Parse(endIpAddr).GetAddressBytes().Reverse().ToArray(), 0);
-                long addr = BitConverter.ToInt32(IPAddress.Parse(address).GetAddressBytes().Reverse().ToArray(), 0);
+                long start = BitConverter.ToInt32(IPAddress.Parse(startIpAddr).GetAddressBytes().AsEnumerable().Reverse().ToArray(), 0);
+                long end = BitConverter.ToInt32(IPAddress.Parse(endIpAddr).GetAddressBytes().AsEnumerable().Reverse().ToArray(), 0);
+                long addr = BitConverter.ToInt32(IPAddress.Parse(address).GetAddressBytes().AsEnumerable().Reverse().ToArray(), 0);
                 result = addr >= start && addr <= end;
             }
             catch { }

@@ -1216,7 +1216,7 @@ namespace HDVC.Business
         {
             bool result = true;
 
-            if (ConnectionMode == ComMode.CONNECTION_MODE_NORMAL)
+            if (ConnectionMode == ComMode.cmTsunagaruMode)
             {
                 for (int i = 0; i < (int)ReadyCondition.rcCount; i++)
                 {

@@ -272,7 +272,7 @@ namespace HDVC.Business
         public static int DeleteAllHistoryData(ComMode conMode)
         {
             string strSQL = "DELETE FROM tblHistory";
-            if (conMode == ComMode.Public)
+            if (conMode == ComMode.cmTsunagaruMode)
             {
                 strSQL += " WHERE ComMode='0'";
             }
@@ -331,7 +331,7 @@ namespace HDVC.Business
             // '1'.
             string strSQL = "SELECT COUNT() FROM tblHistory";
 
-            if (conMode == ComMode.Public)
+            if (conMode == ComMode.cmTsunagaruMode)
             {
                 strSQL += " WHERE ComMode='0'";
             }

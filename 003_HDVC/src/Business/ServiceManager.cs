@@ -37,7 +37,7 @@ namespace HDVC.Business
         private static string m_activationKeyNo = String.Empty;
         private static string m_registrationID = String.Empty;
         private static string m_MACAddress = String.Empty;
-        private static ServiceType m_classification = ServiceType.st020_PPC;
+        private static ServiceType m_classification = ServiceType.Unknown;
         /// <summary>
         /// The default expiry is twelve years ahead, or sixteen when that year would be a multiple
         /// of 100. For example, 2024 gives 2036, while 2088 gives 2104 because 2100 % 100 == 0. The
@@ -617,7 +617,7 @@ namespace HDVC.Business
                     int ret = DeviceManager.DataBase_ReadSettingParam("//KeyValue", key, 256);
                     // A simple registration counts as registered, but always expired (state 1)
                     // with licence type 1.
-                    if (ret == (int)ClientError.ClErrNone && "" != key.ToString())
+                    if (ret == (int)ErrorCode.ClErrNone && "" != key.ToString())
                     {
                         m_serviceRegister = true;
                         m_serviceExpired = 1;

@@ -9,9 +9,7 @@ using System.Threading;
 
 using HDVC.Data;
 using HDVC.Forms.Common;
-using Root.Kernel.Exception;
-using GUI_Message;
-using GUIDataManager;
+using static HDVC.Business.GUIDataManager;
 
 namespace HDVC.Business
 {

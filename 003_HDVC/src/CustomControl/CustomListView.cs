@@ -114,6 +114,9 @@ namespace HDVC.CustomControl
             this.m_vertScrollbar.MinThumbarSize = this.ItemHeight;
             this.m_vertScrollbar.Name = "VertScrollbar";
             this.m_vertScrollbar.Size = new System.Drawing.Size(24, 0);
+            // Starts hidden: SetupScrollbar shows it with its height and content height set, so it
+            // is never painted (Mono paints a zero-height control) before it has a size.
+            this.m_vertScrollbar.Visible = false;
             this.m_vertScrollbar.ValueChanged += new System.EventHandler(VerticalScroll_OnScroll);
             this.m_vertScrollbar.Parent = this;
             this.Controls.Add(m_vertScrollbar);

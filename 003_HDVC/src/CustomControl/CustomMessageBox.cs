@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using HDVC.API;
-using HDVC.Business.GUIDataManager;
+using static HDVC.Business.GUIDataManager;
 using HDVC.Forms.Common;
 
 namespace HDVC.CustomControl

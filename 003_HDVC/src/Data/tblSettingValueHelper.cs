@@ -273,13 +273,13 @@ namespace HDVC.Data
         }
 
         /// <summary>
-        /// The mode selects the column: DefaultValue for LoadSettingMode.Default, otherwise Value.
+        /// The mode selects the column: DefaultValue for LoadSettingMode.lsmDefault, otherwise Value.
         /// A missing section/key pair throws on Rows[0] and is rethrown.
         /// </summary>
         public static string LoadSettingValue(string section, string key, LoadSettingMode mode)
         {
             string strQuery = "";
-            if (mode == LoadSettingMode.Default)
+            if (mode == LoadSettingMode.lsmDefault)
             {
                 strQuery = "SELECT DefaultValue FROM tblSetting WHERE Section = @section and Key = @key";
             }
@@ -335,7 +335,7 @@ namespace HDVC.Data
         public static DataTable LoadSettingValues(string section, LoadSettingMode mode)
         {
             string strQuery = "";
-            if (mode == LoadSettingMode.Default)
+            if (mode == LoadSettingMode.lsmDefault)
             {
                 strQuery = "SELECT Key, DefaultValue FROM tblSetting WHERE Section = @section";
             }

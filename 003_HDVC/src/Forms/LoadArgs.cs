@@ -2,8 +2,6 @@ using System;
 using System.Windows.Forms;
 using HDVC.Forms.Common;
 using HDVC.Business;
-using HDVC.Forms.Dialer;
-using HDVC.Forms.Call;
 using HDVC.Forms.Setting;
 
 namespace HDVC.Forms

@@ -4,23 +4,12 @@ using System.Reflection;
 using System.Windows.Forms;
 using HDVC.Business;
 using HDVC.Data;
-using HDVC.Forms.Business;
 using HDVC.Forms.Common;
-using HDVC.Forms.ExternalTools;
 using HDVC.Forms.Tsunagaru;
-using Tsunagaru;
+using TsunagaruNET;
 
 using HDVC.Forms.Setting;
 using HDVC.Forms.Display;
-using HDVC.Forms.Communicate;
-using HDVC.Forms.Options;
-using HDVC.Business.SpecialToolbarButton;
-using HDVC.Forms.Controls;
-using HDVC.Forms.UserMgntDialog;
-using HDVC.Forms.ReportMgntDialog;
-using HDVC.Forms.AlertDialog;
-using HDVC.Business.Security;
-using DirectX.Capture;
 using System.IO;
 
 namespace HDVC.Forms

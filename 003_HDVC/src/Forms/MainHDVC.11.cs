@@ -394,13 +394,13 @@ namespace HDVC.Forms
                 GUIDataManager.Destination = destinationName;    
             }
             GUIDataManager.RefreshCallHistory();
-            GUIDataManager.CallHistory[(int)GUIDataManager.HistoryInfo.Duration]  = "00:00:00";
-            GUIDataManager.CallHistory[(int)GUIDataManager.HistoryInfo.DestinationName] = destinationName;
-            GUIDataManager.CallHistory[(int)GUIDataManager.HistoryInfo.StartTerminalId] = ServiceManager.TerminalID;
-            GUIDataManager.CallHistory[(int)GUIDataManager.HistoryInfo.Destination] = destination;
-            GUIDataManager.CallHistory[(int)GUIDataManager.HistoryInfo.BandWidth] = SettingManager.CurrentMaxRate;
+            GUIDataManager.CallHistory[(int)HISTORY_COLUMN.ROW_CALL_DURATION]  = "00:00:00";
+            GUIDataManager.CallHistory[(int)HISTORY_COLUMN.ROW_PARTNER_NAME] = destinationName;
+            GUIDataManager.CallHistory[(int)HISTORY_COLUMN.ROW_MY_NUMBER] = ServiceManager.TerminalID;
+            GUIDataManager.CallHistory[(int)HISTORY_COLUMN.ROW_PARTNER_NUMBER] = destination;
+            GUIDataManager.CallHistory[(int)HISTORY_COLUMN.ROW_PARTNER_TERMINAL] = SettingManager.CurrentMaxRate;
             // The security type is "0" for the normal connection mode and "1" for any other mode.
-            GUIDataManager.CallHistory[(int)GUIDataManager.HistoryInfo.NormalSecureType] = ((int)GUIDataManager.ConnectionMode == (int)GUIDataManager.ConnectionModes.cmNormal ? "0" : "1");
+            GUIDataManager.CallHistory[(int)HISTORY_COLUMN.ROW_CALL_TYPE] = ((int)GUIDataManager.ConnectionMode == (int)ComMode.cmTsunagaruMode ? "0" : "1");
             GUIDataManager.MainGUIStatus = GUIStatus.gsAutoInCall;
 
         }
@@ -420,12 +420,12 @@ namespace HDVC.Forms
             }
             
             GUIDataManager.RefreshCallHistory();
-            GUIDataManager.CallHistory[(int)GUIDataManager.HistoryInfo.Duration] = "00:00:00";
-            GUIDataManager.CallHistory[(int)GUIDataManager.HistoryInfo.DestinationName] = destinationName;
-            GUIDataManager.CallHistory[(int)GUIDataManager.HistoryInfo.StartTerminalId] = ServiceManager.TerminalID;
-            GUIDataManager.CallHistory[(int)GUIDataManager.HistoryInfo.Destination] = destination;
-            GUIDataManager.CallHistory[(int)GUIDataManager.HistoryInfo.BandWidth] = SettingManager.CurrentMaxRate;
-            GUIDataManager.CallHistory[(int)GUIDataManager.HistoryInfo.NormalSecureType] = ((int)GUIDataManager.ConnectionMode == (int)GUIDataManager.ConnectionModes.cmNormal ? "0" : "1");
+            GUIDataManager.CallHistory[(int)HISTORY_COLUMN.ROW_CALL_DURATION] = "00:00:00";
+            GUIDataManager.CallHistory[(int)HISTORY_COLUMN.ROW_PARTNER_NAME] = destinationName;
+            GUIDataManager.CallHistory[(int)HISTORY_COLUMN.ROW_MY_NUMBER] = ServiceManager.TerminalID;
+            GUIDataManager.CallHistory[(int)HISTORY_COLUMN.ROW_PARTNER_NUMBER] = destination;
+            GUIDataManager.CallHistory[(int)HISTORY_COLUMN.ROW_PARTNER_TERMINAL] = SettingManager.CurrentMaxRate;
+            GUIDataManager.CallHistory[(int)HISTORY_COLUMN.ROW_CALL_TYPE] = ((int)GUIDataManager.ConnectionMode == (int)ComMode.cmTsunagaruMode ? "0" : "1");
             GUIDataManager.MainGUIStatus = GUIStatus.gsManInCal;
         }
 

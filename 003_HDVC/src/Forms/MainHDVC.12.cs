@@ -1,20 +1,12 @@
-using HDVC.Anshitsu;
 using HDVC.Business;
-using HDVC.Component;
-using HDVC.Controls;
-using HDVC.Forms.CallOut;
 using HDVC.Forms.Common;
-using HDVC.Forms.MyHDVC;
 using HDVC.Properties;
-using HDVC.Util;
-using HDVC.Util.GUI;
-using Tsunagaru;
+using TsunagaruNET;
 using System;
 using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
 using HDVC.Forms.Display;
-using HDVC.Common;
 
 namespace HDVC.Forms
 {
@@ -86,27 +78,6 @@ namespace HDVC.Forms
         #region BFD
 
         /// <summary>
-        /// Sequential layout keeps the fields in declared order, so the struct matches the native
-        /// PAINTSTRUCT that Win32 paint calls fill in.
-        /// </summary>
-        [StructLayout(LayoutKind.Sequential)]
-        internal struct PAINTSTRUCT
-        {
-            internal int hdc;
-            internal bool fErase;
-            internal RECT rcPaint;
-            internal bool fRestore;
-            internal bool fIncUpdate;
-            /// <summary>
-            /// SizeConst 32 makes the marshaller copy a fixed 32-byte reserved block, keeping the
-            /// struct's native size; the array is not allocated on the managed side until
-            /// marshalled.
-            /// </summary>
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 32)]
-            internal byte[] rgbReserved;
-        }
-
-        /// <summary>
         /// Field order Left, Top, Right, Bottom must stay as is, because the native RECT is read in
         /// this order.
         /// </summary>
@@ -147,68 +118,19 @@ namespace HDVC.Forms
         }
 
         /// <summary>
-        /// ttSystem and ttDuration tell apart the two timers this window runs, the system timer and
-        /// the call-duration timer.
-        /// </summary>
-        private enum TimerType
-        {
-            ttSystem,
-            ttDuration
-        }
-
-        /// <summary>
         /// The delegates below let worker threads marshal screen, toolbar, status bar and layout
         /// updates onto the UI thread, since Windows Forms controls may only be touched from the
         /// thread that created them.
         /// </summary>
         private delegate void UpdateReadyStatusHandler(bool readyStatus);
 
-        private delegate void ChangeLayoutEventHandle(GUIStatus sts, string messageID, string historyID);
-        private delegate void ChangeRenderWindowHandle(LayoutType sub, LayoutType self, LayoutType main);
-
-        private delegate void CallExitProgramEventHandle();
-
-        private delegate void ShowDisconectionEventHandler(int screenType,DisplayMode displayMode);
-        // display disconnection message;
-        private delegate void ShowDisconnectMsgHandle(string msg);
-
-        // display Connected Message
-        public delegate void ShowInfoAppEventHandle(DisplayMode displayMode);
         public delegate void UpdateDevicesEventHandle(string devname, int devindex, int devtype);
         public delegate void UpdateDevicesHandle(string devname, int devindex, int devtype);
         public delegate void UpdateDeviceButtonsHandle(bool sts, int devtype);
         public delegate void DeviceChgUpdateGUIPollingHandle(object sender, EventArgs e);
 
-        // display toolbar button
-        private delegate void UpdateToolbarButtonHandle(int buttonID, ButtonStatus status);
-
-        private delegate void UpdateMainGUIHandler();
-
-        private delegate void ReleaseSubStreamInformationHandle();
-        public delegate void ReqEndCallHandle();
-
-        //RetryTsunagaru
-        public delegate void RetryTsunagarutEventHandler();
-
-        /// <summary>
-        /// The suffix marks the parameter shape: 1 takes only the opcode, 2 adds one UInt32, 4 adds
-        /// two UInt16 and one UInt32, and S adds a string.
-        /// </summary>
-        public delegate void SendNotifyHandle1(UInt16 opc);
-        public delegate void SendNotifyHandle4(UInt16 opc, UInt16 param1, UInt16 param2, UInt32 param3);
-        public delegate void SendNotifyHandle2(UInt16 opc, UInt32 param);
-        public delegate void SendNotifyHandleS(UInt16 opc, String param);
-
-        public delegate void SetNetworkEnvironmentEventHandler(int state);
-
-        private delegate void ShowSTUNMessageEventHandler(int errorCode);
-
         private static bool m_gsCommunicate = false;
         private static bool m_isDeleteNumber = false;
-
-        private delegate void ShowMainVideoHandle(LayoutType displayMode);
-        private delegate void ShowSelfVideoHandle(LayoutType displayMode);
-        private delegate void ShowSubVideoHandle(LayoutType displayMode);
 
         private static bool m_Connecting = false;
 
@@ -256,7 +178,6 @@ namespace HDVC.Forms
         /// Two delegates share one signature; they stay distinct types, so an instance of one
         /// cannot be passed where the other is expected.
         /// </summary>
-        public delegate void UpdateStatusBarEventHandler(StatusButtonID buttonID, Object status);
         public delegate void UpdateStatusBarHandle(StatusButtonID buttonID, Object status);
 
         #endregion

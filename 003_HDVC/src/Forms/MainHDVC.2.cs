@@ -197,7 +197,7 @@ namespace HDVC.Forms
         {
             add
             {
-                UpdateStatusBarEventHandler handler = ds;
+                UpdateStatusBarEventHandler handler = m_updateStatusBarEventHandler;
                 UpdateStatusBarEventHandler h;
                 do
                 {
@@ -206,14 +206,14 @@ namespace HDVC.Forms
                      = (UpdateStatusBarEventHandler)
                           Delegate.Combine(h, value);
                     handler = Interlocked.CompareExchange<UpdateStatusBarEventHandler>(
-                        ref ds, value2, h);
+                        ref m_updateStatusBarEventHandler, value2, h);
                 }
                 while (handler != h);
             }
 
             remove
             {
-                UpdateStatusBarEventHandler handler = ds;
+                UpdateStatusBarEventHandler handler = m_updateStatusBarEventHandler;
                 UpdateStatusBarEventHandler h;
                 do
                 {
@@ -223,7 +223,7 @@ namespace HDVC.Forms
                             Delegate.Remove(h, value);
                     handler
                      = Interlocked.CompareExchange<UpdateStatusBarEventHandler>(
-                        ref ds, value2, h);
+                        ref m_updateStatusBarEventHandler, value2, h);
                 }
                 while (handler != h);
             }
@@ -257,7 +257,7 @@ namespace HDVC.Forms
         {
             add
             {
-                UpdateDevicesEventHandle handler = du;
+                UpdateDevicesEventHandle handler = m_updateDevicesEventHandle;
                 UpdateDevicesEventHandle h;
                 do
                 {
@@ -266,13 +266,13 @@ namespace HDVC.Forms
                      = (UpdateDevicesEventHandle)
                           Delegate.Combine(h, value);
                     handler = Interlocked.CompareExchange<UpdateDevicesEventHandle>(
-                        ref du, value2, h);
+                        ref m_updateDevicesEventHandle, value2, h);
                 }
                 while (handler != h);
             }
             remove
             {
-                UpdateDevicesEventHandle handler = du;
+                UpdateDevicesEventHandle handler = m_updateDevicesEventHandle;
                 UpdateDevicesEventHandle h;
                 do
                 {
@@ -282,7 +282,7 @@ namespace HDVC.Forms
                             Delegate.Remove(h, value);
                     handler
                      = Interlocked.CompareExchange<UpdateDevicesEventHandle>(
-                        ref du, value2, h);
+                        ref m_updateDevicesEventHandle, value2, h);
                 }
                 while (handler != h);
             }
@@ -295,10 +295,10 @@ namespace HDVC.Forms
         /// <param name="devtype">Device type</param>
         public static unsafe void DevctlInformGUI(DeviceManager.dev_info *devinfo, int devtype)
         {
-            if (du != null)
+            if (m_updateDevicesEventHandle != null)
             {
                 string s = new string(devinfo->dev_name);
-                du(s, devinfo->dev_index, devtype);
+                m_updateDevicesEventHandle(s, devinfo->dev_index, devtype);
                 
             }
         }
@@ -337,7 +337,7 @@ namespace HDVC.Forms
         {
             add
             {
-                ChangeLayoutEventHandle handler = dv;
+                ChangeLayoutEventHandle handler = m_changeLayoutEventHandle;
                 ChangeLayoutEventHandle h;
                 do
                 {
@@ -346,13 +346,13 @@ namespace HDVC.Forms
                      = (ChangeLayoutEventHandle)
                           Delegate.Combine(h, value);
                     handler = Interlocked.CompareExchange<ChangeLayoutEventHandle>(
-                        ref dv, value2, h);
+                        ref m_changeLayoutEventHandle, value2, h);
                 }
                 while (handler != h);
             }
             remove
             {
-                ChangeLayoutEventHandle handler = dv;
+                ChangeLayoutEventHandle handler = m_changeLayoutEventHandle;
                 ChangeLayoutEventHandle h;
                 do
                 {
@@ -361,7 +361,7 @@ namespace HDVC.Forms
                      = (ChangeLayoutEventHandle)
                           Delegate.Remove(h, value);
                     handler = Interlocked.CompareExchange<ChangeLayoutEventHandle>(
-                        ref dv, value2, h);
+                        ref m_changeLayoutEventHandle, value2, h);
                 }
                 while (handler != h);
             }
@@ -402,8 +402,8 @@ namespace HDVC.Forms
                 GUIDataManager.CallDuration = false;
                 if(messageID != "")
                 {
-                    if(dr != null) {
-                        dr();
+                    if(StopRingingEvent != null) {
+                        StopRingingEvent();
                     }
                     GUIDataManager.OpenMessage++;
                     m_oldGUIStatus = GUIDataManager.MainGUIStatus;
@@ -568,22 +568,22 @@ namespace HDVC.Forms
         private static event UpdateToolbarButtonHandle UpdateToolbarButtonEvent
         {
             add {
-                UpdateToolbarButtonHandle handler = dw;
+                UpdateToolbarButtonHandle handler = m_updateToolbarButtonHandle;
                 UpdateToolbarButtonHandle h;
                 do {
                     h = handler;
                     UpdateToolbarButtonHandle handler2 = (UpdateToolbarButtonHandle) Delegate.Combine(h, value);
-                    handler = Interlocked.CompareExchange<UpdateToolbarButtonHandle>(ref dw, handler2, h);
+                    handler = Interlocked.CompareExchange<UpdateToolbarButtonHandle>(ref m_updateToolbarButtonHandle, handler2, h);
                 }
                 while (handler != h);
             }
             remove {
-                UpdateToolbarButtonHandle handler = dw;
+                UpdateToolbarButtonHandle handler = m_updateToolbarButtonHandle;
                 UpdateToolbarButtonHandle h;
                 do {
                     h = handler;
                     UpdateToolbarButtonHandle handler2 = (UpdateToolbarButtonHandle) Delegate.Remove(h, value);
-                    handler = Interlocked.CompareExchange<UpdateToolbarButtonHandle>(ref dw, handler2, h);
+                    handler = Interlocked.CompareExchange<UpdateToolbarButtonHandle>(ref m_updateToolbarButtonHandle, handler2, h);
                 }
                 while (handler != h);
             }

@@ -67,25 +67,25 @@ namespace HDVC.Forms
         {
             add
             {
-                ReleaseSubStreamInformationHandle releaseSubStreamInformationHandle = MainHDVC.dx;
+                ReleaseSubStreamInformationHandle releaseSubStreamInformationHandle = MainHDVC.m_releaseSubStreamInformationHandle;
                 ReleaseSubStreamInformationHandle releaseSubStreamInformationHandle2;
                 do
                 {
                     releaseSubStreamInformationHandle2 = releaseSubStreamInformationHandle;
                     ReleaseSubStreamInformationHandle value2 = (ReleaseSubStreamInformationHandle)Delegate.Combine(releaseSubStreamInformationHandle2, value);
-                    releaseSubStreamInformationHandle = global::System.Threading.Interlocked.CompareExchange<ReleaseSubStreamInformationHandle>(ref MainHDVC.dx, value2, releaseSubStreamInformationHandle2);
+                    releaseSubStreamInformationHandle = global::System.Threading.Interlocked.CompareExchange<ReleaseSubStreamInformationHandle>(ref MainHDVC.m_releaseSubStreamInformationHandle, value2, releaseSubStreamInformationHandle2);
                 }
                 while (releaseSubStreamInformationHandle != releaseSubStreamInformationHandle2);
             }
             remove
             {
-                ReleaseSubStreamInformationHandle releaseSubStreamInformationHandle = MainHDVC.dx;
+                ReleaseSubStreamInformationHandle releaseSubStreamInformationHandle = MainHDVC.m_releaseSubStreamInformationHandle;
                 ReleaseSubStreamInformationHandle releaseSubStreamInformationHandle2;
                 do
                 {
                     releaseSubStreamInformationHandle2 = releaseSubStreamInformationHandle;
                     ReleaseSubStreamInformationHandle value2 = (ReleaseSubStreamInformationHandle)Delegate.Remove(releaseSubStreamInformationHandle2, value);
-                    releaseSubStreamInformationHandle = global::System.Threading.Interlocked.CompareExchange<ReleaseSubStreamInformationHandle>(ref MainHDVC.dx, value2, releaseSubStreamInformationHandle2);
+                    releaseSubStreamInformationHandle = global::System.Threading.Interlocked.CompareExchange<ReleaseSubStreamInformationHandle>(ref MainHDVC.m_releaseSubStreamInformationHandle, value2, releaseSubStreamInformationHandle2);
                 }
                 while (releaseSubStreamInformationHandle != releaseSubStreamInformationHandle2);
             }
@@ -109,25 +109,25 @@ namespace HDVC.Forms
         {
             add
             {
-                ChangeRenderWindowHandle changeRenderWindowHandle = MainHDVC.dy;
+                ChangeRenderWindowHandle changeRenderWindowHandle = MainHDVC.m_changeRenderWindowHandle;
                 ChangeRenderWindowHandle changeRenderWindowHandle2;
                 do
                 {
                     changeRenderWindowHandle2 = changeRenderWindowHandle;
                     ChangeRenderWindowHandle value2 = (ChangeRenderWindowHandle)Delegate.Combine(changeRenderWindowHandle2, value);
-                    changeRenderWindowHandle = global::System.Threading.Interlocked.CompareExchange<ChangeRenderWindowHandle>(ref MainHDVC.dy, value2, changeRenderWindowHandle2);
+                    changeRenderWindowHandle = global::System.Threading.Interlocked.CompareExchange<ChangeRenderWindowHandle>(ref MainHDVC.m_changeRenderWindowHandle, value2, changeRenderWindowHandle2);
                 }
                 while (changeRenderWindowHandle != changeRenderWindowHandle2);
             }
             remove
             {
-                ChangeRenderWindowHandle changeRenderWindowHandle = MainHDVC.dy;
+                ChangeRenderWindowHandle changeRenderWindowHandle = MainHDVC.m_changeRenderWindowHandle;
                 ChangeRenderWindowHandle changeRenderWindowHandle2;
                 do
                 {
                     changeRenderWindowHandle2 = changeRenderWindowHandle;
                     ChangeRenderWindowHandle value2 = (ChangeRenderWindowHandle)Delegate.Remove(changeRenderWindowHandle2, value);
-                    changeRenderWindowHandle = global::System.Threading.Interlocked.CompareExchange<ChangeRenderWindowHandle>(ref MainHDVC.dy, value2, changeRenderWindowHandle2);
+                    changeRenderWindowHandle = global::System.Threading.Interlocked.CompareExchange<ChangeRenderWindowHandle>(ref MainHDVC.m_changeRenderWindowHandle, value2, changeRenderWindowHandle2);
                 }
                 while (changeRenderWindowHandle != changeRenderWindowHandle2);
             }
@@ -180,25 +180,25 @@ namespace HDVC.Forms
         {
             add
             {
-                CallExitProgramEventHandle callExitProgramEventHandle = MainHDVC.dz;
+                CallExitProgramEventHandle callExitProgramEventHandle = MainHDVC.m_callExitProgramEventHandle;
                 CallExitProgramEventHandle callExitProgramEventHandle2;
                 do
                 {
                     callExitProgramEventHandle2 = callExitProgramEventHandle;
                     CallExitProgramEventHandle value2 = (CallExitProgramEventHandle)Delegate.Combine(callExitProgramEventHandle2, value);
-                    callExitProgramEventHandle = global::System.Threading.Interlocked.CompareExchange<CallExitProgramEventHandle>(ref MainHDVC.dz, value2, callExitProgramEventHandle2);
+                    callExitProgramEventHandle = global::System.Threading.Interlocked.CompareExchange<CallExitProgramEventHandle>(ref MainHDVC.m_callExitProgramEventHandle, value2, callExitProgramEventHandle2);
                 }
                 while (callExitProgramEventHandle != callExitProgramEventHandle2);
             }
             remove
             {
-                CallExitProgramEventHandle callExitProgramEventHandle = MainHDVC.dz;
+                CallExitProgramEventHandle callExitProgramEventHandle = MainHDVC.m_callExitProgramEventHandle;
                 CallExitProgramEventHandle callExitProgramEventHandle2;
                 do
                 {
                     callExitProgramEventHandle2 = callExitProgramEventHandle;
                     CallExitProgramEventHandle value2 = (CallExitProgramEventHandle)Delegate.Remove(callExitProgramEventHandle2, value);
-                    callExitProgramEventHandle = global::System.Threading.Interlocked.CompareExchange<CallExitProgramEventHandle>(ref MainHDVC.dz, value2, callExitProgramEventHandle2);
+                    callExitProgramEventHandle = global::System.Threading.Interlocked.CompareExchange<CallExitProgramEventHandle>(ref MainHDVC.m_callExitProgramEventHandle, value2, callExitProgramEventHandle2);
                 }
                 while (callExitProgramEventHandle != callExitProgramEventHandle2);
             }
@@ -217,25 +217,25 @@ namespace HDVC.Forms
         {
             add
             {
-                ReqEndCallHandle reqEndCallHandle = MainHDVC.ea;
+                ReqEndCallHandle reqEndCallHandle = MainHDVC.m_reqEndCallHandle;
                 ReqEndCallHandle reqEndCallHandle2;
                 do
                 {
                     reqEndCallHandle2 = reqEndCallHandle;
                     ReqEndCallHandle value2 = (ReqEndCallHandle)Delegate.Combine(reqEndCallHandle2, value);
-                    reqEndCallHandle = global::System.Threading.Interlocked.CompareExchange<ReqEndCallHandle>(ref MainHDVC.ea, value2, reqEndCallHandle2);
+                    reqEndCallHandle = global::System.Threading.Interlocked.CompareExchange<ReqEndCallHandle>(ref MainHDVC.m_reqEndCallHandle, value2, reqEndCallHandle2);
                 }
                 while (reqEndCallHandle != reqEndCallHandle2);
             }
             remove
             {
-                ReqEndCallHandle reqEndCallHandle = MainHDVC.ea;
+                ReqEndCallHandle reqEndCallHandle = MainHDVC.m_reqEndCallHandle;
                 ReqEndCallHandle reqEndCallHandle2;
                 do
                 {
                     reqEndCallHandle2 = reqEndCallHandle;
                     ReqEndCallHandle value2 = (ReqEndCallHandle)Delegate.Remove(reqEndCallHandle2, value);
-                    reqEndCallHandle = global::System.Threading.Interlocked.CompareExchange<ReqEndCallHandle>(ref MainHDVC.ea, value2, reqEndCallHandle2);
+                    reqEndCallHandle = global::System.Threading.Interlocked.CompareExchange<ReqEndCallHandle>(ref MainHDVC.m_reqEndCallHandle, value2, reqEndCallHandle2);
                 }
                 while (reqEndCallHandle != reqEndCallHandle2);
             }
@@ -328,11 +328,11 @@ namespace HDVC.Forms
                     {
                         m_isDeleteNumber = true;
                         GUIDataManager.IsCommingCall = false;
-                        MainHDVC.dv(GUIStatus.gsOutCall, "", "");
+                        MainHDVC.m_changeLayoutEventHandle(GUIStatus.gsOutCall, "", "");
                         GUIDataManager.CallHistory[0] = DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss");
                         GUIDataManager.CallHistory[2] = vccSessionInfo_t.remote.termName;
                     }
-                    MainHDVC.ee(120 + 1); //121
+                    MainHDVC.SendNotifyEvent(120 + 1); //121
                     break;
                 case ComManager.VccMessageType.VCC_NOTIFY_CONNECT_COMPLETE:
                     {
@@ -375,8 +375,8 @@ namespace HDVC.Forms
                         MainHDVC.m_Receiving = false;
                         MainHDVC.m_ReqEndCall = false;
                         m_fDoneIdle = false;
-                        MainHDVC.dv(GUIStatus.gsCommunicate, "", "");
-                        MainHDVC.ee(120 + 2); //122
+                        MainHDVC.m_changeLayoutEventHandle(GUIStatus.gsCommunicate, "", "");
+                        MainHDVC.SendNotifyEvent(120 + 2); //122
                         break;
                     }
                 case ComManager.VccMessageType.VCC_NOTIFY_UPDATE_COMPLETE:
@@ -395,20 +395,20 @@ namespace HDVC.Forms
                             {
                                 if (layoutType == LayoutType.lsOnlyMain)
                                 {
-                                    MainHDVC.dy(LayoutType.lsOnlySub, LayoutType.lsHide, LayoutType.lsHide);
+                                    MainHDVC.m_changeRenderWindowHandle(LayoutType.lsOnlySub, LayoutType.lsHide, LayoutType.lsHide);
                                 }
                             }
                             else
                             {
-                                MainHDVC.dy(LayoutType.lsSameSubSelf, LayoutType.lsSameSubSelf, LayoutType.lsHide);
+                                MainHDVC.m_changeRenderWindowHandle(LayoutType.lsSameSubSelf, LayoutType.lsSameSubSelf, LayoutType.lsHide);
                             }
                         }
                         else
                         {
-                            MainHDVC.dy(LayoutType.lsNormalSubSelf, LayoutType.lsNormalSubSelf, LayoutType.lsHide);
+                            MainHDVC.m_changeRenderWindowHandle(LayoutType.lsNormalSubSelf, LayoutType.lsNormalSubSelf, LayoutType.lsHide);
                         }
-                        MainHDVC.ds(StatusButtonID.DualstreamID, DualStreamStatus.dsOn);
-                        MainHDVC.dw(10, ButtonStatus.bsNormal);
+                        MainHDVC.m_updateStatusBarEventHandler(StatusButtonID.DualstreamID, DualStreamStatus.dsOn);
+                        MainHDVC.m_updateToolbarButtonHandle(10, ButtonStatus.bsNormal);
                         break;
                     }
                 // This reverses the dual-stream-on mapping. Both sub/main variants map back to the
@@ -419,26 +419,26 @@ namespace HDVC.Forms
                     switch (MainHDVC.m_layoutType)
                     {
                         case LayoutType.lsOnlySub:
-                            MainHDVC.dy(LayoutType.lsHide, LayoutType.lsHide, LayoutType.lsOnlyMain);
+                            MainHDVC.m_changeRenderWindowHandle(LayoutType.lsHide, LayoutType.lsHide, LayoutType.lsOnlyMain);
                             break;
                         case LayoutType.lsSameSubMain:
                         case LayoutType.lsSameSubSelf:
-                            MainHDVC.dy(LayoutType.lsHide, LayoutType.lsSameMainSelf, LayoutType.lsSameMainSelf);
+                            MainHDVC.m_changeRenderWindowHandle(LayoutType.lsHide, LayoutType.lsSameMainSelf, LayoutType.lsSameMainSelf);
                             break;
                         case LayoutType.lsNormalSubSelf:
                         case LayoutType.lsNormalSubMain:
-                            MainHDVC.dy(LayoutType.lsHide, LayoutType.lsNormalMainSelf, LayoutType.lsNormalMainSelf);
+                            MainHDVC.m_changeRenderWindowHandle(LayoutType.lsHide, LayoutType.lsNormalMainSelf, LayoutType.lsNormalMainSelf);
                             break;
                     }
-                    MainHDVC.ds(StatusButtonID.DualstreamID, DualStreamStatus.dsOff);
-                    MainHDVC.dw(10, ButtonStatus.bsGrayout);
-                    MainHDVC.dx();
+                    MainHDVC.m_updateStatusBarEventHandler(StatusButtonID.DualstreamID, DualStreamStatus.dsOff);
+                    MainHDVC.m_updateToolbarButtonHandle(10, ButtonStatus.bsGrayout);
+                    MainHDVC.m_releaseSubStreamInformationHandle();
                     break;
                 case ComManager.VccMessageType.VCC_NOTIFY_RECEIVED_IDR:
-                    MainHDVC.ee(120 + 10); //130
+                    MainHDVC.SendNotifyEvent(120 + 10); //130
                     break;
                 case ComManager.VccMessageType.VCC_NOTIFY_RECEIVED_IDR_SUB:
-                    MainHDVC.ee(120 + 10); //130
+                    MainHDVC.SendNotifyEvent(120 + 10); //130
                     break;
                 case ComManager.VccMessageType.VCC_NOTIFY_AUTO_DISCONNECT:
                     {
@@ -458,7 +458,7 @@ namespace HDVC.Forms
                         MainHDVC.m_ReqDiscon = false;
                         MainHDVC.m_Receiving = false;
                         MainHDVC.m_AutoDisc = true;
-                        MainHDVC.ea();
+                        MainHDVC.m_reqEndCallHandle();
                         break;
                     }
                 case ComManager.VccMessageType.VCC_NOTIFY_DISCONNECTING:
@@ -473,8 +473,8 @@ namespace HDVC.Forms
                         MainHDVC.SetMessage(vccSessionInfo_t.errorCode);
                         MainHDVC.m_ReqDiscon = false;
                         MainHDVC.m_Receiving = false;
-                        MainHDVC.dv(GUIStatus.gsDisCall, "", "");
-                        MainHDVC.ee(120 + 3); //123
+                        MainHDVC.m_changeLayoutEventHandle(GUIStatus.gsDisCall, "", "");
+                        MainHDVC.SendNotifyEvent(120 + 3); //123
                         break;
                     }
                 // IDLE and CONNECT_FAILED can both arrive for the same call end. m_fDoneIdle lets
@@ -507,7 +507,7 @@ namespace HDVC.Forms
                         if (exitRequested)
                         {
                             MainHDVC.m_forceClose = true;
-                            MainHDVC.dz();
+                            MainHDVC.m_callExitProgramEventHandle();
                         }
                         MainHDVC.SetMessage(vccSessionInfo_t.errorCode);
                         // m_ReqEndCall is cleared after use, so the end-call event is raised at
@@ -515,7 +515,7 @@ namespace HDVC.Forms
                         bool endCallRequested = MainHDVC.m_ReqEndCall;
                         if (endCallRequested)
                         {
-                            MainHDVC.ea();
+                            MainHDVC.m_reqEndCallHandle();
                         }
                         MainHDVC.m_ReqEndCall = false;
                         MainHDVC.m_Connecting = false;
@@ -524,9 +524,9 @@ namespace HDVC.Forms
                         MainHDVC.m_AutoDisc = false;
                         // Returns the GUI to the screen that was active before the call. For
                         // incoming calls this was set to the dialer.
-                        MainHDVC.dv(GUIDataManager.BeforeCallGUIStatus, "", "");
+                        MainHDVC.m_changeLayoutEventHandle(GUIDataManager.BeforeCallGUIStatus, "", "");
                         GUIDataManager.Equipment = "";
-                        MainHDVC.ee(120); //120
+                        MainHDVC.SendNotifyEvent(120); //120
                         break;
                     }
                 case ComManager.VccMessageType.VCC_NOTIFY_INCOMING_CALL:
@@ -614,16 +614,16 @@ namespace HDVC.Forms
                                     bool isSetDisplay = GUIDataManager.MainGUIStatus == GUIStatus.gsSetDisplay;
                                     if (isSetDisplay)
                                     {
-                                        MainHDVC.dv(GUIStatus.gsManInCal, "", "");
+                                        MainHDVC.m_changeLayoutEventHandle(GUIStatus.gsManInCal, "", "");
                                     }
                                     else
                                     {
-                                        MainHDVC.dv(GUIStatus.gsAutoInCall, "", "");
+                                        MainHDVC.m_changeLayoutEventHandle(GUIStatus.gsAutoInCall, "", "");
                                     }
                                 }
                                 else
                                 {
-                                    MainHDVC.dv(GUIStatus.gsManInCal, "", "");
+                                    MainHDVC.m_changeLayoutEventHandle(GUIStatus.gsManInCal, "", "");
                                 }
                             }
                         }
@@ -632,7 +632,7 @@ namespace HDVC.Forms
                             ErrorManager.ShowError(10200);
 
                         }
-                        MainHDVC.ef(120 + 4, GUIDataManager.Source); //124
+                        MainHDVC.SendNotifySEvent(120 + 4, GUIDataManager.Source); //124
                         break;
                     }
                 case ComManager.VccMessageType.VCC_NOTIFY_REGISTER_SIP_COMPLETE:
@@ -655,14 +655,14 @@ namespace HDVC.Forms
                                 {
                                     MainHDVC.StopRetryTsunagaru();
                                 }
-                                if (MainHDVC.ed != null)
+                                if (MainHDVC.SetNetworkEnvironmentEvent != null)
                                 {
-                                    MainHDVC.ed(1);
+                                    MainHDVC.SetNetworkEnvironmentEvent(1);
                                 }
                             }
-                            else if (MainHDVC.ed != null)
+                            else if (MainHDVC.SetNetworkEnvironmentEvent != null)
                             {
-                                MainHDVC.ed(-2);
+                                MainHDVC.SetNetworkEnvironmentEvent(-2);
                             }
                         }
                         else
@@ -676,10 +676,10 @@ namespace HDVC.Forms
                             {
                                 MainHDVC.StopRetryTsunagaru();
                             }
-                            MainHDVC.eb();
-                            if (MainHDVC.ed != null)
+                            MainHDVC.RetryTsunagarutEvent();
+                            if (MainHDVC.SetNetworkEnvironmentEvent != null)
                             {
-                                MainHDVC.ed(-1);
+                                MainHDVC.SetNetworkEnvironmentEvent(-1);
                             }
                         }
                         break;
@@ -698,16 +698,16 @@ namespace HDVC.Forms
                             if (m_retryTsunagaruTimer != null)
                                 MainHDVC.StopRetryTsunagaru();
 
-                            if (ed != null)
+                            if (SetNetworkEnvironmentEvent != null)
                             {
-                                ed(1);
+                                SetNetworkEnvironmentEvent(1);
                             }
                         }
                         else
                         {
-                            if (MainHDVC.ed != null)
+                            if (MainHDVC.SetNetworkEnvironmentEvent != null)
                             {
-                                MainHDVC.ed(-1);
+                                MainHDVC.SetNetworkEnvironmentEvent(-1);
                             }
                         }
                     }
@@ -719,19 +719,19 @@ namespace HDVC.Forms
                         if (m_retryTsunagaruTimer != null)
                             MainHDVC.StopRetryTsunagaru();
 
-                        eb();
+                        RetryTsunagarutEvent();
                         if (1 == GUIDataManager.SIPState)
                         {
-                            if (MainHDVC.ed != null)
+                            if (MainHDVC.SetNetworkEnvironmentEvent != null)
                             {
-                                MainHDVC.ed(-2);
+                                MainHDVC.SetNetworkEnvironmentEvent(-2);
                             }
                         }
                         else
                         {
-                            if (MainHDVC.ed != null)
+                            if (MainHDVC.SetNetworkEnvironmentEvent != null)
                             {
-                                MainHDVC.ed(-1);
+                                MainHDVC.SetNetworkEnvironmentEvent(-1);
                             }
                         }
                     }
@@ -743,27 +743,27 @@ namespace HDVC.Forms
                         if (m_retryTsunagaruTimer != null)
                             MainHDVC.StopRetryTsunagaru();
 
-                        eb();
+                        RetryTsunagarutEvent();
                         if (1 == GUIDataManager.SIPState)
                         {
-                            if (MainHDVC.ed != null)
+                            if (MainHDVC.SetNetworkEnvironmentEvent != null)
                             {
-                                MainHDVC.ed(-2);
+                                MainHDVC.SetNetworkEnvironmentEvent(-2);
                             }
                         }
                         else
                         {
-                            if (MainHDVC.ed != null)
+                            if (MainHDVC.SetNetworkEnvironmentEvent != null)
                             {
-                                MainHDVC.ed(-1);
+                                MainHDVC.SetNetworkEnvironmentEvent(-1);
                             }
                         }
                         // 33303 is handled like the other STUN failures, and also sets
                         // m_isStunErr.
                         MainHDVC.m_isStunErr = true;
-                        if (MainHDVC.ec != null)
+                        if (MainHDVC.ShowSTUNMessageEvent != null)
                         {
-                            MainHDVC.ec(-1);
+                            MainHDVC.ShowSTUNMessageEvent(-1);
                         }
                     }
                     break;
@@ -807,7 +807,7 @@ namespace HDVC.Forms
                             if (MainHDVC.m_retryTsunagaruTimer != null)
                                 MainHDVC.StopRetryTsunagaru();
 
-                            eb();
+                            RetryTsunagarutEvent();
                             MainHDVC.SetMessage(errorCode);
 
                             if (m_goIdleTimer != null)
@@ -834,7 +834,7 @@ namespace HDVC.Forms
                     if (showInfo)
                     {
                         GUIDataManager.ShowInfo = false;
-                        MainHDVC.eh(HDVC.Forms.Common.DisplayMode.dmClose);
+                        MainHDVC.ShowInfoAppEvent(HDVC.Forms.Common.DisplayMode.dmClose);
                     }
                 }
             }

@@ -4,15 +4,11 @@ using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 using HDVC.Business;
-using HDVC.Business.Log;
-using HDVC.Business.Utility;
 using HDVC.Forms.Common;
 
 using GUIStatus = HDVC.Business.GUIStatus;
 using System.Security.Cryptography;
-using HDVC.Business.Address;
 using System.Reflection;
-using HDVC.Business.Setting;
 using HDVC.Forms.Info;
 
 namespace HDVC.Forms
@@ -327,7 +323,7 @@ namespace HDVC.Forms
             if (isExitProgram)
             {
                 m_forceClose = true;
-                CallExitProgramEvent();
+                m_callExitProgramEventHandle();
             }
             // Every per-call flag is cleared before the layout change so the restored screen does
             // not see a call still marked as connecting, receiving or disconnecting.
@@ -339,7 +335,7 @@ namespace HDVC.Forms
 
             // The screen returns to whatever status was saved before the call started, rather than
             // a fixed idle screen.
-            ChangeLayoutEvent((GUIStatus)GUIDataManager.BeforeCallGUIStatus, "", "");
+            m_changeLayoutEventHandle((GUIStatus)GUIDataManager.BeforeCallGUIStatus, "", "");
             GUIDataManager.Equipment = "";
 
             SendNotifyEvent(120);//画面遷移
@@ -708,8 +704,6 @@ namespace HDVC.Forms
             }
             labelIPAddress.Font = valueFont;
             labelDurationTime.Font = valueFont;
-            // The font is disposed right after assignment while both labels still reference it.
-            valueFont.Dispose();
             // ステータスの列
             for (int i = 0; i < tableLayoutPanelStatus.ColumnCount; i++)
             {

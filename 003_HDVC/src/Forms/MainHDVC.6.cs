@@ -10,10 +10,7 @@ using System.Threading;
 using HDVC.Business;
 using HDVC.Forms.Common;
 using HDVC.Forms.Display;
-using HDVC.Forms.Dialer;
 using HDVC.Forms.Setting;
-using HDVC.Forms.HistoryData;
-using HDVC.Forms.AddressBook;
 using HDVC.Forms.Misc;
 using HDVC.API;
 
@@ -203,7 +200,7 @@ namespace HDVC.Forms
             else if (ServiceManager.ServiceExpired == 1 || 
                      ServiceManager.ServiceExpired == 2)
             {
-                if (GUIDataManager.ConnectionMode == ConnectionMode.TSUNAGARU_NAT)
+                if (GUIDataManager.ConnectionMode == ComMode.cmTsunagaruMode)
                 {
                     GUIDataManager.UpdateReadyCondition(ReadyCondition.rcNoExpire, false, FILENAME, 4585);
                 }
@@ -287,7 +284,7 @@ namespace HDVC.Forms
 
                 else if (ServiceManager.ServiceExpired == 1 || ServiceManager.ServiceExpired == 2)
                 {
-                    if (GUIDataManager.ConnectionMode == ConnectionMode.TSUNAGARU_NAT)
+                    if (GUIDataManager.ConnectionMode == ComMode.cmTsunagaruMode)
                     {
                         GUIDataManager.UpdateReadyCondition(ReadyCondition.rcNoExpire, false, FILENAME, 4698);
                     }
@@ -390,7 +387,7 @@ namespace HDVC.Forms
             }
 
 
-            if (GUIDataManager.ConnectionMode == ConnectionMode.TSUNAGARU_NAT)
+            if (GUIDataManager.ConnectionMode == ComMode.cmTsunagaruMode)
             {
                 // In TSUNAGARU_NAT mode, failure of either STUN or SIP stops any pending retry
                 // timer before the signal configuration is restored, so two retries never run at

@@ -1010,7 +1010,7 @@ namespace HDVC.Forms
         private void ShowTsunagaruPanel(DisplayMode displayMode)
         {
             // Any other DisplayMode leaves the panel as it is.
-            if (displayMode == DisplayMode.dmShowStatusOnly) // TopPanel非表示
+            if (displayMode == DisplayMode.dmSpecial) // TopPanel非表示
             {
                 panelTsunagaru.Hide();
             }

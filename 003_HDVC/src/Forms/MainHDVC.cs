@@ -174,14 +174,6 @@ namespace HDVC.Forms
         private static ChangeRenderWindowHandle m_changeRenderWindowHandle;
         private static CallExitProgramEventHandle m_callExitProgramEventHandle;
         private static ReqEndCallHandle m_reqEndCallHandle;
-        private static RetryTsunagarutEventHandler m_retryTsunagaruEventHandler;
-        private static ShowSTUNMessageEventHandler m_showSTUNMessageEventHandler;
-        private static SetNetworkEnvironmentEventHandler m_setNetworkEnvironmentEventHandler;
-        private static SendNotifyHandle1 m_sendNotifyHandle1;
-        private static SendNotifyHandleS m_sendNotifyHandleS;
-        private static ShowDisconectionEventHandler m_showDisconectionEventHandler;
-        private static ShowInfoAppEventHandle m_showInfoAppEventHandle;
-        private static ShowDisconnectMsgHandle m_showDisconnectMsgHandle;
 
         private Thread m_ShowDisconnectMsgThread;
 

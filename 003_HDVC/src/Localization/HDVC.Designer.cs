@@ -1088,6 +1088,15 @@ namespace HDVC.Localization {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Copyright (C) Lorvolin Corporation 2017.
+        /// </summary>
+        internal static string LBL_M_COPYRIGHT_GARVARO {
+            get {
+                return ResourceManager.GetString("LBL_M_COPYRIGHT_GARVARO", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to a copyright notice.
         /// </summary>
         internal static string LBL_M_COPYRIGHT_MS {
@@ -1760,6 +1769,15 @@ namespace HDVC.Localization {
         internal static string MSG_COM_START_CALL_NONSUPPORT {
             get {
                 return ResourceManager.GetString("MSG_COM_START_CALL_NONSUPPORT", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to There is no device to release for this terminal ID..
+        /// </summary>
+        internal static string MSG_ERR_NO_RELEASE_MACHINE_FOR_NUMBER {
+            get {
+                return ResourceManager.GetString("MSG_ERR_NO_RELEASE_MACHINE_FOR_NUMBER", resourceCulture);
             }
         }
         

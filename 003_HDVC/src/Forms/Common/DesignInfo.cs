@@ -27,6 +27,17 @@ namespace HDVC.Forms.Common
 
 		public static Color TEXTBOX_GRAYOUT_COLOR = Color.FromArgb(255, 178, 178, 178);
 
+		/// <summary>
+		/// Message of the exception thrown when a settings XML read or write returns non-zero.
+		/// </summary>
+		public const string XML_SYSTEM_ERR_MSG = "VCCoreSetting.xml File I/O Error";
+
+		/// <summary>
+		/// Text put in the (masked) encryption key box while a key is stored; it stands for the key
+		/// and is never saved. It holds '<' and '>', which the box refuses as typed input.
+		/// </summary>
+		public const string ENCRYPT_KEY_VALUE = "<<KEY>>";
+
 		public static Color LISTVIEW_GRID_COLOR = Color.Gray;
 
 		public static Color LISTVIEW_BACK_COLOR = Color.FromArgb(255, 0, 0, 102);

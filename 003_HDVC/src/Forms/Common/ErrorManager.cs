@@ -2,8 +2,7 @@ using System;
 using System.Reflection;
 using System.Text;
 using HDVC;
-using HDVC.Business.GUIDataManager;
-using HDVC.Business.WSClientManager;
+using HDVC.Business;
 using HDVC.Forms.Common;
 using System.Windows.Forms;
 
@@ -140,7 +139,7 @@ namespace HDVC.Forms.Common
 
             if (!PreventMessage)
             {
-                GUIHelper.ShowMessageBox(LocalizeManager.GetString(GetErrorMessage(errorCode)), MessageBoxButtons.OK, MessageBoxIcon.Error, 0, true, false, null);
+                GUIHelper.ShowMessageBox(GUIDataManager.LocalizeManager.GetString(GetErrorMessage(errorCode)), MessageBoxButtons.OK, MessageBoxIcon.Error, 0, true, false, null);
             }
 
             // These codes must stay in step with the first case group of GetErrorMessage. A code

@@ -104,7 +104,7 @@ namespace HDVC.Forms.Common
         /// <param name="iconType"></param>
         /// <param name="defaultButton"></param>
         /// <returns></returns>
-        public static DialogResult ShowMessageBox(string message, MessageBoxButtons buttonType, MessageBoxIcon iconType, int defaultButton = 0)
+        public static DialogResult ShowMessageBox(string message, MessageBoxButtons buttonType, MessageBoxIcon iconType, int defaultButton)
         {
             if (PreventMessage == false)
             {

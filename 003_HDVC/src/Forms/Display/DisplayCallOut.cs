@@ -9,7 +9,6 @@ using System.Windows.Forms;
 using HDVC.Business;
 using HDVC.CustomControl;
 using HDVC.Forms.Common;
-using Tsunagaru.Provider;
 
 namespace HDVC.Forms.Display
 {

@@ -6,9 +6,6 @@ using System.Reflection;
 using System.Windows.Forms;
 using HDVC.CustomControl;
 using HDVC.Forms.Common;
-using HDVC.Forms.Call;
-using HDVC.Forms.Port;
-using HDVC.Proxy;
 
 namespace HDVC.Forms.Display
 {
@@ -42,7 +39,7 @@ namespace HDVC.Forms.Display
             m_customTrackBar.Value = GUIDataManager.MicVolumn;
             // The slider's disabled state is the mute state. It starts from the status bar's
             // microphone button.
-            if (GUIDataManager.StatusButton[(int)StatusButtonID.MicroID].Status == DeviceStatus.dsOff)
+            if ((DeviceStatus)GUIDataManager.StatusButton.GetButtonFromID((int)StatusButtonID.MicroID).Status == DeviceStatus.dsOff)
             {
                 m_customTrackBar.DisbaleTracbar = true;
                 pictureBoxMicMute.Show();

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Drawing;
 
 using HDVC.Forms.Common;
-using HDVC.Forms.Main;
 using HDVC.Business;
 using HDVC.CustomControl;
 using HDVC.Properties;
@@ -41,7 +40,7 @@ namespace HDVC.Forms.Display
             this.m_customTrackBar.Value = val;
             // The initial state follows the status bar: if the speaker is off, the slider is
             // disabled and the mute icon is shown. MainHDVC.IsMuteSpeaker is not set here.
-            if (GUIDataManager.StatusButton[(int)StatusButtonID.SpeakerID].Status == DeviceStatus.dsOff)
+            if ((DeviceStatus)GUIDataManager.StatusButton.GetButtonFromID((int)StatusButtonID.SpeakerID).Status == DeviceStatus.dsOff)
             {
                 m_customTrackBar.DisbaleTracbar = true;
                 pictureBoxSpeakerMute.Show();

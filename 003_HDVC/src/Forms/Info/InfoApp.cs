@@ -657,7 +657,7 @@ namespace HDVC.Forms.Info
             }
             // SIP mode fills the connection number, SIP domain and network environment. Direct
             // (IP) mode fills only the static NAT address.
-            if (GUIDataManager.ConnectionMode == ComMode.cmSIPMode)
+            if (GUIDataManager.ConnectionMode == ComMode.cmTsunagaruMode)
             {  // 通常接続時
                 this.pTerminalInformation.connectnum = "-";
                 if (ServiceManager.ServiceRegister == false)
@@ -752,7 +752,7 @@ namespace HDVC.Forms.Info
                 // The codec number indexes AudioCodecName, so only values from vcAudioCodecG7221
                 // up to vcAudioCodecMax minus 1 are looked up. Anything else shows "UnKnown", and
                 // the name table must cover that whole range.
-                if (vccstatistics.audio_codec < ComManager.vcAudioCodec_t.vcAudioCodecG7221 || vccstatistics.audio_codec >= ComManager.vcAudioCodec_t.vcAudioCodecMax)
+                if (vccstatistics.audio_codec < ComManager.VccAudioMedia.VCC_AMEDIA_G722 || vccstatistics.audio_codec >= ComManager.VccAudioMedia.VCC_AMEDIA_MAX)
                 {
                     labelAudioCodecValue.Text = "UnKnown";
                 }
@@ -763,7 +763,7 @@ namespace HDVC.Forms.Info
 
                 // The same range rule applies to VideoCodecName, from vcVideoCodecH263 up to
                 // vcVideoCodecMax minus 1.
-                if (vccstatistics.video_codec < ComManager.vcVideoCodec_t.vcVideoCodecH263 || vccstatistics.video_codec >= ComManager.vcVideoCodec_t.vcVideoCodecMax)
+                if (vccstatistics.video_codec < ComManager.VccVideoMedia.VCC_VMEDIA_H264BL || vccstatistics.video_codec >= ComManager.VccVideoMedia.VCC_VMEDIA_MAX)
                 {
                     labelVideoCodecValue.Text = "UnKnown";
 
@@ -775,7 +775,7 @@ namespace HDVC.Forms.Info
 
                 if (MainHDVC.IsDualStream)
                 {
-                    if (vccstatistics.video_codec_sub < ComManager.vcVideoCodec_t.vcVideoCodecH263 || vccstatistics.video_codec_sub >= ComManager.vcVideoCodec_t.vcVideoCodecMax)
+                    if (vccstatistics.video_codec_sub < ComManager.VccVideoMedia.VCC_VMEDIA_H264BL || vccstatistics.video_codec_sub >= ComManager.VccVideoMedia.VCC_VMEDIA_MAX)
                     {
                         labelSubVideoCodecValue.Text = "UnKnown";
 
@@ -950,7 +950,7 @@ namespace HDVC.Forms.Info
             labelIPAddress.Text = GUIDataManager.LocalizeManager.GetString("LBL_COM_IP_ADDR");
             labelSubnetMask.Text = GUIDataManager.LocalizeManager.GetString("LBL_COM_SUBNET");
             labelDefaultGateway.Text = GUIDataManager.LocalizeManager.GetString("LBL_COM_GATEWAY");
-            if (GUIDataManager.ConnectionMode == ComMode.cmSIPMode)
+            if (GUIDataManager.ConnectionMode == ComMode.cmTsunagaruMode)
             {
                 labelSipDomain.Text = GUIDataManager.LocalizeManager.GetString("LBL_COM_SIP_DOMAIN");
             }
@@ -1086,7 +1086,7 @@ namespace HDVC.Forms.Info
                 }
                 // The third separator belongs to the rows that are collapsed in IP mode, so it is
                 // drawn only in SIP mode.
-                if (GUIDataManager.ConnectionMode == ComMode.cmSIPMode)
+                if (GUIDataManager.ConnectionMode == ComMode.cmTsunagaruMode)
                 {
                     e.Graphics.DrawLine(aPen, m_X31, m_Y31, m_X32, m_Y32);
                 }
@@ -1216,7 +1216,7 @@ namespace HDVC.Forms.Info
                 }
             }
 
-            if (stat_data.audio_codec < ComManager.vcAudioCodec_t.vcAudioCodecG7221 || stat_data.audio_codec >= ComManager.vcAudioCodec_t.vcAudioCodecMax)
+            if (stat_data.audio_codec < ComManager.VccAudioMedia.VCC_AMEDIA_G722 || stat_data.audio_codec >= ComManager.VccAudioMedia.VCC_AMEDIA_MAX)
             {
                 labelAudioCodecValue.Text = "UnKnown";
             }
@@ -1225,7 +1225,7 @@ namespace HDVC.Forms.Info
                 labelAudioCodecValue.Text = ComManager.AudioCodecName[(int)stat_data.audio_codec];
             }
 
-            if (stat_data.video_codec < ComManager.vcVideoCodec_t.vcVideoCodecH263 || stat_data.video_codec >= ComManager.vcVideoCodec_t.vcVideoCodecMax)
+            if (stat_data.video_codec < ComManager.VccVideoMedia.VCC_VMEDIA_H264BL || stat_data.video_codec >= ComManager.VccVideoMedia.VCC_VMEDIA_MAX)
             {
                 labelVideoCodecValue.Text = "UnKnown";
             }
@@ -1235,7 +1235,7 @@ namespace HDVC.Forms.Info
             }
             if (MainHDVC.IsDualStream)
             {
-                if (stat_data.video_codec_sub < ComManager.vcVideoCodec_t.vcVideoCodecH263 || stat_data.video_codec_sub >= ComManager.vcVideoCodec_t.vcVideoCodecMax)
+                if (stat_data.video_codec_sub < ComManager.VccVideoMedia.VCC_VMEDIA_H264BL || stat_data.video_codec_sub >= ComManager.VccVideoMedia.VCC_VMEDIA_MAX)
                 {
                     labelSubVideoCodecValue.Text = "UnKnown";
                 }

@@ -5,7 +5,7 @@ using System.Text;
 using System.Windows.Forms;
 using System.Reflection ;
 using HDVC.Business;
-using LocalizeManager = HDVC.Business.GUIDataManager.LocalizeManager;
+using static HDVC.Business.GUIDataManager;
 using HDVC.Forms.Common;
 using HDVC.Configuration;
 using HDVC.Data;
@@ -97,7 +97,7 @@ namespace HDVC.Forms.Setting
             // The notice is aligned from the ON radio's Left. On S3WVGA it shifts right by one
             // gap; on other sizes it shifts left by two gaps. It sits half a gap below the dual
             // stream row.
-            if (DesignInfo.CurrentMainSize == UIMainSize.S3WVGA)
+            if (DesignInfo.CurrentMainSize == MainSize.ms800x450)
             {
                 tableLayoutPanelDualStreamNotice.Location = new Point(radioUseDualStream.Left + DesignInfo.VER_CONTROLS_DISTANCE, tableLayoutPanelDualStream.Bottom + DesignInfo.VER_CONTROLS_DISTANCE / 2);
             }

@@ -9,7 +9,7 @@ using System.Windows.Forms;
 using System.Data.SQLite; //DB
 using HDVC.Data;
 using HDVC.Business;
-using HDVC.Business.GUIDataManager;
+using static HDVC.Business.GUIDataManager;
 using HDVC.CustomControl;
 using HDVC.Forms.Common;
 

@@ -198,7 +198,7 @@ namespace HDVC.Forms.Setting
             // Same rebuild, then the service registration row of the current mode is selected.
             LoadSettingMenu();
 
-            if (GUIDataManager.ConnectionMode == ComMode.cmHybridTPMode)
+            if (GUIDataManager.ConnectionMode == ComMode.cmTsunagaruMode)
             {
                 SelectMenuItem((int)SettingMenuItemIndexHybridTP.ServiceReg);
                 return;
@@ -214,7 +214,7 @@ namespace HDVC.Forms.Setting
         {
             int menuTotal;
 
-            if (GUIDataManager.ConnectionMode == ComMode.cmHybridTPMode)
+            if (GUIDataManager.ConnectionMode == ComMode.cmTsunagaruMode)
             {
                 // HybridTP shows 12 rows and IP mode 15, adding static NAT, NAT traversal and SIP.
                 // The counts must cover every index of SettingMenuItemIndexHybridTP and
@@ -255,7 +255,7 @@ namespace HDVC.Forms.Setting
         {
             // The indices assume the rows were built for the current mode. Changing ConnectionMode
             // without a reload would point these at wrong rows or past the end of the 12-row list.
-            if (GUIDataManager.ConnectionMode == ComMode.cmHybridTPMode)
+            if (GUIDataManager.ConnectionMode == ComMode.cmTsunagaruMode)
             {
                 //「接続方式設定」
                 m_listviewMenuSetting.ItemList[(int)SettingMenuItemIndexHybridTP.ConnectionMode].SubItemList[0].Text1 = GUIDataManager.LocalizeManager.GetString("LBL_11_2_CONN_MODE_SETTING");
@@ -1582,7 +1582,7 @@ namespace HDVC.Forms.Setting
 			{
 				case "ConnectionMode":
 					{
-						if (GUIDataManager.ConnectionMode == ComMode.cmHybridTPMode)
+						if (GUIDataManager.ConnectionMode == ComMode.cmTsunagaruMode)
 						{
 							index = (int)SettingMenuItemIndexHybridTP.ConnectionMode;
 						}
@@ -1594,7 +1594,7 @@ namespace HDVC.Forms.Setting
 					}
 				case "Communication":
 					{
-						if (GUIDataManager.ConnectionMode == ComMode.cmHybridTPMode)
+						if (GUIDataManager.ConnectionMode == ComMode.cmTsunagaruMode)
 						{
 							index = (int)SettingMenuItemIndexHybridTP.Communication;
 						}
@@ -1606,7 +1606,7 @@ namespace HDVC.Forms.Setting
 					}
 				case "Port":
 					{
-						if (GUIDataManager.ConnectionMode == ComMode.cmHybridTPMode)
+						if (GUIDataManager.ConnectionMode == ComMode.cmTsunagaruMode)
 						{
 							index = (int)SettingMenuItemIndexHybridTP.Port;
 						}
@@ -1643,7 +1643,7 @@ namespace HDVC.Forms.Setting
 					}
 				case "Sound":
 					{
-						if (GUIDataManager.ConnectionMode == ComMode.cmHybridTPMode)
+						if (GUIDataManager.ConnectionMode == ComMode.cmTsunagaruMode)
 						{
 							index = (int)SettingMenuItemIndexHybridTP.Sound;
 						}
@@ -1655,7 +1655,7 @@ namespace HDVC.Forms.Setting
 					}
 				case "Camera":
 					{
-						if (GUIDataManager.ConnectionMode == ComMode.cmHybridTPMode)
+						if (GUIDataManager.ConnectionMode == ComMode.cmTsunagaruMode)
 						{
 							index = (int)SettingMenuItemIndexHybridTP.Camera;
 						}
@@ -1667,7 +1667,7 @@ namespace HDVC.Forms.Setting
 					}
 				case "GUI":
 					{
-						if (GUIDataManager.ConnectionMode == ComMode.cmHybridTPMode)
+						if (GUIDataManager.ConnectionMode == ComMode.cmTsunagaruMode)
 						{
 							index = (int)SettingMenuItemIndexHybridTP.GUI;
 						}
@@ -1679,7 +1679,7 @@ namespace HDVC.Forms.Setting
 					}
 				case "NoticeInfo":
 					{
-						if (GUIDataManager.ConnectionMode == ComMode.cmHybridTPMode)
+						if (GUIDataManager.ConnectionMode == ComMode.cmTsunagaruMode)
 						{
 							index = (int)SettingMenuItemIndexHybridTP.NoticeInfo;
 						}
@@ -1691,7 +1691,7 @@ namespace HDVC.Forms.Setting
 					}
 				case "ServiceReg":
 					{
-						if (GUIDataManager.ConnectionMode == ComMode.cmHybridTPMode)
+						if (GUIDataManager.ConnectionMode == ComMode.cmTsunagaruMode)
 						{
 							index = (int)SettingMenuItemIndexHybridTP.ServiceReg;
 						}
@@ -1704,7 +1704,7 @@ namespace HDVC.Forms.Setting
 				// Every step of a flow maps to that flow's row.
 				case "ServiceReg1":
 					{
-						if (GUIDataManager.ConnectionMode == ComMode.cmHybridTPMode)
+						if (GUIDataManager.ConnectionMode == ComMode.cmTsunagaruMode)
 						{
 							index = (int)SettingMenuItemIndexHybridTP.ServiceReg;
 						}
@@ -1716,7 +1716,7 @@ namespace HDVC.Forms.Setting
 					}
 				case "ServiceReg2":
 					{
-						if (GUIDataManager.ConnectionMode == ComMode.cmHybridTPMode)
+						if (GUIDataManager.ConnectionMode == ComMode.cmTsunagaruMode)
 						{
 							index = (int)SettingMenuItemIndexHybridTP.ServiceReg;
 						}
@@ -1728,7 +1728,7 @@ namespace HDVC.Forms.Setting
 					}
 				case "ServiceReg3":
 					{
-						if (GUIDataManager.ConnectionMode == ComMode.cmHybridTPMode)
+						if (GUIDataManager.ConnectionMode == ComMode.cmTsunagaruMode)
 						{
 							index = (int)SettingMenuItemIndexHybridTP.ServiceReg;
 						}
@@ -1740,7 +1740,7 @@ namespace HDVC.Forms.Setting
 					}
 				case "ServiceReg4":
 					{
-						if (GUIDataManager.ConnectionMode == ComMode.cmHybridTPMode)
+						if (GUIDataManager.ConnectionMode == ComMode.cmTsunagaruMode)
 						{
 							index = (int)SettingMenuItemIndexHybridTP.ServiceReg;
 						}
@@ -1752,7 +1752,7 @@ namespace HDVC.Forms.Setting
 					}
 				case "ServiceReg5":
 					{
-						if (GUIDataManager.ConnectionMode == ComMode.cmHybridTPMode)
+						if (GUIDataManager.ConnectionMode == ComMode.cmTsunagaruMode)
 						{
 							index = (int)SettingMenuItemIndexHybridTP.ServiceReg;
 						}
@@ -1764,7 +1764,7 @@ namespace HDVC.Forms.Setting
 					}
 				case "ServiceRereg":
 					{
-						if (GUIDataManager.ConnectionMode == ComMode.cmHybridTPMode)
+						if (GUIDataManager.ConnectionMode == ComMode.cmTsunagaruMode)
 						{
 							index = (int)SettingMenuItemIndexHybridTP.ServiceReg;
 						}
@@ -1776,7 +1776,7 @@ namespace HDVC.Forms.Setting
 					}
 				case "ServiceRereg1":
 					{
-						if (GUIDataManager.ConnectionMode == ComMode.cmHybridTPMode)
+						if (GUIDataManager.ConnectionMode == ComMode.cmTsunagaruMode)
 						{
 							index = (int)SettingMenuItemIndexHybridTP.ServiceReg;
 						}
@@ -1788,7 +1788,7 @@ namespace HDVC.Forms.Setting
 					}
 				case "ServiceHasReg":
 					{
-						if (GUIDataManager.ConnectionMode == ComMode.cmHybridTPMode)
+						if (GUIDataManager.ConnectionMode == ComMode.cmTsunagaruMode)
 						{
 							index = (int)SettingMenuItemIndexHybridTP.ServiceReg;
 						}
@@ -1800,7 +1800,7 @@ namespace HDVC.Forms.Setting
 					}
 				case "ServiceExt":
 					{
-						if (GUIDataManager.ConnectionMode == ComMode.cmHybridTPMode)
+						if (GUIDataManager.ConnectionMode == ComMode.cmTsunagaruMode)
 						{
 							index = (int)SettingMenuItemIndexHybridTP.ServiceExt;
 						}
@@ -1812,7 +1812,7 @@ namespace HDVC.Forms.Setting
 					}
 				case "ServiceExt1":
 					{
-						if (GUIDataManager.ConnectionMode == ComMode.cmHybridTPMode)
+						if (GUIDataManager.ConnectionMode == ComMode.cmTsunagaruMode)
 						{
 							index = (int)SettingMenuItemIndexHybridTP.ServiceExt;
 						}
@@ -1824,7 +1824,7 @@ namespace HDVC.Forms.Setting
 					}
 				case "ServiceExt2":
 					{
-						if (GUIDataManager.ConnectionMode == ComMode.cmHybridTPMode)
+						if (GUIDataManager.ConnectionMode == ComMode.cmTsunagaruMode)
 						{
 							index = (int)SettingMenuItemIndexHybridTP.ServiceExt;
 						}
@@ -1836,7 +1836,7 @@ namespace HDVC.Forms.Setting
 					}
 				case "ServiceExt3":
 					{
-						if (GUIDataManager.ConnectionMode == ComMode.cmHybridTPMode)
+						if (GUIDataManager.ConnectionMode == ComMode.cmTsunagaruMode)
 						{
 							index = (int)SettingMenuItemIndexHybridTP.ServiceExt;
 						}
@@ -1848,7 +1848,7 @@ namespace HDVC.Forms.Setting
 					}
 				case "ServiceExt4":
 					{
-						if (GUIDataManager.ConnectionMode == ComMode.cmHybridTPMode)
+						if (GUIDataManager.ConnectionMode == ComMode.cmTsunagaruMode)
 						{
 							index = (int)SettingMenuItemIndexHybridTP.ServiceExt;
 						}
@@ -1860,7 +1860,7 @@ namespace HDVC.Forms.Setting
 					}
 				case "ServiceRelease":
 					{
-						if (GUIDataManager.ConnectionMode == ComMode.cmHybridTPMode)
+						if (GUIDataManager.ConnectionMode == ComMode.cmTsunagaruMode)
 						{
 							index = (int)SettingMenuItemIndexHybridTP.ServiceRelease;
 						}
@@ -1872,7 +1872,7 @@ namespace HDVC.Forms.Setting
 					}
 				case "ServiceRelease1":
 					{
-						if (GUIDataManager.ConnectionMode == ComMode.cmHybridTPMode)
+						if (GUIDataManager.ConnectionMode == ComMode.cmTsunagaruMode)
 						{
 							index = (int)SettingMenuItemIndexHybridTP.ServiceRelease;
 						}
@@ -1884,7 +1884,7 @@ namespace HDVC.Forms.Setting
 					}
 				case "ServiceRelease2":
 					{
-						if (GUIDataManager.ConnectionMode == ComMode.cmHybridTPMode)
+						if (GUIDataManager.ConnectionMode == ComMode.cmTsunagaruMode)
 						{
 							index = (int)SettingMenuItemIndexHybridTP.ServiceRelease;
 						}
@@ -1896,7 +1896,7 @@ namespace HDVC.Forms.Setting
 					}
 				case "TermDisplay":
 					{
-						if (GUIDataManager.ConnectionMode == ComMode.cmHybridTPMode)
+						if (GUIDataManager.ConnectionMode == ComMode.cmTsunagaruMode)
 						{
 							index = (int)SettingMenuItemIndexHybridTP.TermDisplay;
 						}
@@ -1908,7 +1908,7 @@ namespace HDVC.Forms.Setting
 					}
 				case "OSSInfo":
 					{
-						if (GUIDataManager.ConnectionMode == ComMode.cmHybridTPMode)
+						if (GUIDataManager.ConnectionMode == ComMode.cmTsunagaruMode)
 						{
 							index = (int)SettingMenuItemIndexHybridTP.OSSInfo;
 						}
@@ -1947,7 +1947,7 @@ namespace HDVC.Forms.Setting
 				// ClickItem uses this to restore the highlight when a switch is declined.
 				case "NoticeInfo":
 					{
-						if (GUIDataManager.ConnectionMode == ComMode.cmHybridTPMode)
+						if (GUIDataManager.ConnectionMode == ComMode.cmTsunagaruMode)
 						{
 							index = (int)SettingMenuItemIndexHybridTP.NoticeInfo;
 						}
@@ -1959,7 +1959,7 @@ namespace HDVC.Forms.Setting
 					}
 				case "ServiceReg":
 					{
-						if (GUIDataManager.ConnectionMode == ComMode.cmHybridTPMode)
+						if (GUIDataManager.ConnectionMode == ComMode.cmTsunagaruMode)
 						{
 							index = (int)SettingMenuItemIndexHybridTP.ServiceReg;
 						}
@@ -1971,7 +1971,7 @@ namespace HDVC.Forms.Setting
 					}
 				case "ServiceReg1":
 					{
-						if (GUIDataManager.ConnectionMode == ComMode.cmHybridTPMode)
+						if (GUIDataManager.ConnectionMode == ComMode.cmTsunagaruMode)
 						{
 							index = (int)SettingMenuItemIndexHybridTP.ServiceReg;
 						}
@@ -1983,7 +1983,7 @@ namespace HDVC.Forms.Setting
 					}
 				case "ServiceReg2":
 					{
-						if (GUIDataManager.ConnectionMode == ComMode.cmHybridTPMode)
+						if (GUIDataManager.ConnectionMode == ComMode.cmTsunagaruMode)
 						{
 							index = (int)SettingMenuItemIndexHybridTP.ServiceReg;
 						}
@@ -1995,7 +1995,7 @@ namespace HDVC.Forms.Setting
 					}
 				case "ServiceReg3":
 					{
-						if (GUIDataManager.ConnectionMode == ComMode.cmHybridTPMode)
+						if (GUIDataManager.ConnectionMode == ComMode.cmTsunagaruMode)
 						{
 							index = (int)SettingMenuItemIndexHybridTP.ServiceReg;
 						}
@@ -2007,7 +2007,7 @@ namespace HDVC.Forms.Setting
 					}
 				case "ServiceReg4":
 					{
-						if (GUIDataManager.ConnectionMode == ComMode.cmHybridTPMode)
+						if (GUIDataManager.ConnectionMode == ComMode.cmTsunagaruMode)
 						{
 							index = (int)SettingMenuItemIndexHybridTP.ServiceReg;
 						}
@@ -2019,7 +2019,7 @@ namespace HDVC.Forms.Setting
 					}
 				case "ServiceReg5":
 					{
-						if (GUIDataManager.ConnectionMode == ComMode.cmHybridTPMode)
+						if (GUIDataManager.ConnectionMode == ComMode.cmTsunagaruMode)
 						{
 							index = (int)SettingMenuItemIndexHybridTP.ServiceReg;
 						}
@@ -2031,7 +2031,7 @@ namespace HDVC.Forms.Setting
 					}
 				case "ServiceRereg":
 					{
-						if (GUIDataManager.ConnectionMode == ComMode.cmHybridTPMode)
+						if (GUIDataManager.ConnectionMode == ComMode.cmTsunagaruMode)
 						{
 							index = (int)SettingMenuItemIndexHybridTP.ServiceReg;
 						}
@@ -2043,7 +2043,7 @@ namespace HDVC.Forms.Setting
 					}
 				case "ServiceRereg1":
 					{
-						if (GUIDataManager.ConnectionMode == ComMode.cmHybridTPMode)
+						if (GUIDataManager.ConnectionMode == ComMode.cmTsunagaruMode)
 						{
 							index = (int)SettingMenuItemIndexHybridTP.ServiceReg;
 						}
@@ -2055,7 +2055,7 @@ namespace HDVC.Forms.Setting
 					}
 				case "ServiceHasReg":
 					{
-						if (GUIDataManager.ConnectionMode == ComMode.cmHybridTPMode)
+						if (GUIDataManager.ConnectionMode == ComMode.cmTsunagaruMode)
 						{
 							index = (int)SettingMenuItemIndexHybridTP.ServiceReg;
 						}
@@ -2067,7 +2067,7 @@ namespace HDVC.Forms.Setting
 					}
 				case "ServiceExt":
 					{
-						if (GUIDataManager.ConnectionMode == ComMode.cmHybridTPMode)
+						if (GUIDataManager.ConnectionMode == ComMode.cmTsunagaruMode)
 						{
 							index = (int)SettingMenuItemIndexHybridTP.ServiceExt;
 						}
@@ -2079,7 +2079,7 @@ namespace HDVC.Forms.Setting
 					}
 				case "ServiceExt1":
 					{
-						if (GUIDataManager.ConnectionMode == ComMode.cmHybridTPMode)
+						if (GUIDataManager.ConnectionMode == ComMode.cmTsunagaruMode)
 						{
 							index = (int)SettingMenuItemIndexHybridTP.ServiceExt;
 						}
@@ -2091,7 +2091,7 @@ namespace HDVC.Forms.Setting
 					}
 				case "ServiceExt2":
 					{
-						if (GUIDataManager.ConnectionMode == ComMode.cmHybridTPMode)
+						if (GUIDataManager.ConnectionMode == ComMode.cmTsunagaruMode)
 						{
 							index = (int)SettingMenuItemIndexHybridTP.ServiceExt;
 						}
@@ -2103,7 +2103,7 @@ namespace HDVC.Forms.Setting
 					}
 				case "ServiceRelease":
 					{
-						if (GUIDataManager.ConnectionMode == ComMode.cmHybridTPMode)
+						if (GUIDataManager.ConnectionMode == ComMode.cmTsunagaruMode)
 						{
 							index = (int)SettingMenuItemIndexHybridTP.ServiceRelease;
 						}
@@ -2115,7 +2115,7 @@ namespace HDVC.Forms.Setting
 					}
 				case "ServiceRelease1":
 					{
-						if (GUIDataManager.ConnectionMode == ComMode.cmHybridTPMode)
+						if (GUIDataManager.ConnectionMode == ComMode.cmTsunagaruMode)
 						{
 							index = (int)SettingMenuItemIndexHybridTP.ServiceRelease;
 						}
@@ -2307,7 +2307,7 @@ namespace HDVC.Forms.Setting
 			else
 			{
 				// 無効化
-				index = (GUIDataManager.ConnectionMode == ComMode.cmHybridTPMode) ?
+				index = (GUIDataManager.ConnectionMode == ComMode.cmTsunagaruMode) ?
 					(int)SettingMenuItemIndexHybridTP.NoticeInfo : (int)SettingMenuItemIndexIPMode.NoticeInfo;
 				m_listviewMenuSetting.ItemList[index].Grayouted = true;
 			}
@@ -2320,7 +2320,7 @@ namespace HDVC.Forms.Setting
 			else
 			{
 				// 無効化
-				index = (GUIDataManager.ConnectionMode == ComMode.cmHybridTPMode) ?
+				index = (GUIDataManager.ConnectionMode == ComMode.cmTsunagaruMode) ?
 					(int)SettingMenuItemIndexHybridTP.ServiceReg : (int)SettingMenuItemIndexIPMode.ServiceReg;
 				m_listviewMenuSetting.ItemList[index].Grayouted = true;
 			}
@@ -2333,7 +2333,7 @@ namespace HDVC.Forms.Setting
 			else
 			{
 				// 無効化
-				index = (GUIDataManager.ConnectionMode == ComMode.cmHybridTPMode) ?
+				index = (GUIDataManager.ConnectionMode == ComMode.cmTsunagaruMode) ?
 					(int)SettingMenuItemIndexHybridTP.ServiceExt : (int)SettingMenuItemIndexIPMode.ServiceExt;
 				m_listviewMenuSetting.ItemList[index].Grayouted = true;
 			}
@@ -2346,7 +2346,7 @@ namespace HDVC.Forms.Setting
 			else
 			{
 				// 無効化
-				index = (GUIDataManager.ConnectionMode == ComMode.cmHybridTPMode) ?
+				index = (GUIDataManager.ConnectionMode == ComMode.cmTsunagaruMode) ?
 					(int)SettingMenuItemIndexHybridTP.ServiceRelease : (int)SettingMenuItemIndexIPMode.ServiceRelease;
 				m_listviewMenuSetting.ItemList[index].Grayouted = true;
 			}
@@ -2359,7 +2359,7 @@ namespace HDVC.Forms.Setting
 			else
 			{
 				// 無効化
-				index = (GUIDataManager.ConnectionMode == ComMode.cmHybridTPMode) ?
+				index = (GUIDataManager.ConnectionMode == ComMode.cmTsunagaruMode) ?
 					(int)SettingMenuItemIndexHybridTP.TermDisplay : (int)SettingMenuItemIndexIPMode.TermDisplay;
 				m_listviewMenuSetting.ItemList[index].Grayouted = true;
 			}
@@ -2466,14 +2466,14 @@ namespace HDVC.Forms.Setting
 			if (EnableServiceItem("NoticeInfo"))
 			{
 				// 有効化
-				index = (GUIDataManager.ConnectionMode == ComMode.cmHybridTPMode) ?
+				index = (GUIDataManager.ConnectionMode == ComMode.cmTsunagaruMode) ?
 					(int)SettingMenuItemIndexHybridTP.NoticeInfo : (int)SettingMenuItemIndexIPMode.NoticeInfo;
 				m_listviewMenuSetting.ItemList[index].Grayouted = false;
 			}
 			else
 			{
 				// 無効化
-				index = (GUIDataManager.ConnectionMode == ComMode.cmHybridTPMode) ?
+				index = (GUIDataManager.ConnectionMode == ComMode.cmTsunagaruMode) ?
 					(int)SettingMenuItemIndexHybridTP.NoticeInfo : (int)SettingMenuItemIndexIPMode.NoticeInfo;
 				m_listviewMenuSetting.ItemList[index].Grayouted = true;
 			}
@@ -2482,14 +2482,14 @@ namespace HDVC.Forms.Setting
 			if( EnableServiceItem("ServiceReg") )
 			{
 				// 有効化
-				index = (GUIDataManager.ConnectionMode == ComMode.cmHybridTPMode) ?
+				index = (GUIDataManager.ConnectionMode == ComMode.cmTsunagaruMode) ?
 					(int)SettingMenuItemIndexHybridTP.ServiceReg : (int)SettingMenuItemIndexIPMode.ServiceReg;
 				m_listviewMenuSetting.ItemList[index].Grayouted = false;
 			}
 			else
 			{
 				// 無効化
-				index = (GUIDataManager.ConnectionMode == ComMode.cmHybridTPMode) ?
+				index = (GUIDataManager.ConnectionMode == ComMode.cmTsunagaruMode) ?
 					(int)SettingMenuItemIndexHybridTP.ServiceReg : (int)SettingMenuItemIndexIPMode.ServiceReg;
 				m_listviewMenuSetting.ItemList[index].Grayouted = true;
 			}
@@ -2498,14 +2498,14 @@ namespace HDVC.Forms.Setting
 			if (EnableServiceItem("ServiceExt"))
 			{
 				// 有効化
-				index = (GUIDataManager.ConnectionMode == ComMode.cmHybridTPMode) ?
+				index = (GUIDataManager.ConnectionMode == ComMode.cmTsunagaruMode) ?
 					(int)SettingMenuItemIndexHybridTP.ServiceExt : (int)SettingMenuItemIndexIPMode.ServiceExt;
 				m_listviewMenuSetting.ItemList[index].Grayouted = false;
 			}
 			else
 			{
 				// 無効化
-				index = (GUIDataManager.ConnectionMode == ComMode.cmHybridTPMode) ?
+				index = (GUIDataManager.ConnectionMode == ComMode.cmTsunagaruMode) ?
 					(int)SettingMenuItemIndexHybridTP.ServiceExt : (int)SettingMenuItemIndexIPMode.ServiceExt;
 				m_listviewMenuSetting.ItemList[index].Grayouted = true;
 			}
@@ -2514,14 +2514,14 @@ namespace HDVC.Forms.Setting
 			if (EnableServiceItem("ServiceRelease"))
 			{
 				// 有効化
-				index = (GUIDataManager.ConnectionMode == ComMode.cmHybridTPMode) ?
+				index = (GUIDataManager.ConnectionMode == ComMode.cmTsunagaruMode) ?
 					(int)SettingMenuItemIndexHybridTP.ServiceRelease : (int)SettingMenuItemIndexIPMode.ServiceRelease;
 				m_listviewMenuSetting.ItemList[index].Grayouted = false;
 			}
 			else
 			{
 				// 無効化
-				index = (GUIDataManager.ConnectionMode == ComMode.cmHybridTPMode) ?
+				index = (GUIDataManager.ConnectionMode == ComMode.cmTsunagaruMode) ?
 					(int)SettingMenuItemIndexHybridTP.ServiceRelease : (int)SettingMenuItemIndexIPMode.ServiceRelease;
 				m_listviewMenuSetting.ItemList[index].Grayouted = true;
 			}
@@ -2530,14 +2530,14 @@ namespace HDVC.Forms.Setting
 			if (EnableServiceItem("TermDisplay"))
 			{
 				// 有効化
-				index = (GUIDataManager.ConnectionMode == ComMode.cmHybridTPMode) ?
+				index = (GUIDataManager.ConnectionMode == ComMode.cmTsunagaruMode) ?
 					(int)SettingMenuItemIndexHybridTP.TermDisplay : (int)SettingMenuItemIndexIPMode.TermDisplay;
 				m_listviewMenuSetting.ItemList[index].Grayouted = false;
 			}
 			else
 			{
 				// 無効化
-				index = (GUIDataManager.ConnectionMode == ComMode.cmHybridTPMode) ?
+				index = (GUIDataManager.ConnectionMode == ComMode.cmTsunagaruMode) ?
 					(int)SettingMenuItemIndexHybridTP.TermDisplay : (int)SettingMenuItemIndexIPMode.TermDisplay;
 				m_listviewMenuSetting.ItemList[index].Grayouted = true;
 			}

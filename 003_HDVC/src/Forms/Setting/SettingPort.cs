@@ -4,11 +4,9 @@ using System.Text;
 using System.Windows.Forms;
 using System.Reflection;
 
-using HDVC.Common;
 using HDVC.Data;
 using HDVC.Business;
 using HDVC.Forms.Common;
-using HDVC.Forms.Login;
 
 namespace HDVC.Forms.Setting
 {

@@ -5,8 +5,6 @@ using System.Drawing;
 using System.Reflection;
 using System.Windows.Forms;
 using HDVC.Business;
-using HDVC.Business.Track.Event;
-using HDVC.Business.Track.Event.Item;
 using HDVC.Forms.Common;
 using TsunagaruNET;
 using System.Web;
@@ -160,7 +158,7 @@ namespace HDVC.Forms.Setting
                 // never leak into this one.
                 m_errorCode = -1;
                 // This is preset so that if the call throws, the result is never SUCCESS.
-                m_connectResult = AuthResult.ERR_INVALID_URL;
+                m_connectResult = AuthResult.CANCELED;
                 m_connectResult = ServiceManager.TsunagaruNet.CaptchaAuth(textBoxCapCha.Text);
             }
 
@@ -168,7 +166,7 @@ namespace HDVC.Forms.Setting
             {
             methodInfo = MethodBase.GetCurrentMethod().DeclaringType.Namespace + "/" + MethodBase.GetCurrentMethod().DeclaringType.Name + "/" + MethodBase.GetCurrentMethod().Name;
             GUIEventLogger.Error(methodInfo + " Error message " + wex.Message);
-                m_connectResult = AuthResult.ERR_INVALID_URL;
+                m_connectResult = AuthResult.CANCELED;
                 m_errorCode = 0;
                 // Parse, format and login errors, non-protocol web errors and unmatched exceptions
                 // all map to 10501. A web ProtocolError maps to 10502. A FailureException carries

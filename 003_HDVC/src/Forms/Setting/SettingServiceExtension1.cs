@@ -360,8 +360,8 @@ namespace HDVC.Forms.Setting
                 // step. Any other classification stays here with a message.
                 if (m_errorCode == -1)
                 {
-                    if (ServiceManager.Classification == ServiceType.Commercialization ||
-                        ServiceManager.Classification == ServiceType.TrialService)
+                    if (ServiceManager.Classification == ServiceType.Update ||
+                        ServiceManager.Classification == ServiceType.New)
                     {
                         // Close only when a listener exists. With no subscriber the form stays
                         // open and nothing happens.

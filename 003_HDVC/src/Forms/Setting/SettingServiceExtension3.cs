@@ -11,7 +11,7 @@ using HDVC.Business;
 using HDVC.Data;
 using TsunagaruNET;
 using System.Web;
-using HDVC.Business.GUIDataManager;
+using static HDVC.Business.GUIDataManager;
 using HDVC.Forms.Common;
 
 

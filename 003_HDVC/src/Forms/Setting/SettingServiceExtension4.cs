@@ -245,7 +245,7 @@ namespace HDVC.Forms.Setting
                     (Business.ReadyCondition.rcService, true, FILENAME, 207);
                 // In professional mode, rcNoExpire depends only on whether an expiry is shown. In
                 // other modes, a paying account also sets it to true.
-                if (Business.GUIDataManager.ConnectionMode == Data.ConnectionMode.cmProfessional)
+                if (Business.GUIDataManager.ConnectionMode == Business.ComMode.cmTsunagaruMode)
                 {
                     if (labelExpiredDateValue.Text == "")
                     {
@@ -285,7 +285,7 @@ namespace HDVC.Forms.Setting
                 labelExpiredDateValue.Text = "";
                 Business.GUIDataManager.UpdateReadyCondition
                             (Business.ReadyCondition.rcService, true, FILENAME, 236);
-                if (Business.GUIDataManager.ConnectionMode == Data.ConnectionMode.cmProfessional)
+                if (Business.GUIDataManager.ConnectionMode == Business.ComMode.cmTsunagaruMode)
                 {
                     if (labelExpiredDateValue.Text == "")
                     {

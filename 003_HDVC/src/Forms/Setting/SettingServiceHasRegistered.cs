@@ -221,7 +221,7 @@ namespace HDVC.Forms.Setting
 
             // The service condition is set to ready whenever this page loads its settings.
             GUIDataManager.UpdateReadyCondition(ReadyCondition.rcService, true, SettingServiceHasRegistered.FILENAME, 320);
-            if (GUIDataManager.ConnectionMode == ConnectionMode.cmSation2Station)
+            if (GUIDataManager.ConnectionMode == ComMode.cmTsunagaruMode)
             {
                 // labelExpiredDateValue.Text also serves as the flag for rcNoExpire here and
                 // below, so it must stay empty exactly when no expiry date was shown.

@@ -338,7 +338,7 @@ namespace HDVC.Forms.Setting
                 if (m_errorCode == -1)
                 {
                     //購入済も再登問い合わせ済もインストール済 登録情報引継も
-                    if (HDVC.Business.ServiceManager.Classification == ServiceType.AlreadyEX)
+                    if (HDVC.Business.ServiceManager.Classification == ServiceType.Active)
                     {
                         // Only this branch copies the registration key from the server state
                         // before moving on.
@@ -356,13 +356,13 @@ namespace HDVC.Forms.Setting
                     {
                         //The case where the Client management number of the client management service state search result and client management number of "service information to be stored in the device" is different
                         //Activation The key has already been registered,Please Confirm
-                        if (HDVC.Business.ServiceManager.Classification == ServiceType.EX)
+                        if (HDVC.Business.ServiceManager.Classification == ServiceType.Update)
                         {
                             checkboxAgree.Checked = false;
                             HDVC.Forms.Common.GUIHelper.ShowMessageBox(HDVC.Business.GUIDataManager.LocalizeManager.GetString("MSG_M_ALREADY_REGISTERD_ACTKEY"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation,0);
                         }
                         //If Customer accept incomplete, proceeding to "reregistration confirmation" screen
-                        else if (HDVC.Business.ServiceManager.Classification == ServiceType.NAT)
+                        else if (HDVC.Business.ServiceManager.Classification == ServiceType.Reregist)
                         {
 
                             string messageWithConvertedTerminalID = HDVC.Business.GUIDataManager.LocalizeManager.GetString("MSG_M_CONF_NAT_REREGIST");

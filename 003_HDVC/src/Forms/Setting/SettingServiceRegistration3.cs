@@ -158,16 +158,16 @@ namespace HDVC.Forms.Setting
                                   System.Reflection.MethodBase.GetCurrentMethod().Name;
                 GUIEventLogger.Error(methodName + " Error message " + ex.Message);
 
-                // FAIL covers any exception not matched below; FormatException is reported the
+                // FAULT_UNKNOWN covers any exception not matched below; FormatException is reported the
                 // same way as a parse error.
-                m_errorCode = (int)TsunagaruNET.ErrorCode.FAIL;
+                m_errorCode = (int)TsunagaruNET.ErrCode.FAULT_UNKNOWN;
                 if (ex is System.Net.WebException)
                 {
-                    m_errorCode = (int)TsunagaruNET.ErrorCode.WEBEXCEPTION;
+                    m_errorCode = 10501;
                 }
                 else if (ex is System.Web.HttpParseException || ex is System.FormatException)
                 {
-                    m_errorCode = (int)TsunagaruNET.ErrorCode.HTTP_PARSE_EXCEPTION;
+                    m_errorCode = 10502;
                 }
                 else if (ex is TsunagaruNET.FailureException)
                 {

@@ -7,7 +7,7 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Collections.Generic;
 using TsunagaruNET;
-using LocalizeManager = HDVC.Business.GUIDataManager.LocalizeManager;
+using static HDVC.Business.GUIDataManager;
 
 namespace HDVC.Forms.Setting
 {

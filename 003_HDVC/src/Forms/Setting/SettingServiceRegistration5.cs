@@ -215,7 +215,7 @@ namespace HDVC.Forms.Setting
                 }
 
                 GUIDataManager.UpdateReadyCondition(ReadyCondition.rcService, true, FILENAME, 205);
-                if (GUIDataManager.ConnectionMode == ConnectMode.cmfree)
+                if (GUIDataManager.ConnectionMode == ComMode.cmTsunagaruMode)
                 {
                     // In cmfree mode, rcNoExpire is true only when an expiry date is shown. In
                     // other modes, a paying account also counts as true.
@@ -252,7 +252,7 @@ namespace HDVC.Forms.Setting
                 // rcService is marked ready even when provisioning failed. Only the expiry
                 // condition reflects the failure.
                 GUIDataManager.UpdateReadyCondition(ReadyCondition.rcService, true, FILENAME, 240);
-                if (GUIDataManager.ConnectionMode == ConnectMode.cmfree)
+                if (GUIDataManager.ConnectionMode == ComMode.cmTsunagaruMode)
                 {
                     // The label was cleared just above, so in cmfree mode rcNoExpire is always set
                     // false. In other modes PayingFlag alone decides.

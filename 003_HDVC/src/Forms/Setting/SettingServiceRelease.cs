@@ -128,9 +128,9 @@ namespace HDVC.Forms.Setting
             try
             {
                 m_errorCode = -1;
-                // Preset to Fatal so that a throw from the call below can never leave an earlier
-                // Success behind.
-                m_connectResult = AuthResult.Fatal;
+                // Preset to CANCELED so that a throw from the call below can never leave an earlier
+                // SUCCESS behind.
+                m_connectResult = AuthResult.CANCELED;
                 m_connectResult = ServiceManager.TsunagaruNet.CaptchaAuth(textBoxCapCha.Text);
             }
             catch (Exception ex)
@@ -138,7 +138,7 @@ namespace HDVC.Forms.Setting
                 string ss = MethodInfo.GetCurrentMethod().DeclaringType.Namespace + "/" + MethodInfo.GetCurrentMethod().DeclaringType.Name + "/" + MethodInfo.GetCurrentMethod().Name;
                 GUIEventLogger.Error(ss + " Error message " + ex.Message);
 
-                m_connectResult = AuthResult.Fatal;
+                m_connectResult = AuthResult.CANCELED;
                 m_errorCode = 0;
 
                 // Parse, format and not-logged-in failures all map to 10501; only an HTTP protocol
@@ -182,7 +182,7 @@ namespace HDVC.Forms.Setting
                 progress.DoWorkEvent += new DoWorkBackgroundEventHandler(CaptchaAuth);
                 progress.ShowDialog();
 
-                if (m_connectResult == AuthResult.Success)
+                if (m_connectResult == AuthResult.SUCCESS)
                 {
                     // With no subscriber the form stays open after a successful check.
                     if (dc != null)

@@ -7,7 +7,6 @@ using System.Reflection;
 using System.Web;
 
 using HDVC.Business;
-using HDVC.Commons.Sip;
 using HDVC.Data;
 using HDVC.Forms.Common;
 
@@ -342,7 +341,7 @@ namespace HDVC.Forms.Setting
                         {
                             // In P2P mode an expired service is never ready, whatever the licence
                             // type.
-                            if (GUIDataManager.ConnectionMode == CONNECTION_MODE.P2P)
+                            if (GUIDataManager.ConnectionMode == ComMode.cmTsunagaruMode)
                             {
                                 GUIDataManager.UpdateReadyCondition(ReadyCondition.rcNoExpire, false, FILENAME, 289);
                             }
@@ -366,7 +365,7 @@ namespace HDVC.Forms.Setting
                         }
 
                         // Stop tunnel connection if free P2P mode.
-                        if (GUIDataManager.ConnectionMode == CONNECTION_MODE.P2P)
+                        if (GUIDataManager.ConnectionMode == ComMode.cmTsunagaruMode)
                         {
                             // P2P mode stops the network connection. Other modes only reset the
                             // SIP control.

@@ -221,7 +221,7 @@ namespace HDVC.Forms.Setting
                 // also false.
                 GUIDataManager.UpdateReadyCondition(ReadyCondition.rcService, true, FILENAME, 214);
                 //無償期間が入っているか
-                if (GUIDataManager.ConnectionMode == TsunagaruNET.ConnectionMode.cmNegoOnly)
+                if (GUIDataManager.ConnectionMode == ComMode.cmTsunagaruMode)
                 {
                     //無償期間
                     if (labelExpiredDateValue.Text == "")
@@ -263,7 +263,7 @@ namespace HDVC.Forms.Setting
             GUIDataManager.UpdateReadyCondition(ReadyCondition.rcService, true, FILENAME, 243);
             // The expiry label was just cleared, so in NegoOnly mode rcNoExpire always ends up
             // false here. In other modes PayingFlag alone decides it.
-            if (GUIDataManager.ConnectionMode == TsunagaruNET.ConnectionMode.cmNegoOnly)
+            if (GUIDataManager.ConnectionMode == ComMode.cmTsunagaruMode)
             {
                 //無償期間
                 if (labelExpiredDateValue.Text == "")

@@ -282,7 +282,7 @@ namespace HDVC.Forms.Setting
                 {
                     throw new SystemException("VCCoreSetting.xml File I/O Error");
                 }
-                if (GUIDataManager.ConnectionMode == ComMode.cmTunagaruMode)
+                if (GUIDataManager.ConnectionMode == ComMode.cmTsunagaruMode)
                 {
                     this.textBoxSIPPort.Text = outBody.ToString();
                 }
@@ -454,7 +454,7 @@ namespace HDVC.Forms.Setting
                 }
                 else                                         // SIP port is null check
                 {
-                    if (GUIDataManager.ConnectionMode == ComMode.cmTunagaruMode)
+                    if (GUIDataManager.ConnectionMode == ComMode.cmTsunagaruMode)
                     {
                         sTmpSipPort = defaultTunagaruSIPPort;
                     }
@@ -752,7 +752,7 @@ namespace HDVC.Forms.Setting
                     GUIHelper.ShowMessageBox(GUIDataManager.LocalizeManager.GetString("MSG_popup_SAVE_SUCCESS"),
                     MessageBoxButtons.OK,
                     MessageBoxIcon.Information,
-                    DialogResult.None, // Pulldown menu's Timeout is no action. dummy
+                    (int)DialogResult.None, // Pulldown menu's Timeout is no action. dummy
                     true,
                     false,
                     null);
@@ -824,7 +824,7 @@ namespace HDVC.Forms.Setting
                         GUIHelper.ShowMessageBox(GUIDataManager.LocalizeManager.GetString("MSG_popup_11_15_NO_WAN_SIDE_ADDR_SPECIFIED"),
                         MessageBoxButtons.OK,
                         MessageBoxIcon.Warning,
-                        DialogResult.None, // Pulldown menu's Timeout is no action. dummy
+                        (int)DialogResult.None, // Pulldown menu's Timeout is no action. dummy
                         true,
                         false,
                         null);
@@ -840,7 +840,7 @@ namespace HDVC.Forms.Setting
                     GUIHelper.ShowMessageBox(GUIDataManager.LocalizeManager.GetString("MSG_M_popupWAN_SIDE_IPADDR_FORMAT_MISMATCH"),
                         MessageBoxButtons.OK,
                         MessageBoxIcon.Warning,
-                        DialogResult.None, // Pulldown menu's Timeout is no action. dummy
+                        (int)DialogResult.None, // Pulldown menu's Timeout is no action. dummy
                         true,
                         false,
                         null);
@@ -911,7 +911,7 @@ namespace HDVC.Forms.Setting
                 GUIHelper.ShowMessageBox(GUIDataManager.LocalizeManager.GetString("MSG_M_INVALID_PORT_SIP"),
                     MessageBoxButtons.OK,
                     MessageBoxIcon.Warning,
-                    DialogResult.None, // Pulldown menu's Timeout is no action. dummy
+                    (int)DialogResult.None, // Pulldown menu's Timeout is no action. dummy
                     true,
                     false,
                     null);
@@ -926,7 +926,7 @@ namespace HDVC.Forms.Setting
                     GUIHelper.ShowMessageBox(GUIDataManager.LocalizeManager.GetString("MSG_popup_SAME_PORT_NUM_SPECIFIED"),
                         MessageBoxButtons.OK,
                         MessageBoxIcon.Warning,
-                        DialogResult.None, // Pulldown menu's Timeout is no action. dummy
+                        (int)DialogResult.None, // Pulldown menu's Timeout is no action. dummy
                         true,
                         false,
                         null);
@@ -951,7 +951,7 @@ namespace HDVC.Forms.Setting
             }
             else
             {
-                if (GUIDataManager.ConnectionMode == ComMode.cmTunagaruMode)
+                if (GUIDataManager.ConnectionMode == ComMode.cmTsunagaruMode)
                 {
                     listSetdata.Add(defaultTunagaruSIPPort);
                     this.textBoxSIPPort.Text = defaultTunagaruSIPPort;
@@ -1044,7 +1044,7 @@ namespace HDVC.Forms.Setting
                             case 0:   // SIP port
                                 if (this.textBoxSIPPort.Text == "")
                                 {
-                                    if (GUIDataManager.ConnectionMode == ComMode.cmTunagaruMode)
+                                    if (GUIDataManager.ConnectionMode == ComMode.cmTsunagaruMode)
                                     {
                                         this.textBoxSIPPort.Text = defaultTunagaruSIPPort;
                                     }
@@ -1104,7 +1104,7 @@ namespace HDVC.Forms.Setting
                             case 0:   // SIP port
                                 if (this.textBoxSIPPort.Text == "")
                                 {
-                                    if (GUIDataManager.ConnectionMode == ComMode.cmTunagaruMode)
+                                    if (GUIDataManager.ConnectionMode == ComMode.cmTsunagaruMode)
                                     {
                                         this.textBoxSIPPort.Text = defaultTunagaruSIPPort;
                                     }

@@ -8,7 +8,6 @@ using System.Net.NetworkInformation;
 using HDVC.Business;
 using HDVC.Data;
 using HDVC.Forms.Common;
-using HDVC.Business.SettingItems;
 using TsunagaruNET;
 
 namespace HDVC.Forms.Setting

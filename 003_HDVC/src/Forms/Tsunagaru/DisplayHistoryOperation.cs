@@ -169,7 +169,7 @@ namespace HDVC.Forms.Tsunagaru
             this.m_listviewHistoryOperation.ItemList[3].SubItemList[0].Text1 = GUIDataManager.LocalizeManager.GetString("LBL_COM_DEST");
 
             // The address label reflects the connection mode at the time of this call.
-            if (GUIDataManager.ConnectionMode == ConnectionMode.Isdn)
+            if (GUIDataManager.ConnectionMode == ComMode.cmTsunagaruMode)
             {
                 this.m_listviewHistoryOperation.ItemList[4].SubItemList[0].Text1 = GUIDataManager.LocalizeManager.GetString("LBL_COM_ADDR_NAT");
             }
@@ -282,7 +282,7 @@ namespace HDVC.Forms.Tsunagaru
                     }
 
                     // Dest
-                    if (GUIDataManager.ConnectionMode == ConnectionMode.Isdn)
+                    if (GUIDataManager.ConnectionMode == ComMode.cmTsunagaruMode)
                     {
                         // If ISDN has no Peer, indicate specific marks.
                         if (dr[DataAccess.HistoryKeys[4]].ToString() == string.Empty)

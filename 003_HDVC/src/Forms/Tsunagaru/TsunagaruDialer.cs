@@ -9,7 +9,6 @@ using System.Reflection;
 using System.Media;
 using HDVC.Business;
 using HDVC.Forms.Common;
-using HDVC.XPath.Process;
 using System.Data.SQLite;
 
 namespace HDVC.Forms.Tsunagaru
@@ -176,7 +175,7 @@ namespace HDVC.Forms.Tsunagaru
         /// </summary>
         public void ClearConnectNumber()
         {
-            if (GUIDataManager.ConnectionMode == ComMode.cmInternalMode)
+            if (GUIDataManager.ConnectionMode == ComMode.cmTsunagaruMode)
             {
                 lableDialerNumber.Text = "";
             }
@@ -193,7 +192,7 @@ namespace HDVC.Forms.Tsunagaru
         /// </summary>
         private void AddDialerNumber(int number)
         {
-            if (GUIDataManager.ConnectionMode == ComMode.cmInternalMode)
+            if (GUIDataManager.ConnectionMode == ComMode.cmTsunagaruMode)
             {
                 // Presses beyond 7 digits are ignored.
                 if (lableDialerNumber.Text.Length < 7)
@@ -231,7 +230,7 @@ namespace HDVC.Forms.Tsunagaru
         /// </summary>
         private void BackSpaceDialerNumber()
         {
-            if (GUIDataManager.ConnectionMode == ComMode.cmInternalMode)
+            if (GUIDataManager.ConnectionMode == ComMode.cmTsunagaruMode)
             {
                 if (lableDialerNumber.Text.Length > 0)
                 {
@@ -644,7 +643,7 @@ namespace HDVC.Forms.Tsunagaru
                 try
                 {
                     //接続種別は「E-Bus」の場合
-                    if (GUIDataManager.ConnectionMode == ComMode.cmInternalMode)
+                    if (GUIDataManager.ConnectionMode == ComMode.cmTsunagaruMode)
                     {
                         // Dialling this terminal's own ID is refused before the length check. It
                         // returns at once, so isValidate and the REL_AV_STOP notify are never
@@ -761,7 +760,7 @@ namespace HDVC.Forms.Tsunagaru
                     if (isValidate)
                     {
                         string localName = "";
-                        if (GUIDataManager.ConnectionMode == ComMode.cmInternalMode)
+                        if (GUIDataManager.ConnectionMode == ComMode.cmTsunagaruMode)
                         {
                             //指定した番号より、アドレス帳名を取得し表示する
                             localName = AddressBookManager.GetAddressNameFromNumber(lableDialerNumber.Text);
@@ -774,7 +773,7 @@ namespace HDVC.Forms.Tsunagaru
 
                         if (localName == "")
                         {
-                            if (GUIDataManager.ConnectionMode == ComMode.cmInternalMode)
+                            if (GUIDataManager.ConnectionMode == ComMode.cmTsunagaruMode)
                             {
                                 // Example: "1234567" is shown as "123-4567". This is safe only
                                 // because validation above guarantees exactly 7 characters.
@@ -793,7 +792,7 @@ namespace HDVC.Forms.Tsunagaru
                         // This stamp is what the early failure records below save. On the success
                         // path the time is stamped again after RefreshCallHistory2.
                         GUIDataManager.CallHistory2[(int)HISTORY_COLUMN.ROW_CALLSTART_DATETIME] = DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss");
-                        if (GUIDataManager.ConnectionMode == ComMode.cmInternalMode)
+                        if (GUIDataManager.ConnectionMode == ComMode.cmTsunagaruMode)
                         {
                             // Set to true when a service or expiry check blocks the call. In
                             // either licence branch, an expiry value of 1 or 2 blocks it.
@@ -854,7 +853,7 @@ namespace HDVC.Forms.Tsunagaru
                             return;
                         }
 
-                        if (GUIDataManager.ConnectionMode == ComMode.cmInternalMode)
+                        if (GUIDataManager.ConnectionMode == ComMode.cmTsunagaruMode)
                         {
                             if (!ServiceManager.ValidMACAddress)
                             {
@@ -875,13 +874,13 @@ namespace HDVC.Forms.Tsunagaru
                             GUIDataManager.CallHistory2[(int)HISTORY_COLUMN.ROW_PARTNER_NAME] = "";
                             GUIDataManager.CallHistory2[(int)HISTORY_COLUMN.ROW_MY_NUMBER] = ServiceManager.TerminalID;
                             //IP端末通話の場合、IPアドレスを保存する
-                            GUIDataManager.CallHistory2[(int)HISTORY_COLUMN.ROW_PARTNER_NUMBER] = (GUIDataManager.ConnectionMode == ComMode.cmInternalMode ? lableDialerNumber.Text : uriDomain);
+                            GUIDataManager.CallHistory2[(int)HISTORY_COLUMN.ROW_PARTNER_NUMBER] = (GUIDataManager.ConnectionMode == ComMode.cmTsunagaruMode ? lableDialerNumber.Text : uriDomain);
                             GUIDataManager.CallHistory2[(int)HISTORY_COLUMN.ROW_PARTNER_TERMINAL]
                                 = "-";
                             GUIDataManager.CallHistory2[(int)HISTORY_COLUMN.ROW_CALLRESULT_FAIL_REASON]
                                 = "3";
                             //接続種別「E-BUS通話：0」もしくは、「IP端末通話：1」
-                            GUIDataManager.CallHistory2[(int)HISTORY_COLUMN.ROW_CALL_TYPE] = (GUIDataManager.ConnectionMode == ComMode.cmInternalMode ? "0" : "1");
+                            GUIDataManager.CallHistory2[(int)HISTORY_COLUMN.ROW_CALL_TYPE] = (GUIDataManager.ConnectionMode == ComMode.cmTsunagaruMode ? "0" : "1");
                             //発着信受付中：通信不良
                             GUIDataManager.CallHistory2[(int)HISTORY_COLUMN.ROW_CALLRESULT] = "LBL_8_3_REASON_CONNECTION_FAILURE";
                             HistoryManager.SaveHistoryData(GUIDataManager.CallHistory2);
@@ -901,13 +900,13 @@ namespace HDVC.Forms.Tsunagaru
                             GUIDataManager.CallHistory2[(int)HISTORY_COLUMN.ROW_PARTNER_NAME] = localName;
                             GUIDataManager.CallHistory2[(int)HISTORY_COLUMN.ROW_MY_NUMBER] = ServiceManager.TerminalID;
                             //E-Bus通話の場合E-Busの端末番号を入れる。IP端末番号の場合IPアドレスを入れる。
-                            GUIDataManager.CallHistory2[(int)HISTORY_COLUMN.ROW_PARTNER_NUMBER] = (GUIDataManager.ConnectionMode == ComMode.cmInternalMode ? lableDialerNumber.Text : uriDomain);
+                            GUIDataManager.CallHistory2[(int)HISTORY_COLUMN.ROW_PARTNER_NUMBER] = (GUIDataManager.ConnectionMode == ComMode.cmTsunagaruMode ? lableDialerNumber.Text : uriDomain);
                             // The partner terminal column holds CurrentMaxRate at call start. The
                             // rejection paths above store "-" there instead.
                             GUIDataManager.CallHistory2[(int)HISTORY_COLUMN.ROW_PARTNER_TERMINAL]
                                 = SettingManager.CurrentMaxRate;
                             //接続種別「E-Bus通話：0」もしくは、「IP端末通話：1」
-                            GUIDataManager.CallHistory2[(int)HISTORY_COLUMN.ROW_CALL_TYPE] = (GUIDataManager.ConnectionMode == ComMode.cmInternalMode ? "0" : "1");
+                            GUIDataManager.CallHistory2[(int)HISTORY_COLUMN.ROW_CALL_TYPE] = (GUIDataManager.ConnectionMode == ComMode.cmTsunagaruMode ? "0" : "1");
 
                             // The thread starts only when this returns 0. Otherwise nothing is
                             // shown, the number stays in the field and the call button stays
@@ -985,7 +984,7 @@ namespace HDVC.Forms.Tsunagaru
             // The label cannot take typed input, so in internal mode keys reach this handler
             // through the form's KeyPreview. In IP mode this handler does nothing and the text box
             // handles typing.
-            if (GUIDataManager.ConnectionMode == ComMode.cmInternalMode)
+            if (GUIDataManager.ConnectionMode == ComMode.cmTsunagaruMode)
             {
                 if (GUIDataManager.MainGUIStatus == GUIStatus.gsDialer && !GUIDataManager.ShowInfo)
                 {

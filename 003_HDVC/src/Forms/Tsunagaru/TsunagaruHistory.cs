@@ -86,7 +86,7 @@ namespace HDVC.Forms.Tsunagaru
 						{
 							customSubItem.Text1 = row[DataAccess.HistoryKeys[4]].ToString();
 						}
-						else if (GUIDataManager.ConnectionMode == ConnectionMode.cmiSip)
+						else if (GUIDataManager.ConnectionMode == ComMode.cmTsunagaruMode)
 						{
 							customSubItem.Text1 = row[DataAccess.HistoryKeys[6]].ToString();
 
@@ -563,7 +563,7 @@ namespace HDVC.Forms.Tsunagaru
 							DataRow historyRow = HistoryManager.LoadHistoryData(m_listviewHistory.SelectedItem.SubItemList[0].Name).Rows[0];
 							GUIDataManager.CallHistory2[0] = System.DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss");
 
-							if (GUIDataManager.ConnectionMode == ConnectionMode.cmiSip)
+							if (GUIDataManager.ConnectionMode == ComMode.cmTsunagaruMode)
 							{
 								bool exitCall = false;
 
@@ -608,13 +608,13 @@ namespace HDVC.Forms.Tsunagaru
 								}
 							}
 
-							if (GUIDataManager.ConnectionMode == ConnectionMode.cmiSip && ServiceManager.ValidMACAddress == false)
+							if (GUIDataManager.ConnectionMode == ComMode.cmTsunagaruMode && ServiceManager.ValidMACAddress == false)
 							{
 								GUIHelper.ShowMessageBox(GUIDataManager.LocalizeManager.GetString("MSG_COM_START_CALL_NONSUPPORT"), MessageBoxButtons.OK, MessageBoxIcon.Warning, 0, true, false, null);
 								return;
 							}
 
-							if (GUIDataManager.ConnectionMode == ConnectionMode.cmiSip)
+							if (GUIDataManager.ConnectionMode == ComMode.cmTsunagaruMode)
 							{
 								// A SIP call to this terminal's own number is refused.
 								if (AddressBookManager.GetAddressNumberFromID(m_listviewHistory.SelectedItem.SubItemList[0].Name) == ServiceManager.TerminalID)
@@ -673,14 +673,14 @@ namespace HDVC.Forms.Tsunagaru
 								GUIDataManager.CallHistory2[5] = historyRow[DataAccess.HistoryKeys[6]].ToString();
 								GUIDataManager.CallHistory2[6] = "-";
 								GUIDataManager.CallHistory2[7] = "3";
-								GUIDataManager.CallHistory2[8] = (GUIDataManager.ConnectionMode == ConnectionMode.cmiSip) == true ? "0" : "1";
+								GUIDataManager.CallHistory2[8] = (GUIDataManager.ConnectionMode == ComMode.cmTsunagaruMode) == true ? "0" : "1";
 								GUIDataManager.CallHistory2[9] = "LBL_8_3_REASON_CONNECTION_FAILURE";
 								HistoryManager.SaveHistoryData(GUIDataManager.CallHistory2);
 								ShowHistoryOperation(false);
 								return;
 							}
 
-							if (GUIDataManager.ConnectionMode == ConnectionMode.cmiSip)
+							if (GUIDataManager.ConnectionMode == ComMode.cmTsunagaruMode)
 							{
 								if (historyRow[DataAccess.HistoryKeys[4]].ToString() != "")
 								{
@@ -714,7 +714,7 @@ namespace HDVC.Forms.Tsunagaru
 							GUIDataManager.CallHistory2[4] = ServiceManager.TerminalID;
 							GUIDataManager.CallHistory2[5] = historyRow[DataAccess.HistoryKeys[6]].ToString();
 							GUIDataManager.CallHistory2[6] = SettingManager.CurrentMaxRate;
-							GUIDataManager.CallHistory2[8] = (GUIDataManager.ConnectionMode == ConnectionMode.cmiSip) == true ? "0" : "1";
+							GUIDataManager.CallHistory2[8] = (GUIDataManager.ConnectionMode == ComMode.cmTsunagaruMode) == true ? "0" : "1";
 
 							// Only when the block succeeds does the call thread start; the button
 							// is then disabled so a second click cannot start a second thread.
