@@ -17,7 +17,7 @@ managed:
 install-data:
 	mkdir -p "$(DATA_DIR)"
 	for f in VCCoreSetting.xml VCCoreSettingSub.xml; do [ -e "$(DATA_DIR)/$$f" ] || cp "data/$$f" "$(DATA_DIR)/"; done
-	[ -e "$(DATA_DIR)/configdata.db" ] || /usr/bin/python3 -c 'import sqlite3, sys; sqlite3.connect(sys.argv[1]).executescript(open("data/configdata.sql").read())' "$(DATA_DIR)/configdata.db"
+	[ -s "$(DATA_DIR)/configdata.db" ] || /usr/bin/python3 -c 'import sqlite3, sys; sqlite3.connect(sys.argv[1]).executescript(open("data/configdata.sql").read())' "$(DATA_DIR)/configdata.db"
 
 test: all install-data
 	MONO_IOMAP=all LD_LIBRARY_PATH=$(abspath $(BIN))/ole32 xvfb-run -a -s "-screen 0 1280x800x24" dotnet test tests/Tests.csproj --no-build -nologo

@@ -3,8 +3,9 @@
 
 A small HTTPS server on a loopback address that answers the paths the client uses under /mobi/ and
 keeps its state from the requests:
-- sign-in: w/start opens a session (cookie PHPSESSID) with captcha digits, whose PNG is at cap_url;
-  w/login accepts the digits of that session and marks it logged in.
+- sign-in: w/start opens a session (cookie PHPSESSID) with a captcha of four lowercase letters (the
+  form the program's captcha pages accept), whose PNG is at cap_url; w/login accepts that text for
+  the session and marks it logged in.
 - licence and purchase (w/precheck, w/save/create, w/save/update, w/save/reregist): checks the
   fields' format, then always refuses with FAULT_FORBIDDEN_LICENCE (1007); it issues no
   registration key and never reports a paying licence.
@@ -25,6 +26,7 @@ import random
 import re
 import secrets
 import ssl
+import string
 import struct
 import subprocess
 import sys
@@ -43,29 +45,38 @@ MESSAGES = {
     1021: 'no terminal number left',
 }
 
-# 3x5 digits for the captcha image, rows top to bottom.
-FONT = {
-    '0': '111101101101111', '1': '010110010010111', '2': '111001111100111',
-    '3': '111001111001111', '4': '101101111001001', '5': '111100111001111',
-    '6': '111100111101111', '7': '111001010010010', '8': '111101111101111',
-    '9': '111101111001111',
-}
+# 5x7 letters for the captcha image (drawn as capitals), rows top to bottom.
+FONT = dict(zip(string.ascii_lowercase, (
+    '01110100011000111111100011000110001', '11110100011000111110100011000111110',
+    '01110100011000010000100001000101110', '11110100011000110001100011000111110',
+    '11111100001000011110100001000011111', '11111100001000011110100001000010000',
+    '01110100011000010111100011000101111', '10001100011000111111100011000110001',
+    '01110001000010000100001000010001110', '00111000100001000010000101001001100',
+    '10001100101010011000101001001010001', '10000100001000010000100001000011111',
+    '10001110111010110101100011000110001', '10001100011100110101100111000110001',
+    '01110100011000110001100011000101110', '11110100011000111110100001000010000',
+    '01110100011000110001101011001001101', '11110100011000111110101001001010001',
+    '01111100001000001110000010000111110', '11111001000010000100001000010000100',
+    '10001100011000110001100011000101110', '10001100011000110001100010101000100',
+    '10001100011000110101101011010101010', '10001100010101000100010101000110001',
+    '10001100010101000100001000010000100', '11111000010001000100010001000011111',
+)))
 
 NUMBER_POOL = [str(n) for n in range(5100001, 5100031)]
 
 
 def captcha_png(text, scale=6):
-    """Grayscale PNG of the digits, black on white."""
-    width, height = (len(text) * 4 + 1) * scale, 7 * scale
+    """Grayscale PNG of the letters, black on white."""
+    width, height = (len(text) * 6 + 1) * scale, 9 * scale
     rows = []
     for y in range(height):
         row = bytearray(b'\xff' * width)
         fy = y // scale - 1
-        if 0 <= fy < 5:
+        if 0 <= fy < 7:
             for i, ch in enumerate(text):
-                for bx, bit in enumerate(FONT[ch][fy * 3:fy * 3 + 3]):
+                for bx, bit in enumerate(FONT[ch][fy * 5:fy * 5 + 5]):
                     if bit == '1':
-                        x = (i * 4 + 1 + bx) * scale
+                        x = (i * 6 + 1 + bx) * scale
                         row[x:x + scale] = b'\x00' * scale
         rows.append(b'\x00' + bytes(row))
 
@@ -156,7 +167,7 @@ class Handler(http.server.BaseHTTPRequestHandler):
             if path == '/mobi/w/start':
                 st.sessions.pop(sid, None)
                 sid = secrets.token_hex(16)
-                st.sessions[sid] = {'captcha': st.captcha or '%05d' % random.randrange(100000),
+                st.sessions[sid] = {'captcha': st.captcha or ''.join(random.choice(string.ascii_lowercase) for _ in range(4)),
                                     'login': False}
                 url = 'https://%s/mobi/w/captcha' % self.headers.get('Host')
                 return self.send(200, {'cap_url': url}, cookie=sid)
@@ -203,12 +214,12 @@ def main():
     parser.add_argument('--key', default=os.path.join(BIN, 'server.key'))
     parser.add_argument('--name', default='localhost', help='host name of a certificate made here')
     parser.add_argument('--latest-version', default='3.1.7', help='answer of w/vcheck')
-    parser.add_argument('--captcha', help='fixed captcha digits (default: random per session)')
+    parser.add_argument('--captcha', help='fixed captcha, four lowercase letters (default: random per session)')
     args = parser.parse_args()
     if not ipaddress.ip_address(args.host).is_loopback:
         parser.error('--host must be a loopback address')
-    if args.captcha is not None and not re.fullmatch('[0-9]+', args.captcha):
-        parser.error('--captcha takes digits')
+    if args.captcha is not None and not re.fullmatch('[a-z]{4}', args.captcha):
+        parser.error('--captcha takes four lowercase letters')
     if not (os.path.exists(args.cert) and os.path.exists(args.key)):
         for path in (args.cert, args.key):
             os.makedirs(os.path.dirname(os.path.abspath(path)), exist_ok=True)

@@ -14,7 +14,7 @@ namespace HDVC.Tests.Tsunagaru
     /// </summary>
     public sealed class ProvisioningServerFixture : IDisposable
     {
-        public const string Captcha = "4711";
+        public const string Captcha = "hdvc";
         public const string LatestVersion = "3.2.0";
 
         private readonly string dir = Path.Combine(Path.GetTempPath(), "provisioning-" + Guid.NewGuid().ToString("N"));

@@ -334,6 +334,7 @@ namespace HDVC.Forms.Tsunagaru
                     // The id is stored only after every field was filled, so a parse failure above
                     // leaves the previous id in place for Delete and Add.
                     this.m_itemID = itemID;
+                    this.SetupButtons();
 
                     // No more add 300+ 1 records
                     if(AddressBookManager.GetAddressBookItemCount(GUIDataManager.ConnectionMode) >= MAX_ADDRESS_ITEM)
