@@ -19,8 +19,15 @@ install-data:
 	for f in VCCoreSetting.xml VCCoreSettingSub.xml; do [ -e "$(DATA_DIR)/$$f" ] || cp "data/$$f" "$(DATA_DIR)/"; done
 	[ -s "$(DATA_DIR)/configdata.db" ] || /usr/bin/python3 -c 'import sqlite3, sys; sqlite3.connect(sys.argv[1]).executescript(open("data/configdata.sql").read())' "$(DATA_DIR)/configdata.db"
 
+# Each group of tests runs in a test process of its own: the program's classes keep static state,
+# and a group that starts the program leaves it behind.
+TEST_GROUPS := DataBase Tsunagaru Service Start HistoryAddressBook Settings Calls InfoExtIF
 test: all install-data
-	MONO_IOMAP=all LD_LIBRARY_PATH=$(abspath $(BIN))/ole32 xvfb-run -a -s "-screen 0 1280x800x24" dotnet test tests/Tests.csproj --no-build -nologo
+	for g in $(TEST_GROUPS); do \
+	  echo "== tests: $$g"; \
+	  MONO_IOMAP=all LD_LIBRARY_PATH=$(abspath $(BIN))/ole32 timeout 900 xvfb-run -a -s "-screen 0 1280x800x24" \
+	    dotnet test tests/Tests.csproj --no-build -nologo --filter "FullyQualifiedName~HDVC.Tests.$$g." || exit 1; \
+	done
 
 clean:
 	rm -rf $(BIN) */obj tests/obj

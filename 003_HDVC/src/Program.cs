@@ -37,6 +37,10 @@ namespace HDVC
             Application.SetCompatibleTextRenderingDefault(false);
 
             DeviceManager.DataBase_Init();
+            // The settings file of the stored connection mode (1 = IP mode), which the connection
+            // mode read below and the main window's Load take as the one selected.
+            DeviceManager.DataBase_SelectSettingXML((int)(ServiceManager.GetCurrentMode() == 1
+                ? SettingData.SettingFileType.VCCORESETTING_XML : SettingData.SettingFileType.VCCORESETTINGSUB_XML));
 
             // Language of the screens, as the GUI settings page applies it.
             GUIDataManager.CurrentCulture = SettingManager.CurrentCulture;

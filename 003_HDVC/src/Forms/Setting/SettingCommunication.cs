@@ -252,10 +252,10 @@ namespace HDVC.Forms.Setting
                 // into it. Capacity is 260, while most reads pass 256.
                 StringBuilder valueData = new StringBuilder(260);
                 int iResult = 0;
-                if (loadMode == LoadSettingMode.lsmNormal)
+                if (loadMode == LoadSettingMode.lsmDefault)
                 {
-                    // The lsmNormal branch reads the "//Default/..." paths. The other branch reads
-                    // the XPathDefine.XPATH_GUI_* paths, which are the paths SaveSetting writes.
+                    // The lsmDefault branch (Initialize) reads the "//Default/..." paths. The other
+                    // branch reads the XPathDefine.XPATH_GUI_* paths, which SaveSetting writes.
                     iResult = DeviceManager.DataBase_ReadSettingParam("//Default/MaxBandWidth", valueData, 256);
                     // A nonzero result aborts the remaining reads. Controls filled so far keep
                     // their new values.
@@ -307,7 +307,7 @@ namespace HDVC.Forms.Setting
                 else
                 {
                     // This branch reads auto answer and dual stream first. The control set is the
-                    // same as in the lsmNormal branch.
+                    // same as in the lsmDefault branch.
                     iResult = DeviceManager.DataBase_ReadSettingParam(XPathDefine.XPATH_GUI_AUTOANSWER, valueData, 256);
                     if (iResult != 0) throw new SystemException(DesignInfo.XML_SYSTEM_ERR_MSG);
                     GUIHelper.SetRadioButton(tableLayoutPanelAutoAnswer, valueData.ToString());
