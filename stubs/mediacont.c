@@ -6,7 +6,8 @@
  * The device lists are read on every call from the file named by MEDIACONT_DEVICES (default
  * /tmp/mediacont-devices), one device a line: "camera <name>", "microphone <name>" or
  * "speaker <name>". Without the file there is one of each. Editing the file simulates plugging a
- * device in or out; the program polls the lists.
+ * device in or out; the program polls the lists. A device's path is made from its name, so it stays
+ * the same device (as a real device path does) when the lines around it change.
  */
 #include <stdint.h>
 #include <stdio.h>
@@ -32,7 +33,7 @@ static int list(const char *kind, dev_info *out, int *cnt)
             snprintf(name, sizeof name, "%c%s 1", kind[0] - 32, kind + 1);
             out[0].dev_index = 0;
             snprintf(out[0].dev_name, 512, "%s", name);
-            snprintf(out[0].dev_path, 512, "stub:%s:0", kind);
+            snprintf(out[0].dev_path, 512, "stub:%s:%s", kind, name);
             n = 1;
         }
     } else {
@@ -42,7 +43,7 @@ static int list(const char *kind, dev_info *out, int *cnt)
             if (sscanf(line, "%31s %n", word, &off) != 1 || strcmp(word, kind) || !line[off]) continue;
             out[n].dev_index = n;
             snprintf(out[n].dev_name, 512, "%s", line + off);
-            snprintf(out[n].dev_path, 512, "stub:%s:%d", kind, n);
+            snprintf(out[n].dev_path, 512, "stub:%s:%s", kind, line + off);
             n++;
         }
         fclose(f);
