@@ -9,8 +9,9 @@
  *   VCCORE_NAME       terminal name shown to the peer (default: the host name)
  *   VCCORE_SETTINGS   settings file read for //GUI/MaxBandWidth (default: the program's VCCoreSetting.xml)
  *
- * Protocol, one line each:  INVITE <addr> <user> <term> <kbps> | RINGING | ACCEPT <kbps> | DECLINE |
- *                           BUSY | CANCEL | BYE | PING
+ * Protocol, one line each:  INVITE <addr> <user> <term> <kbps> | RINGING | ACCEPT <kbps> [<term>] | DECLINE |
+ *                           BUSY | CANCEL | BYE | PING | VIDEO <source> (1 screen, 2 camera: what this
+ *                           side now sends in the call)
  */
 #include <arpa/inet.h>
 #include <ctype.h>
@@ -59,7 +60,7 @@ static void (*callback)(int, sessioninfo *);
 static char user[LEN], listen_addr[LEN];
 static uint16_t listen_port = 5060;
 /* requests handed from the API to the worker */
-static int req_start, req_call, req_answer, req_end;
+static int req_start, req_call, req_answer, req_end, req_video;
 static nodeinfo req_node;
 /* call state, owned by the worker */
 static enum state st = IDLE;
@@ -157,7 +158,7 @@ static int split_addr(const char *s, char *host, uint16_t *port, uint16_t dflt)
 
 static void dial(void)
 {
-    struct sockaddr_in sa = { .sin_family = AF_INET };
+    struct sockaddr_in sa = { .sin_family = AF_INET }, from = { .sin_family = AF_INET };
     char host[LEN], self[LEN * 2];
     uint16_t port;
     nodeinfo n = req_node;
@@ -170,6 +171,9 @@ static void dial(void)
     peer.SipPort = port;
     bandwidth = my_kbps();
     pfd = socket(AF_INET, SOCK_STREAM, 0);
+    /* the call leaves from this instance's own address, as the INVITE says */
+    from.sin_addr.s_addr = inet_addr(listen_addr);
+    if (bind(pfd, (struct sockaddr *)&from, sizeof from) < 0) { }
     sa.sin_port = htons(port);
     if (inet_pton(AF_INET, host, &sa.sin_addr) != 1 || connect(pfd, (struct sockaddr *)&sa, sizeof sa) < 0) {
         finish(ERR_UNREACHABLE);
@@ -194,7 +198,10 @@ static void on_line(char *line)
     int kbps = 0;
     pkts++; bytes += strlen(line) + 1;
     if (st == DIALING && !strcmp(line, "RINGING")) notify(N_RINGING, 0);
-    else if (st == DIALING && sscanf(line, "ACCEPT %d", &kbps) == 1) connect_call(kbps);
+    else if (st == DIALING && sscanf(line, "ACCEPT %d %127s", &kbps, c) >= 1) {
+        if (sscanf(line, "ACCEPT %*d %127s", c) == 1) snprintf(peer.termName, LEN, "%s", c);
+        connect_call(kbps);
+    }
     else if (st == DIALING && !strcmp(line, "DECLINE")) finish(ERR_DECLINED);
     else if (st == DIALING && !strcmp(line, "BUSY")) finish(ERR_BUSY);
     else if (st == INCOMING && !strcmp(line, "CANCEL")) finish(ERR_CANCEL_REMOTE);
@@ -222,8 +229,10 @@ static void do_answer(int how)
     if (st != INCOMING) return;
     if (how == 1) {
         int kbps = call_kbps;
+        netinfo me;
+        fill_local(&me);
         bandwidth = my_kbps();
-        sendline("ACCEPT %4$d\n", "", "", "", bandwidth);
+        sendline("ACCEPT %4$d %1$s\n", me.termName, "", "", bandwidth);
         connect_call(kbps);
     } else {
         sendline("DECLINE\n", "", "", "", 0);
@@ -246,13 +255,13 @@ static void *run(void *arg)
     (void)arg;
     while (running) {
         struct pollfd p[3] = { { wake[0], POLLIN, 0 }, { lfd, POLLIN, 0 }, { pfd, POLLIN, 0 } };
-        int n = pfd >= 0 ? 3 : 2, start, call, answer, end;
+        int n = pfd >= 0 ? 3 : 2, start, call, answer, end, video;
         poll(p, n, 1000);
         if (p[0].revents & POLLIN) { char buf[64]; if (read(wake[0], buf, sizeof buf) < 0) { } }
         if (!running) break;
         pthread_mutex_lock(&mtx);
-        start = req_start; call = req_call; answer = req_answer; end = req_end;
-        req_start = req_call = req_answer = req_end = 0;
+        start = req_start; call = req_call; answer = req_answer; end = req_end; video = req_video;
+        req_start = req_call = req_answer = req_end = req_video = 0;
         pthread_mutex_unlock(&mtx);
         if (start) {
             if (st != IDLE) do_end();
@@ -265,6 +274,7 @@ static void *run(void *arg)
         /* call set-up takes a moment, as over SIP: the program records the call before it hears of it */
         if (call && st == IDLE) { usleep(500000); dial(); }
         if (answer) do_answer(answer);
+        if (video && st == CONNECTED) sendline("VIDEO %4$d\n", "", "", "", video);
         if (p[1].revents & POLLIN) {
             int fd = accept(lfd, NULL, NULL);
             if (fd >= 0 && st != IDLE) {
@@ -324,12 +334,13 @@ static int begin(void *pFunc, void *pSetting, int delay_ms)
     }
     if (pipe(wake) < 0) return -1;
     running = 1;
-    req_start = delay_ms;
+    req_start = delay_ms ? delay_ms : -1;
     pthread_create(&worker, NULL, run, NULL);
     return 0;
 }
 
-int VCC_Start(void *pFunc, void *pSetting) { return begin(pFunc, pSetting, 1000); }
+/* STUN and SIP take a while: the program hears of them after its main window has loaded */
+int VCC_Start(void *pFunc, void *pSetting) { return begin(pFunc, pSetting, 3000); }
 int VCC_Restart(void *pFunc, void *pSetting) { return begin(pFunc, pSetting, 0); }
 
 int VCC_Terminate(void)
@@ -390,7 +401,13 @@ int VCC_CheckUri(const char *uri)
     return strspn(host, "abcdefghijklmnopqrstuvwxyzABCDEFGHIJKLMNOPQRSTUVWXYZ0123456789.-") == strlen(host);
 }
 
-int VCC_ChangeOutputVideo(int source) { return source == 1 || source == 2 ? 0 : -1; }
+int VCC_ChangeOutputVideo(int source)
+{
+    if (source != 1 && source != 2) return -1;
+    pthread_mutex_lock(&mtx); req_video = source; pthread_mutex_unlock(&mtx);
+    poke();
+    return 0;
+}
 int VCC_GetDecodeStatistics(void *s) { (void)s; return 0; }
 int VCC_ReceiveNotify(void *n) { (void)n; return 0; }
 int VCC_checkDeviceChange(void) { return 0; }

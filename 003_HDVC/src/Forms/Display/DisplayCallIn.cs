@@ -185,6 +185,10 @@ namespace HDVC.Forms.Display
 
         private void DisplayCallIn_Load(object sender, EventArgs e)
         {
+            // Marks the record as an incoming call (GUIDataManager.CallType), as the outgoing call
+            // screen marks its own with "2".
+            GUIDataManager.CallHistory[(Int32)HistoryData.D_CALLTYPE] = "0";
+
             // Stopping first keeps the ring tone from starting over a sound that is already
             // playing.
             DeviceManager.StopRingSoundWrapper();
