@@ -1,0 +1,64 @@
+using System.Threading;
+using Xunit;
+using static HDVC.Tests.InfoExtIF.ExtProgram;
+
+namespace HDVC.Tests.InfoExtIF
+{
+    /// <summary>
+    /// The external-application interface of the program started in extended mode. Outside a
+    /// registered service the program is not ready (the licence gate), which GET_STATUS reports.
+    /// </summary>
+    public sealed class ExtIFTests : IClassFixture<ExtProgram>
+    {
+        private readonly ExtProgram ext;
+
+        public ExtIFTests(ExtProgram ext)
+        {
+            this.ext = ext;
+        }
+
+        [Fact]
+        public void StatusVideoAndAudioCommandsAreAnswered()
+        {
+            // 100: not identified (not ready), no call, quality 0.
+            Assert.Equal("0064000800000000" + "00000000", ext.Send(Frame(1)));
+            ext.Write(Frame(4, Value(0)));
+            Assert.Equal("006E0004" + "00000000", ext.Send(Frame(3)));
+            ext.Write(Frame(4, Value(1)));
+            Assert.Equal("006E0004" + "00000001", ext.Send(Frame(3)));
+            ext.Write(Frame(6, Value(30)));
+            Assert.Equal("006F0004" + "0000001E", ext.Send(Frame(5)));
+        }
+
+        [Fact]
+        public void AFrameArrivingInPiecesIsOneCommand()
+        {
+            foreach (string piece in new[] { "00", "0600", "0400", "0000", "28" })
+            {
+                ext.Write(Hex(piece));
+                Thread.Sleep(100);
+            }
+            Assert.Equal("006F0004" + "00000028", ext.Send(Frame(5)));
+        }
+
+        /// <summary>Error reply 101: the opcode, 0, and the error (0x61 phase, 0x62 parameter, 0x63 unknown).</summary>
+        [Theory]
+        [InlineData("00630000", "0063000000000063")]
+        [InlineData("0008000400000001", "0008000000000061")]
+        [InlineData("00090000", "0009000000000061")]
+        [InlineData("00080000", "0008000000000062")]
+        [InlineData("000600040000012C", "0006000000000062")]
+        [InlineData("000400020000", "0004000000000062")]
+        public void WrongCommandsGetTheErrorReply(string frame, string error)
+        {
+            Assert.Equal("00650008" + error, ext.Send(Hex(frame)));
+        }
+
+        private static byte[] Hex(string s)
+        {
+            var b = new byte[s.Length / 2];
+            for (int i = 0; i < b.Length; i++) b[i] = System.Convert.ToByte(s.Substring(2 * i, 2), 16);
+            return b;
+        }
+    }
+}
