@@ -21,7 +21,7 @@ install-data:
 
 # Each group of tests runs in a test process of its own: the program's classes keep static state,
 # and a group that starts the program leaves it behind.
-TEST_GROUPS := DataBase Tsunagaru Service Start HistoryAddressBook Settings Calls InfoExtIF
+TEST_GROUPS := DataBase Tsunagaru Service Start HistoryAddressBook Settings Calls Info ExtIF
 test: all install-data
 	for g in $(TEST_GROUPS); do \
 	  echo "== tests: $$g"; \

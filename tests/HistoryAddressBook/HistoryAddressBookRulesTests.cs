@@ -138,7 +138,8 @@ namespace HDVC.Tests.HistoryAddressBook
             Assert.Equal("127.0.3.1", addresses.Last());
             Assert.Equal(1, HistoryManager.GetHistoryItemCount(ComMode.cmTsunagaruMode));
             // A call that never connected has no duration.
-            Assert.Equal("--:--:--", HistoryManager.LoadHistoryData("1").Rows[0]["ComTime"]);
+            string id = HDVC.Data.DataAccess.ExecuteQuery("SELECT ID FROM tblHistory WHERE ComMode='0'").Rows[0]["ID"].ToString();
+            Assert.Equal("--:--:--", HistoryManager.LoadHistoryData(id).Rows[0]["ComTime"]);
         }
 
         [Fact]

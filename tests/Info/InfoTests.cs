@@ -9,7 +9,7 @@ using HDVC.Forms.Tsunagaru;
 using HDVC.Tests.Calls;
 using Xunit;
 
-namespace HDVC.Tests.InfoExtIF
+namespace HDVC.Tests.Info
 {
     /// <summary>
     /// The info screen (toolbar B3) and the device lists of the running program (the Calls host).
