@@ -84,7 +84,7 @@ namespace HDVC.Tests.Calls
                 host.Run(() => Dialer.Controls.Find("lableDialerNumber", true)[0].Text = "1234567");
                 host.Post(() => Dialer.pictureBoxDialerCall_Click(null, null));
                 Assert.Equal(ProgramHost.Localized("MSG_COM_START_CALL_NONSUPPORT"), host.TakeMessage());
-                ProgramHost.Wait(() => HistoryManager.GetHistoryItemCount(ComMode.cmTsunagaruMode) > rows, 5000, "the history row");
+                ProgramHost.Wait(() => HistoryManager.GetHistoryItemCount(ComMode.cmTsunagaruMode) > rows, "the history row");
                 DataRow row = HistoryManager.LoadHistoryData().Rows[0];
                 Assert.Equal("1234567", row["Address"]);
                 Assert.Equal("LBL_8_3_REASON_NOT_SUPPORTED", row["HistoryMsg"]);

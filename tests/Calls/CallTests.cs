@@ -77,7 +77,7 @@ namespace HDVC.Tests.Calls
             Assert.Equal("1.5", GUIDataManager.CallHistory[6]);
             Assert.True(host.Run(() => ((Form)host.Field("m_formDisplayMainVideo")).Visible));
             Assert.True(((Stopwatch)host.Field("m_durationWatch")).IsRunning);
-            host.Click("pictureBoxToolbarB10TalkOff_MouseUp");
+            host.Call("pictureBoxToolbarB10TalkOff_MouseUp");
             Assert.Equal("BYE", peer.Read());
             DataRow row = Ended("MSG_COM_DISCONNECTED");
             Assert.Equal(rows + 1, HistoryManager.GetHistoryItemCount(ComMode.cmIPMode));
@@ -128,7 +128,7 @@ namespace HDVC.Tests.Calls
                 host.Run(() => callIn.AcceptCall());
                 Assert.StartsWith("ACCEPT ", caller.Read());
                 host.WaitStatus(GUIStatus.gsCommunicate);
-                host.Click("pictureBoxToolbarB10TalkOff_MouseUp");
+                host.Call("pictureBoxToolbarB10TalkOff_MouseUp");
                 Assert.Equal("BYE", caller.Read());
                 Assert.Equal("0", Ended("MSG_COM_DISCONNECTED")["Result"]);
             }
@@ -144,7 +144,7 @@ namespace HDVC.Tests.Calls
                 host.Run(() => callIn.DeclineCall());
                 Assert.Equal("DECLINE", caller.Read());
                 host.WaitStatus(GUIStatus.gsDialer);
-                ProgramHost.Wait(() => HistoryManager.GetHistoryItemCount(ComMode.cmIPMode) > rows, 5000, "the history row");
+                ProgramHost.Wait(() => HistoryManager.GetHistoryItemCount(ComMode.cmIPMode) > rows, "the history row");
                 DataRow row = HistoryManager.LoadHistoryData().Rows[0];
                 Assert.Equal("1", row["Result"]);
                 Assert.Equal("LBL_8_3_REASON_REJECTED", row["HistoryMsg"]);
@@ -182,7 +182,7 @@ namespace HDVC.Tests.Calls
 
         private void HangUp()
         {
-            host.Click("pictureBoxToolbarB10TalkOff_MouseUp");
+            host.Call("pictureBoxToolbarB10TalkOff_MouseUp");
             Assert.Equal("BYE", peer.Read());
             Ended("MSG_COM_DISCONNECTED");
         }
@@ -194,18 +194,18 @@ namespace HDVC.Tests.Calls
             Connect();
             try
             {
-                host.Click("pictureBoxToolbarB4MicMute_MouseUp");
+                host.Call("pictureBoxToolbarB4MicMute_MouseUp");
                 Assert.True(MainHDVC.IsMuteMic);
                 Assert.Equal(DeviceStatus.dsOff, GUIDataManager.StatusButton.GetButtonFromID((int)StatusButtonID.MicroID).Status);
-                host.Click("pictureBoxToolbarB4MicMute_MouseUp");
+                host.Call("pictureBoxToolbarB4MicMute_MouseUp");
                 Assert.False(MainHDVC.IsMuteMic);
 
-                host.Click("pictureBoxToolbarB5MicVolume_MouseUp");
+                host.Call("pictureBoxToolbarB5MicVolume_MouseUp");
                 host.Run(() => ((DisplayMicVolumn)host.Field("volumnMicForm")).MicVolumCustomTrackBar.Value = mic == 30 ? 31 : 30);
                 DeviceManager.GetMicrophoneVolume(&value);
                 Assert.Equal(mic == 30 ? 31 : 30, value);
 
-                host.Click("pictureBoxToolbarB6Speaker_MouseUp");
+                host.Call("pictureBoxToolbarB6Speaker_MouseUp");
                 host.Run(() => ((CustomTrackBar)ProgramHost.Of(host.Field("volumnSpkForm"), "m_customTrackBar")).Value = speaker == 40 ? 41 : 40);
                 DeviceManager.GetSpeakersVolume(&value);
                 Assert.Equal(speaker == 40 ? 41 : 40, value);
@@ -226,17 +226,17 @@ namespace HDVC.Tests.Calls
         public void CameraAndLayoutControlsInACall()
         {
             Connect();
-            host.Click("pictureBoxToolbarB7CamMute_MouseUp");
+            host.Call("pictureBoxToolbarB7CamMute_MouseUp");
             Assert.True(MainHDVC.IsMuteVideo);
-            host.Click("pictureBoxToolbarB7CamMute_MouseUp");
+            host.Call("pictureBoxToolbarB7CamMute_MouseUp");
             Assert.False(MainHDVC.IsMuteVideo);
 
             LayoutType layout = (LayoutType)ProgramHost.Static("m_layoutType");
-            host.Click("pictureBoxToolbarB8Setting_MouseUp");
+            host.Call("pictureBoxToolbarB8Setting_MouseUp");
             LayoutType next = (LayoutType)ProgramHost.Static("m_layoutType");
             Assert.NotEqual(layout, next);
             Assert.Equal(GUIStatus.gsCommunicate, GUIDataManager.MainGUIStatus);
-            host.Click("pictureBoxToolbarB11ImgSourceChange_MouseUp");
+            host.Call("pictureBoxToolbarB11ImgSourceChange_MouseUp");
             Assert.NotEqual(next, (LayoutType)ProgramHost.Static("m_layoutType"));
             HangUp();
         }
@@ -245,16 +245,16 @@ namespace HDVC.Tests.Calls
         public void FullScreenAndShareScreenInACall()
         {
             Connect();
-            host.Click("pixtureBoxToolbarB1ViewFull_MouseUp");
+            host.Call("pixtureBoxToolbarB1ViewFull_MouseUp");
             Assert.True((bool)host.Field("m_viewAll"));
-            host.Click("pixtureBoxToolbarB1ViewFull_MouseUp");
+            host.Call("pixtureBoxToolbarB1ViewFull_MouseUp");
             Assert.False((bool)host.Field("m_viewAll"));
 
-            host.Click("pictureBoxToolbarB9Menu_MouseDown");
+            host.Call("pictureBoxToolbarB9Menu_MouseDown");
             Assert.Equal(GUIStatus.gsShareDoc, GUIDataManager.MainGUIStatus);
             Assert.Equal("VIDEO 1", peer.Read());
-            host.Click("pictureBoxToolbarB9Menu_MouseEnter");
-            host.Click("pictureBoxToolbarB9Menu_MouseDown");
+            host.Call("pictureBoxToolbarB9Menu_MouseEnter");
+            host.Call("pictureBoxToolbarB9Menu_MouseDown");
             Assert.Equal(GUIStatus.gsCommunicate, GUIDataManager.MainGUIStatus);
             Assert.Equal("VIDEO 2", peer.Read());
             HangUp();

@@ -21,7 +21,7 @@ namespace HDVC.Tests.ExtIF
         private readonly TcpListener replies = Listen();
         private readonly TcpClient commands = new TcpClient();
 
-        public ExtHost() : base("/ext", RecvPort.ToString(), SendPort.ToString())
+        public ExtHost() : base(null, "/ext", RecvPort.ToString(), SendPort.ToString())
         {
             // The status notifications sent on the way to the dialer are dropped.
             while (Reply(1000) != null) { }

@@ -32,8 +32,8 @@ namespace HDVC.Tests.Info
 
         private void OpenInfo()
         {
-            host.Click("pictureBoxToolbarB3Info_MouseUp");
-            ProgramHost.Wait(() => host.Run(() => Info != null && Info.Visible), 5000, "the info screen");
+            host.Call("pictureBoxToolbarB3Info_MouseUp");
+            ProgramHost.Wait(() => host.Run(() => Info != null && Info.Visible), "the info screen");
         }
 
         [Fact]
@@ -62,7 +62,7 @@ namespace HDVC.Tests.Info
             Assert.False(Enabled("pictureBoxToolbarB8Setting"));
 
             host.Run(() => typeof(InfoApp).GetMethod("buttonBack_MouseUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Info, new object[2]));
-            ProgramHost.Wait(() => !GUIDataManager.ShowInfo, 5000, "the info screen closed");
+            ProgramHost.Wait(() => !GUIDataManager.ShowInfo, "the info screen closed");
             Assert.False(host.Run(() => Info.Visible));
             Assert.Equal(screen, GUIDataManager.MainGUIStatus);
             Assert.True(Enabled("pictureBoxToolbarB3Info"));
@@ -114,10 +114,10 @@ namespace HDVC.Tests.Info
             {
                 File.WriteAllText(file, "camera Cam A\nmicrophone Mic A\nspeaker Spk A\n");
                 Environment.SetEnvironmentVariable("MEDIACONT_DEVICES", file);
-                ProgramHost.Wait(() => current(DeviceManager.videoListManager) == "Cam A", 5000, "camera Cam A");
+                ProgramHost.Wait(() => current(DeviceManager.videoListManager) == "Cam A", "camera Cam A");
 
                 File.WriteAllText(file, "microphone Mic A\nmicrophone Mic B\nspeaker Spk A\n");
-                ProgramHost.Wait(() => current(DeviceManager.microphoneListManager) == "Mic B", 5000, "microphone Mic B");
+                ProgramHost.Wait(() => current(DeviceManager.microphoneListManager) == "Mic B", "microphone Mic B");
                 host.Run(() => { });  // the rest of that poll
                 Assert.Equal(DevInfo.DEVICEINFO_MUTE, DeviceManager.videoListManager.CurrentDevice);
                 Assert.Equal(DeviceStatus.dsOff, (DeviceStatus)GUIDataManager.StatusButton[(int)StatusButtonType.Video].Status);
@@ -128,7 +128,7 @@ namespace HDVC.Tests.Info
             {
                 Environment.SetEnvironmentVariable("MEDIACONT_DEVICES", before);
                 File.Delete(file);
-                ProgramHost.Wait(() => DeviceManager.videoListManager.CurrentDevice != DevInfo.DEVICEINFO_MUTE, 5000, "the camera back");
+                ProgramHost.Wait(() => DeviceManager.videoListManager.CurrentDevice != DevInfo.DEVICEINFO_MUTE, "the camera back");
             }
         }
     }

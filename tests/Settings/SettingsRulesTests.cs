@@ -2,6 +2,7 @@ using System.Linq;
 using System.Windows.Forms;
 using HDVC.Business;
 using Xunit;
+using static HDVC.Tests.ProgramHost;
 using static HDVC.Tests.Settings.SettingsHost;
 
 namespace HDVC.Tests.Settings

@@ -6,6 +6,7 @@ using HDVC.Data;
 using HDVC.Forms.Common;
 using HDVC.Forms.Setting;
 using Xunit;
+using static HDVC.Tests.ProgramHost;
 using static HDVC.Tests.Settings.SettingsHost;
 
 namespace HDVC.Tests.Settings

@@ -1,0 +1,7 @@
+using Xunit;
+
+namespace HDVC.Tests.Calls
+{
+    [CollectionDefinition("Calls")]
+    public sealed class ProgramCollection : ICollectionFixture<ProgramHost> { }
+}
