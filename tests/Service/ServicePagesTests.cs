@@ -68,7 +68,7 @@ namespace HDVC.Tests.Service
 
         private static T Field<T>(object o, string name)
         {
-            return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
+            return (T)ProgramHost.Of(o, name);
         }
 
         private static string Message(string key)

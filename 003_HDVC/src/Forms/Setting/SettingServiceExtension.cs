@@ -44,6 +44,8 @@ namespace HDVC.Forms.Setting
         }
         private const int THISFORM_EDITBOX_WIDTH = 40;
         private GoNextItemEventHandler dd; 
+        // The menu item the page goes on to: "ServiceExt1" after sign-in, "ServiceExt" after a failure.
+        private readonly string m_nextItem = "ServiceExt";
 
         #endregion
 
@@ -65,6 +67,14 @@ namespace HDVC.Forms.Setting
             InitializeComponent();
             SetupMainLayout();
             LoadLocalizeString();
+        }
+
+        /// <summary>
+        /// Constructor of a page that goes on to other menu items (nextItem + "1", nextItem).
+        /// </summary>
+        protected SettingServiceExtension(string nextItem) : this()
+        {
+            m_nextItem = nextItem;
         }
 
         /// <summary>
@@ -230,7 +240,7 @@ namespace HDVC.Forms.Setting
                 // attached. With no handler the form stays open.
                 if (dd != null)
                 {
-                    dd("ServiceExt1");
+                    dd(m_nextItem + "1");
                     Close();
                 }
             }
@@ -238,14 +248,14 @@ namespace HDVC.Forms.Setting
             {
                 ErrorManager.ShowError(m_errorCode);
                 // These two codes go straight back to the dialer without raising the event. Every
-                // other failure raises "ServiceExt". The form closes in both cases.
+                // other failure raises m_nextItem. The form closes in both cases.
                 if (m_errorCode == 10504 || m_errorCode == 1011)
                 {
                     GUIDataManager.MainGUIStatus = GUIStatus.gsDialer;
                 }
                 else if (dd != null)
                 {
-                    dd("ServiceExt");
+                    dd(m_nextItem);
                 }
                 Close();
             }

@@ -117,11 +117,40 @@ namespace HDVC.Forms.Setting
         }
 
         /// <summary>
-        /// The next page follows the service state read on the activation key page: a terminal
-        /// already registered with this key shows its registration, a terminal that must be
-        /// registered again goes to the re-registration, and a new registration chooses its
+        /// The page after Accept follows the service state read on the activation key page: a
+        /// terminal already registered with this key shows its registration, a terminal that must
+        /// be registered again goes to the re-registration, and a new registration chooses its
         /// number.
         /// </summary>
+        protected virtual string NextItem()
+        {
+            if (ServiceManager.Classification == ServiceType.Active)
+            {
+                return "ServiceHasReg";
+            }
+            else if (ServiceManager.Classification == ServiceType.Reregist)
+            {
+                return "ServiceRereg";
+            }
+            return "ServiceReg3";
+        }
+
+        /// <summary>
+        /// The page Back returns to.
+        /// </summary>
+        protected virtual string PreviousItem
+        {
+            get { return "ServiceReg1"; }
+        }
+
+        /// <summary>
+        /// The question Not accept asks before it ends the flow.
+        /// </summary>
+        protected virtual string CancelQuestionID
+        {
+            get { return "MSG_M_CONF_QUIT_NAT_REGIST"; }
+        }
+
         private void buttonNext_Click(object sender, EventArgs e)
         {
             string methodInfo = MethodBase.GetCurrentMethod().DeclaringType.Namespace + "/" + MethodBase.GetCurrentMethod().DeclaringType.Name + "/" + MethodBase.GetCurrentMethod().Name;
@@ -129,18 +158,7 @@ namespace HDVC.Forms.Setting
 
             if (GoNextItemEvent != null)
             {
-                if (ServiceManager.Classification == ServiceType.Active)
-                {
-                    GoNextItemEvent("ServiceHasReg");
-                }
-                else if (ServiceManager.Classification == ServiceType.Reregist)
-                {
-                    GoNextItemEvent("ServiceRereg");
-                }
-                else
-                {
-                    GoNextItemEvent("ServiceReg3");
-                }
+                GoNextItemEvent(NextItem());
                 Close();
             }
         }
@@ -149,7 +167,7 @@ namespace HDVC.Forms.Setting
         {
             if (GoNextItemEvent != null)
             {
-                GoNextItemEvent("ServiceReg1");
+                GoNextItemEvent(PreviousItem);
                 Close();
             }
         }
@@ -159,7 +177,7 @@ namespace HDVC.Forms.Setting
         /// </summary>
         private void buttonCancel_Click(object sender, EventArgs e)
         {
-            if (GUIHelper.ShowMessageBox(GUIDataManager.LocalizeManager.GetString("MSG_M_CONF_QUIT_NAT_REGIST"),
+            if (GUIHelper.ShowMessageBox(GUIDataManager.LocalizeManager.GetString(CancelQuestionID),
                     MessageBoxButtons.YesNo, MessageBoxIcon.Question, 1, true, false, null) == DialogResult.Yes)
             {
                 GUIDataManager.MainGUIStatus = GUIStatus.gsDialer;
