@@ -3,8 +3,10 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using HDVC.Business;
+using HDVC.CustomControl;
 using HDVC.Forms;
 using Xunit;
 
@@ -55,6 +57,66 @@ namespace HDVC.Tests.Start
                 Assert.True(host.Ended(20000), "Program.Main returns");
                 Assert.Equal(GUIStatus.gsClosing, GUIDataManager.MainGUIStatus);
                 Assert.False(ComManager.IsnetDllLoad);
+            }
+        }
+
+        private sealed class StartHost : ProgramHost
+        {
+            public StartHost(Action beforeStart) : base(beforeStart) { }
+        }
+
+        /// <summary>Runs stubs/start-provisioning.sh (root: port 443, /etc/hosts) with an argument.</summary>
+        private static string Provisioning(string argument)
+        {
+            string script = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "stubs", "start-provisioning.sh"));
+            using (var p = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("/bin/sh", "\"" + script + "\" " + argument)
+            { UseShellExecute = false, RedirectStandardOutput = true }))
+            {
+                string output = p.StandardOutput.ReadToEnd();
+                p.WaitForExit();
+                Assert.True(p.ExitCode == 0, "start-provisioning.sh " + argument);
+                return output;
+            }
+        }
+
+        [Fact]
+        public void StartAsksToUpdateWhenTheServerHasANewerVersionAndNoOpensTheDialer()
+        {
+            // The stand-in where the program looks for it, reporting 3.1.7 against the program's 3.1.6,
+            // and a routing table with a default route: the network list answers "connected".
+            bool started = !Provisioning("").Contains("already running");
+            string routes = Path.GetTempFileName();
+            File.WriteAllText(routes, "Iface\tDestination\tGateway\neth0\t00000000\t0100007F\n");
+            Task<string> notice = null;
+            try
+            {
+                // The question comes while the main window loads, before the start has ended.
+                using (new StartHost(() =>
+                {
+                    Environment.SetEnvironmentVariable("OLE32_ROUTES", routes);
+                    notice = Task.Run(() =>
+                    {
+                        Form box = null;
+                        ProgramHost.Wait(() => (box = Application.OpenForms.OfType<CustomMessageBox>().FirstOrDefault(f => f.Visible)) != null, "the question at start", 60000);
+                        return (string)box.Invoke(new Func<string>(() =>
+                        {
+                            box.Controls.OfType<Button>().First(b => DialogResult.No.Equals(b.Tag)).PerformClick();
+                            return box.Controls.Find("labelMessage", true)[0].Text;
+                        }));
+                    });
+                }))
+                {
+                    Assert.Equal(ProgramHost.Localized("MSG_NEW_VERSION").Replace("\\n", Environment.NewLine), notice.Result);
+                    Assert.True(ServiceManager.HasNewVersion);
+                    Assert.Equal(GUIStatus.gsDialer, GUIDataManager.MainGUIStatus);
+                }
+            }
+            finally
+            {
+                // A new process starts without the notice; the flag outlives this program in the test's process.
+                ServiceManager.HasNewVersion = false;
+                File.Delete(routes);
+                if (started) Provisioning("stop");
             }
         }
 
