@@ -98,11 +98,7 @@ namespace HDVC.Tests.Start
                     {
                         Form box = null;
                         ProgramHost.Wait(() => (box = Application.OpenForms.OfType<CustomMessageBox>().FirstOrDefault(f => f.Visible)) != null, "the question at start", 60000);
-                        return (string)box.Invoke(new Func<string>(() =>
-                        {
-                            box.Controls.OfType<Button>().First(b => DialogResult.No.Equals(b.Tag)).PerformClick();
-                            return box.Controls.Find("labelMessage", true)[0].Text;
-                        }));
+                        return (string)box.Invoke(new Func<string>(() => ProgramHost.Press(box, DialogResult.No)));
                     });
                 }))
                 {
