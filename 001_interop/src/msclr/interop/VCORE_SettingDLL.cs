@@ -232,7 +232,7 @@ public class DataBase : IDisposable
         m_serializer.UnknownAttribute += new XmlAttributeEventHandler(serializer_UnknownAttribute);
 
         try {
-            fs = new FileStream(m_settingFile, FileMode.Open);
+            fs = new FileStream(CurrentSettingFile(), FileMode.Open);
         }
         catch (Exception e2) {
             Debug.WriteLine(e2.Message);
@@ -265,7 +265,7 @@ public class DataBase : IDisposable
         m_confData = (VCCore)Marshal.PtrToStructure(pFromData, typeof(VCCore));
 
         try {
-            writer = new StreamWriter(m_settingFile);
+            writer = new StreamWriter(CurrentSettingFile());
         }
         catch (Exception e1) {
             Debug.WriteLine(e1.Message);
