@@ -20,11 +20,10 @@ namespace TsunagaruNET.HttpBodyData
         public string RegistKey { get; set; }
 
         /// <summary>
-        /// The lazy lang group matches nothing with no text following it, so a parsed LANG is
-        /// always empty.
+        /// The lang group takes all text up to the next '&amp;' or the end of the input.
         /// </summary>
         private Regex regex =
-            new Regex(@"REGIST_KEY=(?<regkey>\d*?)&LANG=(?<lang>[^&]*?)", RegexOptions.Singleline);
+            new Regex(@"REGIST_KEY=(?<regkey>\d*?)&LANG=(?<lang>[^&]*)", RegexOptions.Singleline);
 
         public ProvisioningSettingGetRequest( string registKey, string lang )
             : base()
