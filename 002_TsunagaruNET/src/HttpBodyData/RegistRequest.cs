@@ -19,11 +19,10 @@ namespace TsunagaruNET.HttpBodyData
         public string RegistKey { get; set; }
 
         /// <summary>
-        /// The lazy digit group matches as few as it can, zero digits, so a parsed key is always
-        /// empty.
+        /// The digit group captures the whole run of digits that follows REGIST_KEY=.
         /// </summary>
         private Regex regex =
-            new Regex(@"REGIST_KEY=(?<regkey>\d*?)", RegexOptions.Singleline);
+            new Regex(@"REGIST_KEY=(?<regkey>\d*)", RegexOptions.Singleline);
 
         public RegistRequest( string registKey )
             : base()
