@@ -886,11 +886,11 @@ namespace HDVC.Business
                     }
                     provisioning_Setting.stunServerInfo[2].magicId = byteMagicId3;
                     //stunServerのsetting update   ここから
-                    if (!DataAccess.cmpRowValue("tblSetting", "Service", SERVICE_EXT[6, 0], magicId_1.Substring(0, 8)))
+                    if (magicId_1 != null && !DataAccess.cmpRowValue("tblSetting", "Service", SERVICE_EXT[6, 0], magicId_1.Substring(0, 8)))
                         DataAccess.SaveSettingValue("Service", "magicId_1", magicId_1.Substring(0, 8));
-                    if (!DataAccess.cmpRowValue("tblSetting", "Service", SERVICE_EXT[7, 0], magicId_2.Substring(0, 8)))
+                    if (magicId_2 != null && !DataAccess.cmpRowValue("tblSetting", "Service", SERVICE_EXT[7, 0], magicId_2.Substring(0, 8)))
                         DataAccess.SaveSettingValue("Service", "magicId_2", magicId_2.Substring(0, 8));
-                    if (!DataAccess.cmpRowValue("tblSetting", "Service", SERVICE_EXT[8, 0], magicId_3.Substring(0, 8)))
+                    if (magicId_3 != null && !DataAccess.cmpRowValue("tblSetting", "Service", SERVICE_EXT[8, 0], magicId_3.Substring(0, 8)))
                         DataAccess.SaveSettingValue("Service", "magicId_3", magicId_3.Substring(0, 8));
                     //stunServerのsetting update   ここまで
                 }
@@ -1329,7 +1329,7 @@ namespace HDVC.Business
             if (GUIDataManager.ConnectionMode == ComMode.cmIPMode)
             {
                 // In IP mode, text after the first ':' is taken as the port only when it parses as
-                // an int; otherwise sv is cleared and the whole text is used as the destination
+                // a UInt16; otherwise sv is cleared and the whole text is used as the destination
                 // with the default port 5060.
                 bool portSplit = false;
                 if (uri.Contains(":"))
@@ -1341,7 +1341,7 @@ namespace HDVC.Business
                     {
                         try
                         {
-                            int value = int.Parse(sv);
+                            UInt16 value = UInt16.Parse(sv);
                             string[] lines = uri.Split(':');
                             uriName = lines[0];
                             portSplit = true;
