@@ -162,7 +162,18 @@ namespace HDVC.Business
         private void ReceiveThreadMain()
         {
             // Runs here rather than in StartListen so the wait happens on this thread.
-            server.Start(); //リスニング開始
+            try
+            {
+                server.Start(); //リスニング開始
+            }
+            catch (Exception Error)
+            {
+                var FullMethodName = MethodBase.GetCurrentMethod().DeclaringType.Namespace + "/" +
+                                 MethodBase.GetCurrentMethod().DeclaringType.Name + "/" +
+                                 MethodBase.GetCurrentMethod().Name;
+                GUIEventLogger.Error(FullMethodName + " Error message " + Error.Message);
+                return;
+            }
             // Serves one relay connection at a time; after it closes or fails, the loop goes back
             // to waiting for the next one.
             while (true)
