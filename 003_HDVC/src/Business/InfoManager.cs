@@ -218,7 +218,7 @@ namespace HDVC.Business
                                 GatewayIPAddressInformationCollection addresses = properties.GatewayAddresses;
                                 foreach (GatewayIPAddressInformation gInfo in addresses)
                                 {
-                                    if (gInfo != null)
+                                    if (gInfo != null && gInfo.Address.AddressFamily == System.Net.Sockets.AddressFamily.InterNetwork)
                                     {
                                         gateway = gInfo.Address.ToString();
                                         return gateway;
