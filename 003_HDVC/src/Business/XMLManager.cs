@@ -33,7 +33,7 @@ namespace HDVC.Business
             XmlNodeList xnList = xmlFile.GetElementsByTagName(node);
             XmlNode xn = xnList.Count > 0 ? xmlFile.GetElementsByTagName(node).Item(0) : null;
             // Not exist node, insert node
-            if (!ExistNode(node, nodeName))
+            if (xn != null && !ExistNode(node, nodeName))
             {
                 xn.InsertAfter(nodeInsert, xn.LastChild);
                 // Save
