@@ -285,15 +285,16 @@ namespace HDVC.CustomControl
                 // Update the button status if the mouse is up and it does not gray out
                 if (MouseButtons.Left == e.Button && m_buttonStatus != ButtonStatus.bsGrayout)
                 {
-                    // Pressed becomes the opposite Focus state. An unchecked press ends showing
-                    // the checked look, and a checked press ends showing the unchecked look.
+                    // A release over the control makes Pressed the opposite Focus state. An
+                    // unchecked press ends showing the checked look, and a checked press ends
+                    // showing the unchecked look. A release elsewhere restores the Normal look.
                     if (m_buttonStatus == ButtonStatus.bsPressed)
                     {
-                        m_buttonStatus = ButtonStatus.bsCheckFocus;
+                        m_buttonStatus = ClientRectangle.Contains(e.Location) ? ButtonStatus.bsCheckFocus : ButtonStatus.bsNormal;
                     }
                     else if (m_buttonStatus == ButtonStatus.bsCheckPressed)
                     {
-                        m_buttonStatus = ButtonStatus.bsFocus;
+                        m_buttonStatus = ClientRectangle.Contains(e.Location) ? ButtonStatus.bsFocus : ButtonStatus.bsCheckNormal;
                     }
                 }
 
@@ -453,10 +454,8 @@ namespace HDVC.CustomControl
             // c7 colours only the check mark. It keeps this default unless a bsCheck* branch below
             // replaces it.
             Color c7 = checkBoxNormalColor6;
-            // The Normal, Focus and Pressed tests come before the !Enabled test. A disabled
-            // control in one of those states keeps its colours, and only the other states fall to
-            // the gray set.
-            if (m_buttonStatus == ButtonStatus.bsNormal)
+            // A disabled control in the Normal, Focus or Pressed state falls to the gray set.
+            if (m_buttonStatus == ButtonStatus.bsNormal && Enabled)
             {
                 c1 = checkBoxNormalColor1;
                 c2 = checkBoxNormalColor2;
@@ -467,7 +466,7 @@ namespace HDVC.CustomControl
                 // The state is reassigned to its own value and so stays unchanged.
                 m_buttonStatus = ButtonStatus.bsNormal;
             }
-            else if (m_buttonStatus == ButtonStatus.bsFocus)
+            else if (m_buttonStatus == ButtonStatus.bsFocus && Enabled)
             {
                 c1 = checkBoxFocusColor1;
                 c2 = checkBoxFocusColor2;
@@ -476,7 +475,7 @@ namespace HDVC.CustomControl
                 c5 = checkBoxFocusColor5;
                 c6 = checkBoxFocusColor6;
             }
-            else if (m_buttonStatus == ButtonStatus.bsPressed)
+            else if (m_buttonStatus == ButtonStatus.bsPressed && Enabled)
             {
                 c1 = checkBoxPressedColor1;
                 c2 = checkBoxPressedColor2;
@@ -487,15 +486,19 @@ namespace HDVC.CustomControl
             }
             else if (m_buttonStatus == ButtonStatus.bsGrayout || !Enabled)
             {
-                // Reached for a disabled control in a checked state too. Then the box takes the
-                // unchecked gray colours, while the check mark is still drawn with the default c7
-                // because the state stays a Check value.
-                c1 = checkBoxGrayOutColor1;
-                c2 = checkBoxGrayOutColor2;
-                c3 = checkBoxGrayOutColor3;
-                c4 = checkBoxGrayOutColor4;
-                c5 = checkBoxGrayOutColor5;
-                c6 = checkBoxGrayOutColor6;
+                // Reached for a disabled control in a checked state too. Then the box and the
+                // check mark take the checked gray colours because the state stays a Check value.
+                bool m_bCheckState = m_buttonStatus >= ButtonStatus.bsCheckNormal;
+                c1 = m_bCheckState ? checkBoxCheckGrayOutColor1 : checkBoxGrayOutColor1;
+                c2 = m_bCheckState ? checkBoxCheckGrayOutColor2 : checkBoxGrayOutColor2;
+                c3 = m_bCheckState ? checkBoxCheckGrayOutColor3 : checkBoxGrayOutColor3;
+                c4 = m_bCheckState ? checkBoxCheckGrayOutColor4 : checkBoxGrayOutColor4;
+                c5 = m_bCheckState ? checkBoxCheckGrayOutColor5 : checkBoxGrayOutColor5;
+                c6 = m_bCheckState ? checkBoxCheckGrayOutColor6 : checkBoxGrayOutColor6;
+                if (m_bCheckState)
+                {
+                    c7 = checkBoxCheckGrayOutColor7;
+                }
             }
             else if (m_buttonStatus == ButtonStatus.bsCheckNormal)
             {
@@ -574,18 +577,25 @@ namespace HDVC.CustomControl
                                                       m_ComponentRec1.Height - 2 * m_iBorderSpace2);
             // The 60 is the gradient angle in degrees, measured clockwise from the x axis, so the
             // colour runs down and to the right.
-            LinearGradientBrush m_brushGradient = new LinearGradientBrush(m_ComponentRec2, c3, c4, 60);
-            e.Graphics.FillRectangle(m_brushGradient, m_ComponentRec2);
-            m_brushGradient.Dispose();
+            LinearGradientBrush m_brushGradient;
+            if (m_ComponentRec2.Width > 0 && m_ComponentRec2.Height > 0)
+            {
+                m_brushGradient = new LinearGradientBrush(m_ComponentRec2, c3, c4, 60);
+                e.Graphics.FillRectangle(m_brushGradient, m_ComponentRec2);
+                m_brushGradient.Dispose();
+            }
 
             // Draw more small rectangle with gradient color
             Rectangle m_ComponentRec3 = new Rectangle(m_ComponentRec2.X + m_iBorderSpace1,
                                                       m_ComponentRec2.Y + m_iBorderSpace2,
                                                       m_ComponentRec2.Width - 2 * m_iBorderSpace1,
                                                       m_ComponentRec2.Height - 2 * m_iBorderSpace2);
-            m_brushGradient = new LinearGradientBrush(m_ComponentRec3, c5, c6, 60);
-            e.Graphics.FillRectangle(m_brushGradient, m_ComponentRec3);
-            m_brushGradient.Dispose();
+            if (m_ComponentRec3.Width > 0 && m_ComponentRec3.Height > 0)
+            {
+                m_brushGradient = new LinearGradientBrush(m_ComponentRec3, c5, c6, 60);
+                e.Graphics.FillRectangle(m_brushGradient, m_ComponentRec3);
+                m_brushGradient.Dispose();
+            }
 
             //Check bulid border line and bottom 
             if (m_buttonStatus != ButtonStatus.bsNormal
