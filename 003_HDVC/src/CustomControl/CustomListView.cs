@@ -513,10 +513,9 @@ namespace HDVC.CustomControl
             if (columnIndex >= ColumnList.Count)
                 return 0;
 
-            // Starts at minus the vertical scroll value, which is a row count. The same offset is
-            // applied horizontally in DrawHeader, so the two must stay consistent for resize
-            // anchors to match.
-            int rt = -m_vertScrollbar.Value;
+            // Starts at the header origin, as DrawHeader does, so the two must stay consistent
+            // for resize anchors to match.
+            int rt = 0;
             int i = 0;
             foreach (CustomColumn column in ColumnList)
             {
@@ -589,7 +588,7 @@ namespace HDVC.CustomControl
                 return;
 
             Rectangle headerRect = this.HeaderRect;
-            int i = headerRect.X - m_vertScrollbar.Value;
+            int i = headerRect.X;
             foreach (CustomColumn column in ColumnList)
             {
                 // Columns that end left of the origin only advance the running x. Drawing stops at
@@ -944,11 +943,12 @@ namespace HDVC.CustomControl
             {
                 Font fontText1 = new Font(fontName, m_fontText1, Font.Style, Font.Unit, Font.GdiCharSet, Font.GdiVerticalFont);
 
+                string text1 = subItem.Text1;
                 SizeF text1Size = graphicSubItem.MeasureString(subItem.Text1, fontText1, new Point(CellPadding, CellPadding), stringFormat);
                 if (text1Size.Width > rect1.Width)
-                    subItem.Text1 = TruncateString(subItem.Text1, rect1.Width, graphicSubItem, fontText1);
+                    text1 = TruncateString(subItem.Text1, rect1.Width, graphicSubItem, fontText1);
 
-                graphicSubItem.DrawString(subItem.Text1, fontText1, textBrush, rect1, stringFormat);
+                graphicSubItem.DrawString(text1, fontText1, textBrush, rect1, stringFormat);
                 fontText1.Dispose();
             }
 
@@ -1187,8 +1187,8 @@ namespace HDVC.CustomControl
             CheckMousePos(e.X, e.Y, out itemIndex, out columnIndex, out nState);
 
             // Resize mode ends on release because the state is replaced by the hit test at the
-            // release point, which is never a resize unless the release lands on a border.
-            m_listState = nState;
+            // release point, and a release on a border maps to no state.
+            m_listState = (nState == ListViewState.stColumnResize) ? ListViewState.stNone : nState;
 
             base.OnMouseUp(e);
         }
