@@ -166,7 +166,7 @@ namespace HDVC.CustomControl
             {
                 image = SystemIcons.Asterisk.ToBitmap();
             }
-            else if (iconType == MessageBoxIcon.Exclamation)
+            else if (iconType == MessageBoxIcon.Error)
             {
                 image = SystemIcons.Error.ToBitmap();
             }
