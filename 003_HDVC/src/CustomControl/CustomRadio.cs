@@ -319,13 +319,11 @@ namespace HDVC.CustomControl
                 {
                     if (this.Checked == false)
                     {
-                        m_buttonStatus = ButtonStatus.bsCheckFocus; //　keyUp時
-                        this.Checked = true;
+                        m_buttonStatus = ButtonStatus.bsFocus; // keyUp時
                     }
                     else
                     {
-                        m_buttonStatus = ButtonStatus.bsFocus; // keyUp時
-                        this.Checked = false;
+                        m_buttonStatus = ButtonStatus.bsCheckFocus; //　keyUp時
                     }
                   
                 }
@@ -363,7 +361,7 @@ namespace HDVC.CustomControl
 			// bsNormal and bsCheckNormal are rechecked against Checked here. This keeps the look
 			// correct when Checked was changed from code or by another button in the group without
 			// any event reaching this control.
-			if (m_buttonStatus == ButtonStatus.bsNormal)
+			if (m_buttonStatus == ButtonStatus.bsNormal && Enabled)
 			{
 				if (this.Checked == false) // 非選択時
 				{
@@ -387,7 +385,7 @@ namespace HDVC.CustomControl
 					m_buttonStatus = ButtonStatus.bsCheckNormal;
 				}
 			}
-			else if (m_buttonStatus == ButtonStatus.bsFocus)
+			else if (m_buttonStatus == ButtonStatus.bsFocus && Enabled)
 			{
 				colorLine = radioFocusColor1;
 				colorBack1 = radioFocusColor2;
@@ -396,7 +394,7 @@ namespace HDVC.CustomControl
 				colorInside = radioFocusColor5;
 				colorBack3 = radioFocusColor6;
 			}
-			else if (m_buttonStatus == ButtonStatus.bsPressed)
+			else if (m_buttonStatus == ButtonStatus.bsPressed && Enabled)
 			{
 				colorLine = radioPressedColor1;
 				colorBack1 = radioPressedColor2;
@@ -413,6 +411,9 @@ namespace HDVC.CustomControl
 				colorBack2 = radioGrayOutColor4;
 				colorInside = radioGrayOutColor5;
 				colorBack3 = radioGrayOutColor6;
+				// A disabled button keeps the look of its Checked value, with the gray marker.
+				colorBack4 = radioCheckGrayOutColor7;
+				m_buttonStatus = this.Checked ? ButtonStatus.bsCheckNormal : ButtonStatus.bsNormal;
 			}
 			else if (m_buttonStatus == ButtonStatus.bsCheckNormal)
 			{
