@@ -267,7 +267,7 @@ namespace HDVC.CustomControl
 
             // Example: range 0..100, height 200, thumb 50 and value 20 give 20*150/100 = 30 pixels
             // from the top.
-            int value = (m_mininum + m_value) * (ClientRectangle.Height - m_sizeThumb) / (m_maximum - m_mininum);
+            int value = (m_value - m_mininum) * (ClientRectangle.Height - m_sizeThumb) / (m_maximum - m_mininum);
             int valueProcess = m_value_raw - m_startPostion;
 
             // A nonzero raw position means a drag is in progress. The thumb then follows the
@@ -335,7 +335,7 @@ namespace HDVC.CustomControl
 
                 // Maps the thumb top from the last paint back to a value. Example: range 100, top
                 // 75, height 200, thumb 50 gives 100*75/145 = 51.
-                int setValue = (m_maximum - m_mininum) * clienPosition / (ClientRectangle.Height - m_sizeThumb - 5);
+                int setValue = m_mininum + (m_maximum - m_mininum) * clienPosition / (ClientRectangle.Height - m_sizeThumb - 5);
 
                 m_value_raw = curentPosition;
                 Invalidate();
