@@ -522,10 +522,6 @@ namespace HDVC.Data
             {
                 for (int i = 0; i < itemList.Count; i++)
                 {
-                    // This changes the caller's items in place.
-                    itemList[i].Value = itemList[i].Value.Replace("'", "''");
-                    itemList[i].Name = itemList[i].Name.Replace("'", "''");
-
                     SQLiteCommand cmd = new SQLiteCommand("UPDATE tblSetting SET Value = @value WHERE Section = @section and Key = @name", conn);
                     cmd.Parameters.Add(new SQLiteParameter("@value", itemList[i].Value));
                     cmd.Parameters.Add(new SQLiteParameter("@section", section));
