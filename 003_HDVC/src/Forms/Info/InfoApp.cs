@@ -298,6 +298,8 @@ namespace HDVC.Forms.Info
             GUIEventLogger.Info(className + " Info");
             this.tableLayoutPanelNormalStatus.Show();
             this.tableLayoutPanelActiveStatus.Show();
+            this.labelCodeCom.Show();
+            this.labelCodeComValue.Show();
             statusdispmode = statusMode;
             // Initialize tableLayoutPanelNormalStatus
             int i = 0;
