@@ -630,13 +630,12 @@ namespace HDVC.Forms
                 )
                 return;
 
-            // Checks the main video form twice and never checks the sub video form for null, so a
-            // null sub video form throws here when the other two are hidden.
+            // Checks the main video form twice. A null sub video form counts as not visible.
             if (this.m_formDisplayMainVideo != null &&
                this.m_formDisplaySelfVideo != null &&
                this.m_formDisplayMainVideo != null &&
                (this.m_formDisplayMainVideo.Visible || this.m_formDisplaySelfVideo.Visible ||
-               this.m_formDisplaySubVideo.Visible))
+               (this.m_formDisplaySubVideo != null && this.m_formDisplaySubVideo.Visible)))
             {
                 // Rebuilds the layout for the current size. During a call or document sharing, the
                 // chosen layout is applied. On other screens the fallback is the self view only.
