@@ -216,7 +216,7 @@ namespace HDVC.Forms
             if (this.InvokeRequired)
             {
                 // request asynchronously
-                this.BeginInvoke(new DeviceChgUpdateGUIPollingHandle(DeviceChgUpdateGUIPolling));
+                this.BeginInvoke(new DeviceChgUpdateGUIPollingHandle(DeviceChgUpdateGUIPolling), sender, e);
             }
             else
             {
