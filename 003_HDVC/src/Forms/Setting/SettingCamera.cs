@@ -438,11 +438,11 @@ namespace HDVC.Forms.Setting
                     DataTable camSettings = SettingManager.LoadCameraSettings(LoadSettingMode.lsmNormal);
                     int camIndex = Convert.ToInt32(camSettings.Rows[0][1].ToString());
 
-                    // Offset by one: with 3 entries, a stored index of 1 selects value "2". A
+                    // With 3 entries, a stored index of 1 selects value "1". A
                     // stored index of 2 or more falls back to the first entry.
                     if (camIndex + 1 < this.comboBoxCameraDevice.Items.Count)
                     {
-                        GUIHelper.SelectComboxItem(this.comboBoxCameraDevice, (camIndex + 1).ToString());
+                        GUIHelper.SelectComboxItem(this.comboBoxCameraDevice, camIndex.ToString());
                     }
                     else
                     {
@@ -598,11 +598,12 @@ namespace HDVC.Forms.Setting
 
             int retVal = 0;
             // Without a pending change nothing is written and the success message still appears.
-            // The flag is cleared whatever SaveSetting returns.
+            // The flag is cleared only after a successful save, so a failed save can be retried.
             if (m_changeItem)
             {
                 retVal = SaveSetting();
-                m_changeItem = false;
+                if (retVal == 0)
+                    m_changeItem = false;
             }
 
             // A failed save shows no message here; SaveSetting shows one only for exceptions.
@@ -793,8 +794,11 @@ namespace HDVC.Forms.Setting
                 MethodBase.GetCurrentMethod().Name;
             GUIEventLogger.Info(methodName + " Info");
 
-            // SelectedIndex is assumed to be valid here. Clearing the items can raise this event
-            // with -1.
+            // Clearing the items can raise this event with -1; there is nothing to select then.
+            if (comboBoxCameraDevice.SelectedIndex < 0)
+            {
+                return;
+            }
             SettingItem selectItem = (SettingItem)comboBoxCameraDevice.Items[comboBoxCameraDevice.SelectedIndex];
             isUpdateDevide = false;
             // Selecting the value already current does nothing, so the device is not restarted.
