@@ -352,9 +352,10 @@ namespace HDVC.Forms.Setting
                 if (m_changeItem)
                 {
                     ret = SaveSetting();
-                    // The flag is cleared even when saving failed, so a retry needs another change
-                    // first.
-                    m_changeItem = false;
+                    // The flag is cleared only after a successful save, so a failed save can be
+                    // retried.
+                    if (ret == 0)
+                        m_changeItem = false;
                 }
                 //show dialog message of the result.
                 if (ret == 0)
@@ -429,7 +430,8 @@ namespace HDVC.Forms.Setting
             e.DrawBackground();
             fnt = new System.Drawing.Font(fntFam, nFontSize);
 
-            e.Graphics.DrawString(LanguageList[e.Index].ToString(), fnt, Brushes.Black, new RectangleF(e.Bounds.X, e.Bounds.Y, e.Bounds.Width, e.Bounds.Height));
+            if (e.Index >= 0)
+                e.Graphics.DrawString(LanguageList[e.Index].ToString(), fnt, Brushes.Black, new RectangleF(e.Bounds.X, e.Bounds.Y, e.Bounds.Width, e.Bounds.Height));
 
             e.DrawFocusRectangle();
             fnt.Dispose();
