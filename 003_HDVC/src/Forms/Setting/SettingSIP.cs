@@ -404,6 +404,8 @@ namespace HDVC.Forms.Setting
                 bool Return = true;
 
                 int saveResult = SaveSetting();
+                if (0 != saveResult)
+                    return;
                 if (0 == saveResult)
                 {
                     m_changeItem = false;
@@ -429,6 +431,7 @@ namespace HDVC.Forms.Setting
                                               + System.Reflection.MethodBase.GetCurrentMethod().Name;
                             GUIEventLogger.Error(methodName + " Error message " + ex.Message);
                             ErrorManager.ShowError(10400);
+                            return;
                         }
                     }
                 }
