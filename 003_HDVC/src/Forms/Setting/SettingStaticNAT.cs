@@ -737,13 +737,20 @@ namespace HDVC.Forms.Setting
                         // The automatic-acquisition choice is passed as saveAll, so the stored WAN
                         // address is written as empty whenever automatic acquisition is on.
                         ret = SaveSetting(this.radioAutoWANSideYes.Checked);
-                        m_changeItem = false;
+                        if (ret == 0)
+                        {
+                            m_changeItem = false;
+                        }
                         // After a save with automatic acquisition the remembered address is
                         // dropped, so switching back to manual starts from an empty box.
                         if (this.radioAutoWANSideYes.Checked)
                         {
                             m_tmpWanAddr = "";
                         }
+                    }
+                    else
+                    {
+                        ret = -1;
                     }
                 }
                
