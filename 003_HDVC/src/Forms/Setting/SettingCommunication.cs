@@ -614,9 +614,10 @@ namespace HDVC.Forms.Setting
                 {
                     iResult = SaveSetting(true);
                     // Cleared after SaveSetting because SaveSetting may set the box text, which
-                    // sets the flag again through TextChanged. The flag is cleared even when the
-                    // save failed.
-                    m_changeItem = false;
+                    // sets the flag again through TextChanged. A failed save keeps the flag, so
+                    // it can be retried.
+                    if (iResult == 0)
+                        m_changeItem = false;
                 }
                 // iResult stays 0 when nothing changed, so the success message is shown in that
                 // case too.

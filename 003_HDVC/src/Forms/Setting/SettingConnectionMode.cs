@@ -488,9 +488,9 @@ namespace HDVC.Forms.Setting
             if (m_changeItem)
             {
                 retVal = SaveSetting();
-                // Cleared whatever SaveSetting returned, so after a failure the next press shows
-                // success without saving until a radio changes again.
-                m_changeItem = false;
+                // Cleared only after a successful save, so a failed save can be retried.
+                if (retVal == 0)
+                    m_changeItem = false;
             }
             if (retVal == 0)
             {
