@@ -751,6 +751,11 @@ namespace HDVC.Forms.Setting
 
 		private void comboBoxSpeakerDevice_SelectedIndexChanged(object sender, EventArgs e)
 		{
+			// Clearing the items can raise this event with -1; there is nothing to select then.
+			if (this.comboBoxSpeakerDevice.SelectedIndex < 0)
+			{
+				return;
+			}
 			SettingItem settingIndexSelItem = (SettingItem)this.comboBoxSpeakerDevice.Items[this.comboBoxSpeakerDevice.SelectedIndex];
 			// Choosing the "－" entry stops a running test and disables the start button, because
 			// there is no speaker to play on. Both stored indices take the value of that entry.
