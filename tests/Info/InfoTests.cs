@@ -91,6 +91,10 @@ namespace HDVC.Tests.Info
                     Assert.Equal(ComManager.AudioCodecName[1], Value("labelAudioCodecValue"));
                     Assert.Equal(ComManager.VideoCodecName[1], Value("labelVideoCodecValue"));
                     Assert.Equal(GUIDataManager.Destination, Value("labelDestinationValue"));
+                    // The statistics page and back: the first page shows its encryption row again.
+                    MethodInfo page = typeof(InfoApp).GetMethod("buttonNextPage_MouseUp", BindingFlags.NonPublic | BindingFlags.Instance);
+                    host.Run(() => { page.Invoke(Info, new object[2]); page.Invoke(Info, new object[2]); });
+                    Assert.True(host.Run(() => Info.Controls.Find("labelCodeComValue", true)[0].Visible));
 
                     peer.Send("BYE");
                     host.WaitStatus(GUIStatus.gsDialer);

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
@@ -182,6 +183,24 @@ namespace HDVC.Tests.Settings
                 host.Check(page, radio);
             host.Save(page);
             Assert.True(host.Main.fRingBackTone && host.Main.fRingTone);
+        }
+
+        /// <summary>A device name is stored as the sound page hands it on, apostrophes and all.</summary>
+        [Fact]
+        public void ADeviceNameIsSavedAsItIs()
+        {
+            string before = Db("Sound", "MicroName");
+            var items = new List<SettingItem> { new SettingItem("MicroName", "Bob's Mic") };
+            try
+            {
+                SettingManager.SaveSoundSettings(items);
+                Assert.Equal("Bob's Mic", Db("Sound", "MicroName"));
+                Assert.Equal("Bob's Mic", items[0].Value);
+            }
+            finally
+            {
+                SettingManager.SaveSoundSettings(new List<SettingItem> { new SettingItem("MicroName", before) });
+            }
         }
 
         [Fact]
