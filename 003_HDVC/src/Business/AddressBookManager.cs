@@ -142,7 +142,6 @@ namespace HDVC.Business
                 throw;
             }
         }
-        // VCDEV-830 START
         public static DataTable LoadAddressBookData()
         {
             string query = "";
@@ -186,7 +185,6 @@ namespace HDVC.Business
                 throw;
             }
         }
-        // VCDEV-830 END
         public static int SaveAddressBookData(List<string> addressBookData)
         {
             addressBookData[0] = addressBookData[0].Replace("'", "''");
@@ -196,10 +194,8 @@ namespace HDVC.Business
             // DateTime is stored as text in the form yyyy/MM/dd HH:mm:ss, e.g. 2024/01/05
             // 09:03:07, so comparing the text sorts by time.
             string query = "INSERT INTO tblAddressBook " +
-                // VCDEV-832 START
                 "(DateTime, Name, KanaName, ConnectNumber, ComMode) " +
                 "VALUES ('" + DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss") + "','" + addressBookData[0] + "','" + addressBookData[1] + "','" + addressBookData[2] + "','" + addressBookData[3] + "')";
-                // VCDEV-832 END
             string errorMsg = "";
 
             int ret;
@@ -237,10 +233,8 @@ namespace HDVC.Business
                 addressBookData[i + 2] = addressBookData[i + 2].Replace("'", "''");
 
                 query = "INSERT INTO tblAddressBook " +
-                // VCDEV-832 START
                 "(DateTime, Name, KanaName, ConnectNumber, ComMode) " +
                     "VALUES ('" + DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss") + "','" + addressBookData[i] + "','" + addressBookData[i + 1] + "','" + addressBookData[i + 2] + "','" + addressBookData[i + 3] + "')";
-                // VCDEV-832 END
                 string errorMsg = "";
                 try
                 {
@@ -378,7 +372,6 @@ namespace HDVC.Business
             string errorMsg = "";
             try
             {
-                // VCDEV-1504 START
                 connectNumber = connectNumber.Replace("'", "''");
                 // In Japanese culture, contacts with a reading come first, in reading order. The
                 // first one is returned, matching the list order shown in LoadAddressBookData.
@@ -409,7 +402,6 @@ namespace HDVC.Business
                 {
                     return GUIAddressbookTable.Rows[0][0].ToString();
                 }
-                // VCDEV-1504 END
                 return "";
             }
             catch (Exception e)

@@ -4,9 +4,7 @@ using System.Net;
 using System.Reflection;
 using System.Net.NetworkInformation;
 using System.Text;
-//  VCDEV-535 START
 using Microsoft.Win32;
-//  VCDEV-535 END
 
 namespace HDVC.Business
 {
@@ -20,7 +18,6 @@ namespace HDVC.Business
         /// Get Info of a Owner IP
         /// </summary>
         /// <returns></returns>
-        // VCDEV-1657 START
         public static string GetOwnerIP()
         {
             // When the SelectLowestMetric setting reads "1", the first valid IPv4 address in
@@ -89,7 +86,6 @@ namespace HDVC.Business
             // when there is no network or on error.
             return localIP;
         }
-        // VCDEV-1657 END
         public static bool CheckLocalIPAddress(string destinationAddress)
         {
             String strHostName;
@@ -120,7 +116,6 @@ namespace HDVC.Business
             return false;
         }
 
-        // VCDEV-1657 START
         public static bool CheckMacAddress(string inMacAddress)
         {
             if (inMacAddress == "")
@@ -139,14 +134,13 @@ namespace HDVC.Business
             }
             return false;
         }
-        // VCDEV-1657 END
         public static string GetMACAddress(string localIPAddress = "")
         {
             string physicalAddress = "";
             NetworkInterface[] adapters = NetworkInterface.GetAllNetworkInterfaces();
 
  // Macを調べない場合
- // VCDEV-535 START 全てのIPV4アドレスで通信する
+ // 全てのIPV4アドレスで通信する
  if (localIPAddress == "")
             {
                 foreach (NetworkInterface adapter in adapters)
@@ -172,7 +166,6 @@ namespace HDVC.Business
                     }
                 }
             }
- // VCDEV-535 END
 // Macを調べる場合
             else
             {

@@ -135,7 +135,6 @@ namespace HDVC.Forms
             // resized to the current layout.
             try
             {
-                //BUG #3212
                 DeviceManager.ResizeSelfViewWindowWrapper();
             }
             catch (Exception ex)
@@ -250,7 +249,7 @@ namespace HDVC.Forms
             m_enableAutoHideMenu = (autoHideMenu.ToString() == "1");
             if (m_enableAutoHideMenu)
             {
-                if (isCommunicate && m_isFullScreen) // bug #1098 / #1137 / #1136
+                if (isCommunicate && m_isFullScreen)
                 {
                     m_panelDisplayHeight = panelDisplay.Height;
                     m_panelBottomHeight = panelBottom.Height;

@@ -90,7 +90,7 @@ namespace HDVC.Forms
                 while (releaseSubStreamInformationHandle != releaseSubStreamInformationHandle2);
             }
         }
-        private void ReleaseSubStreamInfor() //for JIRA GUI-665 20131112
+        private void ReleaseSubStreamInfor()
         {
             if (this.InvokeRequired)
             {

@@ -112,10 +112,9 @@ namespace HDVC.Forms
 
         private System.Windows.Forms.FormWindowState m_previousMinimize;
         private System.Windows.Forms.FormWindowState backupWindowState;
-        private System.Windows.Forms.FormWindowState backupWindowState1;  // bug #1708
-        private static GUIStatus m_oldGUIStatus;  // bug #1708
+        private System.Windows.Forms.FormWindowState backupWindowState1;
+        private static GUIStatus m_oldGUIStatus;
 
-        // for Issue #3683 rev.15703
         private event Business.StopRingingEventHandler StopRingingEvent;
 
         // WebService
@@ -125,28 +124,22 @@ namespace HDVC.Forms
         private DisplaySpeakerVolumn volumnSpkForm;
         private DisplayMicVolumn volumnMicForm;
 
-        // for Issue #3712 rev.13465
         private static System.Windows.Forms.Timer m_retryTsunagaruTimer;
         private bool m_needReSizeDisplayPanel;
 
-        // for CALVITRA Release #7154
         private bool m_isExtMode = false;
 
         Business.ExtIFManager m_ExtServer;
         private byte[] SendData;
 
-        // for CALVITRA Release #8053 rev.15345
         private bool m_isVideoMute = false;
         private bool m_isSoundMute = false;
         private static System.Threading.Timer m_goIdleTimer;
         private static System.Windows.Forms.Timer m_deviceChgTimer;
 
-		// For Issue #8094
         public static RTPInformation pRTPInformation = new RTPInformation();
 
-        //for Issue#158647
         public bool fRingBackTone = false;
-        //for Issue#158585
         public bool fRingTone = false;
 
         private TsunagaruDialer m_formDialer;
@@ -239,7 +232,6 @@ namespace HDVC.Forms
             }
 
             // update GUI Memu
-            // Check for backupWindowState here - #7087
 
             //CAMERA
             if (DeviceManager.videoListManager.CurrentDevice == DevInfo.DEVICEINFO_MUTE)
@@ -446,7 +438,6 @@ namespace HDVC.Forms
                         {                            
                             if (GUIDataManager.MainGUIStatus == GUIStatus.gsCommunicate)
                             {
-                                /*CALVITRA Issue #5978*/
                                 RepainScreen();
                             }
                         }
@@ -543,7 +534,6 @@ namespace HDVC.Forms
             // MinimumSize is set to the computed normal size, so the user cannot shrink the window
             // below the design layout.
             Size = CalculateNormalMainScreenSize();
-            //#6317 Ver3.1.0 rev.15125 新しく追加
             this.MinimumSize = this.Size;
             m_minSize = this.Size;   //ノイズ対策       
             // Centers the window on the virtual screen, which spans all monitors. With two
@@ -551,7 +541,6 @@ namespace HDVC.Forms
             // 1280, which places it across the monitor boundary.
             Location = new System.Drawing.Point((System.Windows.Forms.SystemInformation.VirtualScreen.Width - this.Width) / 2, (System.Windows.Forms.SystemInformation.VirtualScreen.Height - this.Height) / 2);
 
-            /*#6259 left. top*/
             panelTsunagaru.Location = new System.Drawing.Point(0, 0);
             panelTsunagaru.Width = DesignInfo.TsunagaruArea.FullSize.Width;
             // The Tsunagaru panel and the display panel first share the Tsunagaru height. The
@@ -571,8 +560,6 @@ namespace HDVC.Forms
             panelBottom.Width = DesignInfo.BottomArea.FullSize.Width;
         }
 
-        //#8515 Ver3.1.5 Issue #103199: デュアルストリームモードに遷移するタイミングで、シーンID=121 画面処理ｋへ失敗した時の　パーツの仕様を確認いただきたい。
-        //rev.19910
         private System.Windows.Forms.Timer m_screenTimer;
         private System.Windows.Forms.FormWindowState m_previousWindowStateTemp;
 

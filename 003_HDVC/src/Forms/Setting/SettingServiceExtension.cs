@@ -220,7 +220,7 @@ namespace HDVC.Forms.Setting
             {
                 textBoxCapCha.Focus();
                 GUIHelper.ShowMessageBox(GUIDataManager.LocalizeManager.GetString("MSG_M_SECURITY_CODE_VALID"),
-                                         MessageBoxButtons.OK, MessageBoxIcon.Exclamation, 0, true, false, null);// modified for bug #2753 - On 14, Sep 11
+                                         MessageBoxButtons.OK, MessageBoxIcon.Exclamation, 0, true, false, null);
                 //clear txt CapCha.
                 textBoxCapCha.Text = "";
                 //Reload image.
@@ -271,7 +271,7 @@ namespace HDVC.Forms.Setting
             // The dialog is left only when the user confirms. Otherwise it stays open with the
             // input unchanged.
             if (GUIHelper.ShowMessageBox(GUIDataManager.LocalizeManager.GetString("MSG_M_CANCEL_LOGIN"),
-                    MessageBoxButtons.YesNo, MessageBoxIcon.Question, 0, true, false, null) == DialogResult.Yes)// modified for bug #2753 - On 14, Sep 11
+                    MessageBoxButtons.YesNo, MessageBoxIcon.Question, 0, true, false, null) == DialogResult.Yes)
             {
                 GUIDataManager.MainGUIStatus = GUIStatus.gsDialer;
                 this.Close();
@@ -335,11 +335,8 @@ namespace HDVC.Forms.Setting
             {
                 result = false;
                 string message = GUIDataManager.LocalizeManager.GetString("MSG_M_NOT_CONNECT_SERVER_RETRY");
-                // modified for bug #2753 - On 14, Sep 11 - begin
-                // change as below
                 if (GUIHelper.ShowMessageBox(message,
                     MessageBoxButtons.YesNo, MessageBoxIcon.Question, 0, true, false, null) == DialogResult.Yes)
-                // modified for bug #2753 - On 14, Sep 11 - end
                 {
                     textBoxCapCha.Text = "";
                     ReloadCaptcha();

@@ -1117,7 +1117,6 @@ namespace HDVC.Forms.Tsunagaru
                         textBoxDialerNumber.Select(intialIndex, 0);
                         textBoxDialerNumber.Focus();
                         textBoxDialerNumber.Focus();
-                        // To prevent the issue 175551, 175553, 175561
                         if (currentValueLen <= 189)
                         {
                             GUIHelper.ShowMessageBox(GUIDataManager.LocalizeManager.GetString("MSG_M_NOT_USE_CHAR_URI"),
