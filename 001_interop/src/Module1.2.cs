@@ -100,7 +100,7 @@ internal partial class Module1
         {
             return -2;
         }
-        return GcRootToDataBase((ae*)(&database[0])).ReadSettingFile(readData);
+        return GcRootToDataBase((gcroot*)(&database[0])).ReadSettingFile(readData);
     }
 
     internal unsafe static int CDataBase_WriteSettingFile(CDataBase* database, void* writeData)
@@ -109,7 +109,7 @@ internal partial class Module1
         {
             return -2;
         }
-        return GcRootToDataBase((ae*)(&database[0])).WriteSettingFile(writeData);
+        return GcRootToDataBase((gcroot*)(&database[0])).WriteSettingFile(writeData);
     }
 
     internal unsafe static int CDataBase_WriteSettingParam(CDataBase* database, sbyte* tagName, sbyte* tagValue)
@@ -138,21 +138,21 @@ internal partial class Module1
             {
                 return -6;
             }
-            return GcRootToDataBase((ae*)(&database[0])).WriteSettingParam(strTagName, strTagValue);
+            return GcRootToDataBase((gcroot*)(&database[0])).WriteSettingParam(strTagName, strTagValue);
         }
         return -2;
     }
 
     internal unsafe static void CDataBase_SelectSettingXML(CDataBase* database, int settingMode)
     {
-        GcRootToDataBase((ae*)(&database[0])).SelectSettingXML(settingMode);
+        GcRootToDataBase((gcroot*)(&database[0])).SelectSettingXML(settingMode);
     }
 
-    internal unsafe static v* ConstructString(v* str, sbyte* _Ptr)
+    internal unsafe static basic_string* ConstructString(basic_string* str, sbyte* _Ptr)
     {
         *(int*)((IntPtr)str + 16) = 0;
         *(int*)((IntPtr)str + 20) = 0;
-        jh(str, false, 0u);
+        StringTidy(str, false, 0u);
         uint size;
         // An empty input skips the scan, so size is 0 without reading past the terminator.
         if (*_Ptr == 0)
@@ -169,28 +169,28 @@ internal partial class Module1
             while (*ptr != 0);
             size = (uint)(int)(ptr - _Ptr);
         }
-        ji(str, _Ptr, size);
+        StringAssign(str, _Ptr, size);
         return str;
     }
 
-    internal unsafe static void DestroyString(v* str)
+    internal unsafe static void DestroyString(basic_string* str)
     {
-        jh(str, true, 0u);
+        StringTidy(str, true, 0u);
     }
 
-    internal unsafe static void DestroyCharBuffer(msclr.interop.details.y* buffer)
+    internal unsafe static void DestroyCharBuffer(msclr.interop.details.char_buffer* buffer)
     {
-        oa((void*)*(int*)buffer);
+        OperatorDelete((void*)*(int*)buffer);
     }
 
-    internal unsafe static void DestroyWideCharBuffer(msclr.interop.details.z* buffer)
+    internal unsafe static void DestroyWideCharBuffer(msclr.interop.details.wchar_buffer* buffer)
     {
-        oa((void*)*(int*)buffer);
+        OperatorDelete((void*)*(int*)buffer);
     }
 
     [SecuritySafeCritical]
     [DebuggerStepThrough]
-    internal unsafe static ae* GcRootConstruct(ae* root)
+    internal unsafe static gcroot* GcRootConstruct(gcroot* root)
     {
         // The handle starts with no target; GcRootAssign fills it later. It must be freed with
         // GcRootDestroy or it stays allocated.
@@ -201,7 +201,7 @@ internal partial class Module1
 
     [DebuggerStepThrough]
     [SecurityCritical]
-    internal unsafe static void GcRootDestroy(ae* root)
+    internal unsafe static void GcRootDestroy(gcroot* root)
     {
         IntPtr intPtr = new IntPtr(*(int*)root);
         GCHandle gCHandle = (GCHandle)intPtr;
@@ -213,7 +213,7 @@ internal partial class Module1
 
     [SecurityCritical]
     [DebuggerStepThrough]
-    internal unsafe static ae* GcRootAssign(ae* root, DataBase dataBase)
+    internal unsafe static gcroot* GcRootAssign(gcroot* root, DataBase dataBase)
     {
         IntPtr intPtr = new IntPtr(*(int*)root);
         GCHandle gCHandle = (GCHandle)intPtr;
@@ -222,7 +222,7 @@ internal partial class Module1
     }
 
     [SecuritySafeCritical]
-    internal unsafe static DataBase GcRootDereference(ae* root)
+    internal unsafe static DataBase GcRootDereference(gcroot* root)
     {
         IntPtr intPtr = new IntPtr(*(int*)root);
         GCHandle gCHandle = (GCHandle)intPtr;
@@ -230,7 +230,7 @@ internal partial class Module1
     }
 
     [SecuritySafeCritical]
-    internal unsafe static DataBase GcRootToDataBase(ae* root)
+    internal unsafe static DataBase GcRootToDataBase(gcroot* root)
     {
         IntPtr intPtr = new IntPtr(*(int*)root);
         GCHandle gCHandle = (GCHandle)intPtr;
@@ -254,13 +254,13 @@ internal partial class Module1
             while (*ptr != 0);
         }
         int count = (int)(ptr - _str);
-        return ip(_str, (uint)count);
+        return MarshalToString(_str, (uint)count);
     }
 
     internal unsafe static int DataBase_Init()
     {
-        // Repeated calls are no-ops while dq is set, and still return 0.
-        if (dq == null)
+        // Repeated calls are no-ops while NativeDataBase is set, and still return 0.
+        if (NativeDataBase == null)
         {
             // Four bytes hold the single GC handle slot that stands in for the managed DataBase
             // inside the native object.
@@ -271,7 +271,7 @@ internal partial class Module1
             {
                 if (ptr != null)
                 {
-                    ptr2 = iq(ptr);
+                    ptr2 = CDataBase_Construct(ptr);
                 }
                 else
                 {
@@ -282,75 +282,75 @@ internal partial class Module1
             finally
             {
                 // If construction throws, flag stays false and the raw allocation is released here
-                // so it does not leak; on success ownership moves to dq.
+                // so it does not leak; on success ownership moves to NativeDataBase.
                 if (!flag)
                 {
                     delete(ptr);
                 }
             }
-            dq = ptr2;
+            NativeDataBase = ptr2;
         }
         return 0;
     }
 
     internal unsafe static void DataBase_UnInit()
     {
-        // Releases the managed root before freeing the memory, then clears dq so later calls
-        // report -3 instead of using freed memory. Calling this twice does nothing the second
+        // Releases the managed root before freeing the memory, then clears NativeDataBase so later
+        // calls report -3 instead of using freed memory. Calling this twice does nothing the second
         // time.
-        if (dq != null)
+        if (NativeDataBase != null)
         {
-            CDataBase* ptr = dq;
-            ir(dq);
+            CDataBase* ptr = NativeDataBase;
+            CDataBase_Destruct(NativeDataBase);
             delete(ptr);
-            dq = null;
+            NativeDataBase = null;
         }
     }
 
     internal unsafe static int DataBase_ReadSettingFile(dbVCCore* readData)
     {
-        if (!(IntPtr.Zero != (IntPtr)dq))
+        if (!(IntPtr.Zero != (IntPtr)NativeDataBase))
         {
             return -3;
         }
-        return CDataBase_ReadSettingFile(dq, readData);
+        return CDataBase_ReadSettingFile(NativeDataBase, readData);
     }
 
     internal unsafe static int DataBase_WriteSettingFile(dbVCCore* writeData)
     {
-        if (!(IntPtr.Zero != (IntPtr)dq))
+        if (!(IntPtr.Zero != (IntPtr)NativeDataBase))
         {
             return -3;
         }
-        return CDataBase_WriteSettingFile(dq, writeData);
+        return CDataBase_WriteSettingFile(NativeDataBase, writeData);
     }
 
     internal unsafe static int DataBase_ReadSettingParam(sbyte* tagName, sbyte* tagValue, uint tagValueLen)
     {
-        if (!(IntPtr.Zero != (IntPtr)dq))
+        if (!(IntPtr.Zero != (IntPtr)NativeDataBase))
         {
             return -3;
         }
-        return iv((CDataBase*)(void*)dq, tagName, tagValue, tagValueLen);
+        return CDataBase_ReadSettingParam(NativeDataBase, tagName, tagValue, tagValueLen);
     }
 
     internal unsafe static int DataBase_WriteSettingParam(sbyte* tagName, sbyte* tagValue)
     {
-        if (!(IntPtr.Zero != (IntPtr)dq))
+        if (!(IntPtr.Zero != (IntPtr)NativeDataBase))
         {
             return -3;
         }
-        return CDataBase_WriteSettingParam(dq, tagName, tagValue);
+        return CDataBase_WriteSettingParam(NativeDataBase, tagName, tagValue);
     }
 
     internal unsafe static int DataBase_SelectSettingXML(int settingMode)
     {
-        if (!(IntPtr.Zero != (IntPtr)dq))
+        if (!(IntPtr.Zero != (IntPtr)NativeDataBase))
         {
             return -3;
         }
         // Selection has no result of its own, so success is reported as 0 once the object exists.
-        CDataBase_SelectSettingXML(dq, settingMode);
+        CDataBase_SelectSettingXML(NativeDataBase, settingMode);
         return 0;
     }
 }

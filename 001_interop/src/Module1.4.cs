@@ -5,11 +5,11 @@ using System.Runtime.InteropServices;
 internal partial class Module1
 {
     // The one native CDataBase made by DataBase_Init; null until then and after DataBase_UnInit.
-    internal static unsafe CDataBase* dq;
+    internal static unsafe CDataBase* NativeDataBase;
 
     // Log thread id and thread handle used by DataBaseLog_UnInit.
-    internal static uint ex;
-    internal static unsafe void* fp;
+    internal static uint LogThreadId;
+    internal static unsafe void* LogThreadHandle;
 
     private static readonly object LogLock = new object();
 
@@ -21,24 +21,24 @@ internal partial class Module1
     /// CDataBase constructor: the object's only member is the GC handle slot that roots a new
     /// managed DataBase.
     /// </summary>
-    internal static unsafe CDataBase* iq(CDataBase* database)
+    internal static unsafe CDataBase* CDataBase_Construct(CDataBase* database)
     {
-        GcRootConstruct((ae*)database);
-        GcRootAssign((ae*)database, new DataBase());
+        GcRootConstruct((gcroot*)database);
+        GcRootAssign((gcroot*)database, new DataBase());
         return database;
     }
 
     /// <summary>
     /// CDataBase destructor: disposes the managed DataBase and frees its GC handle.
     /// </summary>
-    internal static unsafe void ir(CDataBase* database)
+    internal static unsafe void CDataBase_Destruct(CDataBase* database)
     {
-        DataBase dataBase = GcRootDereference((ae*)database);
+        DataBase dataBase = GcRootDereference((gcroot*)database);
         if (dataBase != null)
         {
             dataBase.Dispose();
         }
-        GcRootDestroy((ae*)database);
+        GcRootDestroy((gcroot*)database);
     }
 
     /// <summary>
@@ -46,7 +46,7 @@ internal partial class Module1
     /// tagValueLen bytes. -2 on a null pointer, -5 when the value does not fit; on any failure the
     /// caller's buffer is left holding an empty string.
     /// </summary>
-    internal static unsafe int iv(CDataBase* database, sbyte* tagName, sbyte* tagValue, uint tagValueLen)
+    internal static unsafe int CDataBase_ReadSettingParam(CDataBase* database, sbyte* tagName, sbyte* tagValue, uint tagValueLen)
     {
         if (IntPtr.Zero == (IntPtr)tagName || IntPtr.Zero == (IntPtr)tagValue)
         {
@@ -57,7 +57,7 @@ internal partial class Module1
             *tagValue = 0;
         }
         string strTagValue;
-        int result = GcRootToDataBase((ae*)(&database[0])).ReadSettingParam(MarshalToString(tagName), out strTagValue);
+        int result = GcRootToDataBase((gcroot*)(&database[0])).ReadSettingParam(MarshalToString(tagName), out strTagValue);
         if (result != 0)
         {
             return result;
@@ -87,7 +87,7 @@ internal partial class Module1
     /// <summary>
     /// marshal_as&lt;String^&gt;(const char*, size_t): the first _count bytes of _str as text.
     /// </summary>
-    internal static unsafe string ip(sbyte* _str, uint _count)
+    internal static unsafe string MarshalToString(sbyte* _str, uint _count)
     {
         return Marshal.PtrToStringAnsi((IntPtr)_str, (int)_count);
     }
@@ -129,13 +129,13 @@ internal partial class Module1
         return 0;
     }
 
-    // std::string (v) helpers: inline buffer of 16 bytes or a heap pointer at offset 0, size at
+    // std::string (basic_string) helpers: inline buffer of 16 bytes or a heap pointer at offset 0, size at
     // offset 16, capacity at offset 20.
 
     /// <summary>
     /// operator delete.
     /// </summary>
-    internal static unsafe void oa(void* p)
+    internal static unsafe void OperatorDelete(void* p)
     {
         delete(p);
     }
@@ -144,7 +144,7 @@ internal partial class Module1
     /// std::string::_Tidy: frees a heap buffer when built is set and returns to the inline buffer
     /// holding newSize bytes.
     /// </summary>
-    internal static unsafe void jh(std.v* str, bool built, uint newSize)
+    internal static unsafe void StringTidy(std.basic_string* str, bool built, uint newSize)
     {
         if (built && 16u <= *(uint*)((IntPtr)str + 20))
         {
@@ -153,7 +153,7 @@ internal partial class Module1
             {
                 ((sbyte*)str)[i] = ptr[i];
             }
-            oa(ptr);
+            OperatorDelete(ptr);
         }
         *(uint*)((IntPtr)str + 20) = 15u;
         *(uint*)((IntPtr)str + 16) = newSize;
@@ -163,13 +163,13 @@ internal partial class Module1
     /// <summary>
     /// std::string::assign(const char*, size_t).
     /// </summary>
-    internal static unsafe std.v* ji(std.v* str, sbyte* _Ptr, uint _Count)
+    internal static unsafe std.basic_string* StringAssign(std.basic_string* str, sbyte* _Ptr, uint _Count)
     {
         sbyte* dest;
         if (_Count > *(uint*)((IntPtr)str + 20))
         {
             dest = (sbyte*)@new(_Count + 1u);
-            jh(str, true, 0u);
+            StringTidy(str, true, 0u);
             *(int*)str = (int)dest;
             *(uint*)((IntPtr)str + 20) = _Count;
         }

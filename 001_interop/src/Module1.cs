@@ -131,7 +131,7 @@ internal unsafe partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     [return: MarshalAs(UnmanagedType.U1)]
-    internal extern static bool MatchWideChar(std.w* p0, short p1, sbyte p2);
+    internal extern static bool MatchWideChar(std.ctype* p0, short p1, sbyte p2);
     [DllImport("MSVCP120.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "?_Getcat@?$codecvt@DDH@std@@SAIPAPBVfacet@locale@2@PBV42@@Z", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
@@ -156,116 +156,116 @@ internal unsafe partial class Module1
     [DllImport("MSVCP120.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "??1?$basic_streambuf@DU?$char_traits@D@std@@@std@@UAE@XZ", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static void DestroyStreamBuf(std.ab* p0);
+    internal extern static void DestroyStreamBuf(std.basic_streambuf* p0);
     [DllImport("MSVCP120.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "?sgetc@?$basic_streambuf@DU?$char_traits@D@std@@@std@@QAEHXZ", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static int GetStreamBufState(std.ab* p0);
+    internal extern static int GetStreamBufState(std.basic_streambuf* p0);
     [DllImport("MSVCP120.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "?snextc@?$basic_streambuf@DU?$char_traits@D@std@@@std@@QAEHXZ", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static int GetStreamBufMode(std.ab* p0);
+    internal extern static int GetStreamBufMode(std.basic_streambuf* p0);
     [DllImport("MSVCP120.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "??1?$basic_ios@DU?$char_traits@D@std@@@std@@UAE@XZ", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static void ResetStreamFlags(std.ac* p0);
+    internal extern static void ResetStreamFlags(std.basic_ios* p0);
     [DllImport("MSVCP120.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "?setstate@?$basic_ios@DU?$char_traits@D@std@@@std@@QAEXH_N@Z", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static void SetStreamFlag(std.ac* p0, int p1, [MarshalAs(UnmanagedType.U1)] bool p2);
+    internal extern static void SetStreamFlag(std.basic_ios* p0, int p1, [MarshalAs(UnmanagedType.U1)] bool p2);
     [DllImport("MSVCP120.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "?rdbuf@?$basic_ios@DU?$char_traits@D@std@@@std@@QBEPAV?$basic_streambuf@DU?$char_traits@D@std@@@2@XZ", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static std.ab* GetStreamBuf(std.ac* p0);
+    internal extern static std.basic_streambuf* GetStreamBuf(std.basic_ios* p0);
     [DllImport("MSVCP120.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "??1?$basic_istream@DU?$char_traits@D@std@@@std@@UAE@XZ", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static void DisposeIoState(std.x* p0);
+    internal extern static void DisposeIoState(std.basic_istream* p0);
     [DllImport("MSVCP120.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "??_D?$basic_istream@DU?$char_traits@D@std@@@std@@QAEXXZ", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static void ResetIoState(std.x* p0);
+    internal extern static void ResetIoState(std.basic_istream* p0);
     [DllImport("MSVCP120.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "?in@?$codecvt@DDH@std@@QBEHAAHPBD1AAPBDPAD3AAPAD@Z", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static int FormatCodecvtIn(std.aa* p0, int* p1, sbyte* p2, sbyte* p3, sbyte** p4, sbyte* p5, sbyte* p6, sbyte** p7);
+    internal extern static int FormatCodecvtIn(std.codecvt* p0, int* p1, sbyte* p2, sbyte* p3, sbyte** p4, sbyte* p5, sbyte* p6, sbyte** p7);
     [DllImport("MSVCP120.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "?out@?$codecvt@DDH@std@@QBEHAAHPBD1AAPBDPAD3AAPAD@Z", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static int FormatCodecvtOut(std.aa* p0, int* p1, sbyte* p2, sbyte* p3, sbyte** p4, sbyte* p5, sbyte* p6, sbyte** p7);
+    internal extern static int FormatCodecvtOut(std.codecvt* p0, int* p1, sbyte* p2, sbyte* p3, sbyte** p4, sbyte* p5, sbyte* p6, sbyte** p7);
     [DllImport("MSVCP120.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "?eback@?$basic_streambuf@DU?$char_traits@D@std@@@std@@IBEPADXZ", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static sbyte* GetBufBegin(std.ab* p0);
+    internal extern static sbyte* GetBufBegin(std.basic_streambuf* p0);
     [DllImport("MSVCP120.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "?gptr@?$basic_streambuf@DU?$char_traits@D@std@@@std@@IBEPADXZ", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static sbyte* GetBufCurrent(std.ab* p0);
+    internal extern static sbyte* GetBufCurrent(std.basic_streambuf* p0);
     [DllImport("MSVCP120.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "?egptr@?$basic_streambuf@DU?$char_traits@D@std@@@std@@IBEPADXZ", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static sbyte* GetBufLimit(std.ab* p0);
+    internal extern static sbyte* GetBufLimit(std.basic_streambuf* p0);
     [DllImport("MSVCP120.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "?pbase@?$basic_streambuf@DU?$char_traits@D@std@@@std@@IBEPADXZ", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static sbyte* GetBufPutBegin(std.ab* p0);
+    internal extern static sbyte* GetBufPutBegin(std.basic_streambuf* p0);
     [DllImport("MSVCP120.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "?pptr@?$basic_streambuf@DU?$char_traits@D@std@@@std@@IBEPADXZ", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static sbyte* GetBufPutCurrent(std.ab* p0);
+    internal extern static sbyte* GetBufPutCurrent(std.basic_streambuf* p0);
     [DllImport("MSVCP120.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "?epptr@?$basic_streambuf@DU?$char_traits@D@std@@@std@@IBEPADXZ", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static sbyte* GetBufPutLimit(std.ab* p0);
+    internal extern static sbyte* GetBufPutLimit(std.basic_streambuf* p0);
     [DllImport("MSVCP120.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "?_Gninc@?$basic_streambuf@DU?$char_traits@D@std@@@std@@IAEPADXZ", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static sbyte* GetBufReadBegin(std.ab* p0);
+    internal extern static sbyte* GetBufReadBegin(std.basic_streambuf* p0);
     [DllImport("MSVCP120.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "?_Gndec@?$basic_streambuf@DU?$char_traits@D@std@@@std@@IAEPADXZ", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static sbyte* GetBufReadCurrent(std.ab* p0);
+    internal extern static sbyte* GetBufReadCurrent(std.basic_streambuf* p0);
     [DllImport("MSVCP120.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "?clear@?$basic_ios@DU?$char_traits@D@std@@@std@@QAEXH_N@Z", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static void SetStreamBit(std.ac* p0, int p1, [MarshalAs(UnmanagedType.U1)] bool p2);
+    internal extern static void SetStreamBit(std.basic_ios* p0, int p1, [MarshalAs(UnmanagedType.U1)] bool p2);
     [DllImport("MSVCP120.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "??0?$basic_ios@DU?$char_traits@D@std@@@std@@IAE@XZ", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static std.ac* CopyStreamState(std.ac* p0);
+    internal extern static std.basic_ios* CopyStreamState(std.basic_ios* p0);
     [DllImport("MSVCP120.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "??0?$basic_istream@DU?$char_traits@D@std@@@std@@QAE@PAV?$basic_streambuf@DU?$char_traits@D@std@@@1@_N@Z", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static std.x* InitIoHelper(std.x* p0, std.ab* p1, [MarshalAs(UnmanagedType.U1)] bool p2, int p3);
+    internal extern static std.basic_istream* InitIoHelper(std.basic_istream* p0, std.basic_streambuf* p1, [MarshalAs(UnmanagedType.U1)] bool p2, int p3);
     [DllImport("MSVCP120.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "?_Ipfx@?$basic_istream@DU?$char_traits@D@std@@@std@@QAE_N_N@Z", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     [return: MarshalAs(UnmanagedType.U1)]
-    internal extern static bool ShouldSyncIo(std.x* p0, [MarshalAs(UnmanagedType.U1)] bool p1);
+    internal extern static bool ShouldSyncIo(std.basic_istream* p0, [MarshalAs(UnmanagedType.U1)] bool p1);
     [DllImport("MSVCP120.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "?unshift@?$codecvt@DDH@std@@QBEHAAHPAD1AAPAD@Z", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static int ReadCodecvtChunk(std.aa* p0, int* p1, sbyte* p2, sbyte* p3, sbyte** p4);
+    internal extern static int ReadCodecvtChunk(std.codecvt* p0, int* p1, sbyte* p2, sbyte* p3, sbyte** p4);
     [DllImport("MSVCP120.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "??0?$basic_streambuf@DU?$char_traits@D@std@@@std@@IAE@XZ", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static std.ab* CloneStreamBuf(std.ab* p0);
+    internal extern static std.basic_streambuf* CloneStreamBuf(std.basic_streambuf* p0);
     [DllImport("MSVCP120.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "?setg@?$basic_streambuf@DU?$char_traits@D@std@@@std@@IAEXPAD00@Z", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static void SetStreamBufArea(std.ab* p0, sbyte* p1, sbyte* p2, sbyte* p3);
+    internal extern static void SetStreamBufArea(std.basic_streambuf* p0, sbyte* p1, sbyte* p2, sbyte* p3);
     [DllImport("MSVCP120.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "?_Init@?$basic_streambuf@DU?$char_traits@D@std@@@std@@IAEXXZ", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static void FlushStreamBuf(std.ab* p0);
+    internal extern static void FlushStreamBuf(std.basic_streambuf* p0);
     [DllImport("MSVCP120.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "?_Init@?$basic_streambuf@DU?$char_traits@D@std@@@std@@IAEXPAPAD0PAH001@Z", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static void GetStreamBufAreas(std.ab* p0, sbyte** p1, sbyte** p2, int* p3, sbyte** p4, sbyte** p5, int* p6);
+    internal extern static void GetStreamBufAreas(std.basic_streambuf* p0, sbyte** p1, sbyte** p2, int* p3, sbyte** p4, sbyte** p5, int* p6);
     [DllImport("MSVCP120.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "?getloc@?$basic_streambuf@DU?$char_traits@D@std@@@std@@QBE?AVlocale@2@XZ", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static std.locale* ExchangeStreamBufLocale(std.ab* p0, std.locale* p1);
+    internal extern static std.locale* ExchangeStreamBufLocale(std.basic_streambuf* p0, std.locale* p1);
     [DllImport("MSVCP120.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "?_Getcat@?$ctype@D@std@@SAIPAPBVfacet@locale@2@PBV42@@Z", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
@@ -542,17 +542,17 @@ internal unsafe partial class Module1
     [FixedAddressValueType]
     internal static int ProgressCount;
     [FixedAddressValueType]
-    internal static b.Progress.State PrimaryProgress;
+    internal static CrtImplementationDetails.Progress.State PrimaryProgress;
     [FixedAddressValueType]
     internal static bool ProgressFlag;
     [FixedAddressValueType]
-    internal static b.Progress.State SecondaryProgress;
+    internal static CrtImplementationDetails.Progress.State SecondaryProgress;
     [FixedAddressValueType]
     internal static int ProgressIndex;
     [FixedAddressValueType]
-    internal static b.Progress.State TertiaryProgress;
+    internal static CrtImplementationDetails.Progress.State TertiaryProgress;
     [FixedAddressValueType]
-    internal static b.Progress.State QuaternaryProgress;
+    internal static CrtImplementationDetails.Progress.State QuaternaryProgress;
     /// <summary>
     /// The count and the two bounds below describe one list and must be updated together.
     /// </summary>

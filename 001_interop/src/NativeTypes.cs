@@ -17,21 +17,21 @@ namespace std
     internal struct error_condition { }
     internal struct error_category { }
     internal struct error_code { }
-    internal struct aa { }
-    internal struct ab { }
-    internal struct ac { }
-    internal struct v { }
-    internal struct w { }
-    internal struct x { }
+    internal struct codecvt { }
+    internal struct basic_streambuf { }
+    internal struct basic_ios { }
+    internal struct basic_string { }
+    internal struct ctype { }
+    internal struct basic_istream { }
 }
 
 namespace msclr.interop.details
 {
-    internal struct y { }
-    internal struct z { }
+    internal struct char_buffer { }
+    internal struct wchar_buffer { }
 }
 
-namespace b
+namespace CrtImplementationDetails
 {
     internal static class Progress
     {
@@ -49,4 +49,4 @@ internal struct _s__ThrowInfo { }
 internal struct _EXCEPTION_POINTERS { }
 internal struct dbVCCore { }
 internal struct CDataBase { }
-internal struct ae { }
+internal struct gcroot { }

@@ -15,7 +15,7 @@ internal partial class Module1
     /// <summary>
     ///  文字列をANSI文字列に変換してストリームに書き込む
     /// </summary>
-    internal static unsafe void WriteAnsiString(string s, std.v* os)
+    internal static unsafe void WriteAnsiString(string s, std.basic_string* os)
     {
         IntPtr ansi = Marshal.StringToHGlobalAnsi(s);
         sbyte* text = (sbyte*)ansi.ToPointer();
@@ -24,7 +24,7 @@ internal partial class Module1
         {
             length++;
         }
-        ji(os, text, length);
+        StringAssign(os, text, length);
         Marshal.FreeHGlobal(ansi);
     }
 
@@ -53,10 +53,10 @@ internal partial class Module1
 
     internal static unsafe void DataBaseLog_UnInit()
     {
-        PostThreadMessageW(ex, 18u/*WM_QUIT*/, 0u, 0);
-        WaitForSingleObject(fp, uint.MaxValue/*INFINITE*/);
-        CloseHandle(fp);
-        fp = null;
+        PostThreadMessageW(LogThreadId, 18u/*WM_QUIT*/, 0u, 0);
+        WaitForSingleObject(LogThreadHandle, uint.MaxValue/*INFINITE*/);
+        CloseHandle(LogThreadHandle);
+        LogThreadHandle = null;
     }
 }
 
