@@ -37,13 +37,13 @@ namespace HDVC.Forms.Setting
 
         public event GoNextItemEventHandler GoNextItemEvent
         {
-            // Handlers are stored in dd, which buttonNext_Click invokes directly and which is null
-            // while no one has subscribed.
-            add { dd = (GoNextItemEventHandler)Delegate.Combine(dd, value); }
-            remove { dd = (GoNextItemEventHandler)Delegate.Remove(dd, value); }
+            // Handlers are stored in m_goNextItemEvent, which buttonNext_Click invokes directly and
+            // which is null while no one has subscribed.
+            add { m_goNextItemEvent = (GoNextItemEventHandler)Delegate.Combine(m_goNextItemEvent, value); }
+            remove { m_goNextItemEvent = (GoNextItemEventHandler)Delegate.Remove(m_goNextItemEvent, value); }
         }
         private const int THISFORM_EDITBOX_WIDTH = 40;
-        private GoNextItemEventHandler dd; 
+        private GoNextItemEventHandler m_goNextItemEvent; 
         // The menu item the page goes on to: "ServiceExt1" after sign-in, "ServiceExt" after a failure.
         private readonly string m_nextItem = "ServiceExt";
 
@@ -238,9 +238,9 @@ namespace HDVC.Forms.Setting
             {
                 // On success the event is raised and the form closes only when a handler is
                 // attached. With no handler the form stays open.
-                if (dd != null)
+                if (m_goNextItemEvent != null)
                 {
-                    dd(m_nextItem + "1");
+                    m_goNextItemEvent(m_nextItem + "1");
                     Close();
                 }
             }
@@ -253,9 +253,9 @@ namespace HDVC.Forms.Setting
                 {
                     GUIDataManager.MainGUIStatus = GUIStatus.gsDialer;
                 }
-                else if (dd != null)
+                else if (m_goNextItemEvent != null)
                 {
-                    dd(m_nextItem);
+                    m_goNextItemEvent(m_nextItem);
                 }
                 Close();
             }

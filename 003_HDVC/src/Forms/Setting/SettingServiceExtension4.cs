@@ -113,14 +113,14 @@ namespace HDVC.Forms.Setting
         #endregion
 
         #region Event delegates
-        private Business.GoNextItemEventHandler df;
+        private Business.GoNextItemEventHandler m_goNextItemEvent;
         /// <summary>
         /// Event raise when click Next button
         /// </summary>
         public event Business.GoNextItemEventHandler GoNextItemEvent
         {
-            add { df += value; }
-            remove { df -= value; }
+            add { m_goNextItemEvent += value; }
+            remove { m_goNextItemEvent -= value; }
         }
         #endregion
 

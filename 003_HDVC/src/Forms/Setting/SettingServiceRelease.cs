@@ -21,24 +21,24 @@ namespace HDVC.Forms.Setting
         #endregion
 
         #region Events Delegate
-        private GoNextItemEventHandler dc;
+        private GoNextItemEventHandler m_goNextItemEvent;
         /// <summary>
         /// Subscription swaps the handler list without a lock: the combined delegate is stored only
-        /// if dc still holds the list it was built from, otherwise the loop rebuilds from the newer
-        /// list and tries again.
+        /// if m_goNextItemEvent still holds the list it was built from, otherwise the loop rebuilds
+        /// from the newer list and tries again.
         /// </summary>
         public event GoNextItemEventHandler GoNextItemEvent
         {
             add
             {
                 GoNextItemEventHandler prevHander;
-                GoNextItemEventHandler currHander = dc;
+                GoNextItemEventHandler currHander = m_goNextItemEvent;
 
                 do
                 {
                     prevHander = currHander;
                     GoNextItemEventHandler newHander = (GoNextItemEventHandler)Delegate.Combine(prevHander, value);
-                    currHander = Interlocked.CompareExchange(ref dc, newHander, prevHander);
+                    currHander = Interlocked.CompareExchange(ref m_goNextItemEvent, newHander, prevHander);
                 }
                 while (currHander != prevHander);
             }
@@ -46,13 +46,13 @@ namespace HDVC.Forms.Setting
             remove
             {
                 GoNextItemEventHandler prevHander;
-                GoNextItemEventHandler currHander = dc;
+                GoNextItemEventHandler currHander = m_goNextItemEvent;
 
                 do
                 {
                     prevHander = currHander;
                     GoNextItemEventHandler newHander = (GoNextItemEventHandler)Delegate.Remove(prevHander, value);
-                    currHander = Interlocked.CompareExchange(ref dc, newHander, prevHander);
+                    currHander = Interlocked.CompareExchange(ref m_goNextItemEvent, newHander, prevHander);
                 }
                 while (currHander != prevHander);
             }
@@ -185,9 +185,9 @@ namespace HDVC.Forms.Setting
                 if (m_connectResult == AuthResult.SUCCESS)
                 {
                     // With no subscriber the form stays open after a successful check.
-                    if (dc != null)
+                    if (m_goNextItemEvent != null)
                     {
-                        dc("ServiceRelease1");
+                        m_goNextItemEvent("ServiceRelease1");
                         this.Close();
                     }
                 }
@@ -198,8 +198,8 @@ namespace HDVC.Forms.Setting
                     // form closes in every failure case.
                     if (m_errorCode == 10504 || m_errorCode == 1011)
                         GUIDataManager.MainGUIStatus = GUIStatus.gsDialer;
-                    else if (dc != null)
-                        dc("ServiceRelease");
+                    else if (m_goNextItemEvent != null)
+                        m_goNextItemEvent("ServiceRelease");
                     this.Close();
                 }
             }

@@ -612,15 +612,15 @@ namespace HDVC.Forms.Setting
                 }
                 // Subscribers get the inverse of the static NAT choice: false when static NAT is
                 // on, true when it is off. This runs even if the restart request threw.
-                if (em != null)      // 120228 Add Event register
+                if (m_enableCallThroughNATSettingEvent != null)
                 {
                     if (radioUseStaticNATYes.Checked == true) // ON
                     {
-                        em(false);
+                        m_enableCallThroughNATSettingEvent(false);
                     }
                     else
                     {
-                        em(true);
+                        m_enableCallThroughNATSettingEvent(true);
                     }
                 }
 
@@ -1664,16 +1664,14 @@ namespace HDVC.Forms.Setting
             prevTextBoxVideoRTPCPortSub = this.textBoxVideoRTCPPortSub.Text;
         }
 
-        // 120228 Add Event register
         public event EnableCallThroughNATSettingEventHandler EnableCallThroughNATSettingEvent
         {
-            // Handlers are kept in em, which SaveSetting invokes after each save that gets past
-            // the writes.
-            add { em += value; }
-            remove { em -= value; }
+            // Handlers are kept in m_enableCallThroughNATSettingEvent, which SaveSetting invokes
+            // after each save that gets past the writes.
+            add { m_enableCallThroughNATSettingEvent += value; }
+            remove { m_enableCallThroughNATSettingEvent -= value; }
         }
-        private EnableCallThroughNATSettingEventHandler em = null;
-        // 120228 Add Event register
+        private EnableCallThroughNATSettingEventHandler m_enableCallThroughNATSettingEvent = null;
 
         private bool m_changeItem;
 
