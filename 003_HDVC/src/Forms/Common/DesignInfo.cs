@@ -289,11 +289,9 @@ namespace HDVC.Forms.Common
 			// VirtualScreen spans every attached monitor, so a multi-monitor desktop compares its
 			// combined bounds, not the primary screen alone.
 			Rectangle virtualScreen = SystemInformation.VirtualScreen;
-			bool flag = virtualScreen.Width == width;
-			if (flag)
+			if (virtualScreen.Width == width)
 			{
-				bool flag2 = SystemInformation.VirtualScreen.Height == height;
-				if (flag2)
+				if (SystemInformation.VirtualScreen.Height == height)
 				{
 					result = true;
 				}
@@ -309,8 +307,7 @@ namespace HDVC.Forms.Common
 			DesignInfo.m_currentMainSize = MainSize.ms800x450;
 			// The list holds common 16:9 and 4:3 resolutions up to 1600 wide; an exact match on
 			// the virtual screen keeps the small layout set just above.
-			bool flag = DesignInfo.CheckResolution(854, 480) || DesignInfo.CheckResolution(1024, 576) || DesignInfo.CheckResolution(1280, 720) || DesignInfo.CheckResolution(1366, 768) || DesignInfo.CheckResolution(1600, 900) || DesignInfo.CheckResolution(800, 600) || DesignInfo.CheckResolution(1024, 768) || DesignInfo.CheckResolution(1152, 864) || DesignInfo.CheckResolution(1280, 960) || DesignInfo.CheckResolution(1400, 1050) || DesignInfo.CheckResolution(1600, 1200);
-			if (flag)
+			if (DesignInfo.CheckResolution(854, 480) || DesignInfo.CheckResolution(1024, 576) || DesignInfo.CheckResolution(1280, 720) || DesignInfo.CheckResolution(1366, 768) || DesignInfo.CheckResolution(1600, 900) || DesignInfo.CheckResolution(800, 600) || DesignInfo.CheckResolution(1024, 768) || DesignInfo.CheckResolution(1152, 864) || DesignInfo.CheckResolution(1280, 960) || DesignInfo.CheckResolution(1400, 1050) || DesignInfo.CheckResolution(1600, 1200))
 			{
 				DesignInfo.m_currentMainSize = MainSize.ms800x450;
 			}
@@ -318,8 +315,7 @@ namespace HDVC.Forms.Common
 			{
 				// Only these two exact sizes pick the large layout here; other large screens are
 				// handled by the threshold test below.
-				flag = (DesignInfo.CheckResolution(1920, 1080) || DesignInfo.CheckResolution(2048, 1536));
-				if (flag)
+				if (DesignInfo.CheckResolution(1920, 1080) || DesignInfo.CheckResolution(2048, 1536))
 				{
 					DesignInfo.m_currentMainSize = MainSize.ms1280x720;
 				}
@@ -327,11 +323,9 @@ namespace HDVC.Forms.Common
 				{
 					Rectangle virtualScreen = SystemInformation.VirtualScreen;
 					// Both width and height must exceed 1920x1080 to pick the large layout.
-					bool flag2 = virtualScreen.Width > 1920;
-					if (flag2)
+					if (virtualScreen.Width > 1920)
 					{
-						flag2 = (SystemInformation.VirtualScreen.Height > 1080);
-						if (flag2)
+						if (SystemInformation.VirtualScreen.Height > 1080)
 						{
 							DesignInfo.m_currentMainSize = MainSize.ms1280x720;
 						}
@@ -382,15 +376,13 @@ namespace HDVC.Forms.Common
 			get
 			{
 				Size result = default(Size);
-				bool flag = DesignInfo.m_currentMainSize == MainSize.ms1280x720;
-				if (flag)
+				if (DesignInfo.m_currentMainSize == MainSize.ms1280x720)
 				{
 					result = new Size(1280, 720);
 				}
 				else
 				{
-					bool flag2 = DesignInfo.m_currentMainSize == MainSize.ms800x450;
-					if (flag2)
+					if (DesignInfo.m_currentMainSize == MainSize.ms800x450)
 					{
 						result = new Size(800, 450);
 					}
@@ -409,15 +401,13 @@ namespace HDVC.Forms.Common
 			get
 			{
 				DesignInfo.DisplaySize result = default(DesignInfo.DisplaySize);
-				bool flag = DesignInfo.m_currentMainSize == MainSize.ms1280x720;
-				if (flag)
+				if (DesignInfo.m_currentMainSize == MainSize.ms1280x720)
 				{
 					result.FullSize = new Size(1010, 659);
 				}
 				else
 				{
-					bool flag2 = DesignInfo.m_currentMainSize == MainSize.ms800x450;
-					if (flag2)
+					if (DesignInfo.m_currentMainSize == MainSize.ms800x450)
 					{
 						result.FullSize = new Size(530, 389);
 					}
@@ -436,8 +426,7 @@ namespace HDVC.Forms.Common
 			get
 			{
 				DesignInfo.TsunagaruSize result = default(DesignInfo.TsunagaruSize);
-				bool flag = DesignInfo.m_currentMainSize == MainSize.ms1280x720;
-				if (flag)
+				if (DesignInfo.m_currentMainSize == MainSize.ms1280x720)
 				{
 					result.FullSize = new Size(270, 659);
 					result.HeaderStatus.FullSize = new Size(270, 30);
@@ -451,8 +440,7 @@ namespace HDVC.Forms.Common
 				}
 				else
 				{
-					bool flag2 = DesignInfo.m_currentMainSize == MainSize.ms800x450;
-					if (flag2)
+					if (DesignInfo.m_currentMainSize == MainSize.ms800x450)
 					{
 						result.FullSize = new Size(270, 389);
 						result.HeaderStatus.FullSize = new Size(270, 30);
@@ -478,8 +466,7 @@ namespace HDVC.Forms.Common
 			get
 			{
 				DesignInfo.BottomSize result = default(DesignInfo.BottomSize);
-				bool flag = DesignInfo.m_currentMainSize == MainSize.ms1280x720;
-				if (flag)
+				if (DesignInfo.m_currentMainSize == MainSize.ms1280x720)
 				{
 					result.FullSize = new Size(1280, 61);
 					result.Margin = new Size(3, 3);
@@ -500,8 +487,7 @@ namespace HDVC.Forms.Common
 				}
 				else
 				{
-					bool flag2 = DesignInfo.m_currentMainSize == MainSize.ms800x450;
-					if (flag2)
+					if (DesignInfo.m_currentMainSize == MainSize.ms800x450)
 					{
 						result.FullSize = new Size(800, 61);
 						result.Margin = new Size(3, 3);
@@ -622,19 +608,16 @@ namespace HDVC.Forms.Common
 			}
 			// Normal end: an incoming call keeps "0" and an outgoing call becomes "2". Any other
 			// outcome: incoming becomes "1" and outgoing becomes "3".
-			bool flag21 = result == "0";
-			if (flag21)
+			if (result == "0")
 			{
-				bool flag22 = !inCommingCall;
-				if (flag22)
+				if (!inCommingCall)
 				{
 					result = "2";
 				}
 			}
 			else
 			{
-				bool flag23 = inCommingCall;
-				if (flag23)
+				if (inCommingCall)
 				{
 					result = "1";
 				}
