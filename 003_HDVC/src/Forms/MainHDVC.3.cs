@@ -60,8 +60,9 @@ namespace HDVC.Forms
 
         /// <summary>
         /// This is a lock-free add/remove. Delegate.Combine/Remove builds a new list, and
-        /// CompareExchange publishes it only if dx still holds the list that was read. Otherwise
-        /// the loop retries with the newer list, so concurrent subscribers are not lost.
+        /// CompareExchange publishes it only if m_releaseSubStreamInformationHandle still holds the
+        /// list that was read. Otherwise the loop retries with the newer list, so concurrent
+        /// subscribers are not lost.
         /// </summary>
         private static event ReleaseSubStreamInformationHandle ResetSubStreamInformationEvent
         {
@@ -103,7 +104,7 @@ namespace HDVC.Forms
             }
         }
         /// <summary>
-        /// Same compare-and-swap pattern as above, on the dy field.
+        /// Same compare-and-swap pattern as above, on m_changeRenderWindowHandle.
         /// </summary>
         private static event ChangeRenderWindowHandle ChangeRenderWindowEvent
         {
@@ -174,7 +175,7 @@ namespace HDVC.Forms
         }
 
         /// <summary>
-        /// Same compare-and-swap pattern, on the dz field.
+        /// Same compare-and-swap pattern, on m_callExitProgramEventHandle.
         /// </summary>
         private static event CallExitProgramEventHandle CallExitProgramEvent
         {
@@ -412,8 +413,8 @@ namespace HDVC.Forms
                         break;
                     }
                 // This reverses the dual-stream-on mapping. Both sub/main variants map back to the
-                // main/self layout. Then the handlers in dx are raised so the info form drops its
-                // sub-stream data.
+                // main/self layout. Then the handlers in m_releaseSubStreamInformationHandle are
+                // raised so the info form drops its sub-stream data.
                 case ComManager.VccMessageType.VCC_NOTIFY_DUALSTREAM_OFF:
                     MainHDVC.IsDualStream = false;
                     switch (MainHDVC.m_layoutType)
