@@ -96,7 +96,7 @@ internal partial class Module1
     {
         // A null buffer is rejected with -2 before the shared object is touched; -3 (no object) is
         // reported only by the DataBase_ wrappers, which check first.
-        if (!(IntPtr.Zero != (IntPtr)readData))
+        if (readData == null)
         {
             return -2;
         }
@@ -105,7 +105,7 @@ internal partial class Module1
 
     internal unsafe static int CDataBase_WriteSettingFile(CDataBase* database, void* writeData)
     {
-        if (!(IntPtr.Zero != (IntPtr)writeData))
+        if (writeData == null)
         {
             return -2;
         }
@@ -115,7 +115,7 @@ internal partial class Module1
     internal unsafe static int CDataBase_WriteSettingParam(CDataBase* database, sbyte* tagName, sbyte* tagValue)
     {
         // Both pointers must be non-null, otherwise -2 is returned without marshalling anything.
-        if (!(IntPtr.Zero == (IntPtr)tagName) && !(IntPtr.Zero == (IntPtr)tagValue))
+        if (tagName != null && tagValue != null)
         {
             string strTagName = MarshalToString(tagName);
             sbyte* ptr = tagValue;
@@ -309,7 +309,7 @@ internal partial class Module1
 
     internal unsafe static int DataBase_ReadSettingFile(dbVCCore* readData)
     {
-        if (!(IntPtr.Zero != (IntPtr)NativeDataBase))
+        if (NativeDataBase == null)
         {
             return -3;
         }
@@ -318,7 +318,7 @@ internal partial class Module1
 
     internal unsafe static int DataBase_WriteSettingFile(dbVCCore* writeData)
     {
-        if (!(IntPtr.Zero != (IntPtr)NativeDataBase))
+        if (NativeDataBase == null)
         {
             return -3;
         }
@@ -327,7 +327,7 @@ internal partial class Module1
 
     internal unsafe static int DataBase_ReadSettingParam(sbyte* tagName, sbyte* tagValue, uint tagValueLen)
     {
-        if (!(IntPtr.Zero != (IntPtr)NativeDataBase))
+        if (NativeDataBase == null)
         {
             return -3;
         }
@@ -336,7 +336,7 @@ internal partial class Module1
 
     internal unsafe static int DataBase_WriteSettingParam(sbyte* tagName, sbyte* tagValue)
     {
-        if (!(IntPtr.Zero != (IntPtr)NativeDataBase))
+        if (NativeDataBase == null)
         {
             return -3;
         }
@@ -345,7 +345,7 @@ internal partial class Module1
 
     internal unsafe static int DataBase_SelectSettingXML(int settingMode)
     {
-        if (!(IntPtr.Zero != (IntPtr)NativeDataBase))
+        if (NativeDataBase == null)
         {
             return -3;
         }

@@ -48,7 +48,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe int CDataBase_ReadSettingParam(CDataBase* database, sbyte* tagName, sbyte* tagValue, uint tagValueLen)
     {
-        if (IntPtr.Zero == (IntPtr)tagName || IntPtr.Zero == (IntPtr)tagValue)
+        if (tagName == null || tagValue == null)
         {
             return -2;
         }
@@ -110,7 +110,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe int DataBaseLog_Printf(sbyte* text)
     {
-        if (IntPtr.Zero == (IntPtr)text)
+        if (text == null)
         {
             return -2;
         }

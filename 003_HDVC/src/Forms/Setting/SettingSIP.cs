@@ -376,14 +376,14 @@ namespace HDVC.Forms.Setting
             // Checks run in the order SIP range, BFCP range, clash, and stop at the first failure,
             // which takes the focus. Clicking Save moves focus off a text box first, so its Leave
             // handler has already replaced empty text with a default.
-            if (!GUIHelper.CheckInRange((int)1, (int)65535, Convert.ToInt32(textBoxSIPPortNumber.Text)))
+            if (!GUIHelper.CheckInRange(1, 65535, Convert.ToInt32(textBoxSIPPortNumber.Text)))
             {
                 valid = false;
                 textBoxSIPPortNumber.Focus();
                 GUIHelper.ShowMessageBox(GUIDataManager.LocalizeManager.GetString("MSG_M_INVALID_PORT_SIP"),
                                                   MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
-            else if (!GUIHelper.CheckInRange((int)1, (int)65535, Convert.ToInt32(textBoxBFCPPortNumber.Text)))
+            else if (!GUIHelper.CheckInRange(1, 65535, Convert.ToInt32(textBoxBFCPPortNumber.Text)))
             {
                 valid = false;
                 textBoxBFCPPortNumber.Focus();
