@@ -2,7 +2,7 @@
  * libDataBase.so: the native export side of DataBase.dll (not a stand-in: the logic is 001's).
  * On Windows DataBase.dll was a C++/CLI mixed assembly that exported these C functions itself;
  * Mono cannot export managed methods, so this shim exports them and forwards each call to the
- * static method of the same name in Module1 of VCORE_SettingDLL.dll (001_interop) through Mono's
+ * static method of the same name in Module1 of VCORE_SettingDLL.dll (VCORE_SettingDLL) through Mono's
  * embedding API. The Mono symbols come from the running process (libmono is not linked).
  * VCORE_SettingDLL.dll is taken as already loaded, else from the running exe's folder, else from
  * the folder of this library.

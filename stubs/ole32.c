@@ -1,7 +1,7 @@
 /*
  * Stand-in for ole32's COM object creation, for Mono's own P/Invokes (found on LD_LIBRARY_PATH).
  * There is no COM here: CoCreateInstance hands back an object that answers IUnknown and the
- * network list manager interface the program declares (003_HDVC/src/NETWORKLIST/
+ * network list manager interface the program declares (HDVC/src/NETWORKLIST/
  * INetworkListManager.cs, dual: IUnknown, IDispatch, then the IsConnectedToInternet getter).
  * It reports a connection to the internet when the routing table has a default route (a line of
  * /proc/net/route, or of the file named by OLE32_ROUTES, whose destination is 00000000).

@@ -1,5 +1,5 @@
 #!/usr/bin/python3
-"""Stand-in for the provisioning server that TsunagaruNET.Tsunagaru (002_TsunagaruNET) talks to.
+"""Stand-in for the provisioning server that TsunagaruNET.Tsunagaru (TsunagaruNET) talks to.
 
 A small HTTPS server on a loopback address that answers the paths the client uses under /mobi/ and
 keeps its state from the requests:
@@ -36,7 +36,7 @@ import zlib
 
 BIN = os.path.join(os.path.dirname(os.path.abspath(__file__)), '..', 'bin', 'provisioning')
 
-# Error ids are values of TsunagaruNET.ErrCode (002_TsunagaruNET/src/Type.cs).
+# Error ids are values of TsunagaruNET.ErrCode (TsunagaruNET/src/Type.cs).
 MESSAGES = {
     100: 'invalid activation key', 101: 'no activation key', 200: 'invalid registration id',
     400: 'invalid mac address', 401: 'no mac address', 500: 'invalid registration key',

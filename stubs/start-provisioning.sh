@@ -17,7 +17,7 @@ fi
 
 N=1
 if [ -e HDComMobile_TestMode.Prop ] || [ -e "$ROOT/bin/HDComMobile_TestMode.Prop" ]; then N=2; fi
-HOST=$(sed -n 's/.*m_hdvcTsunagaru\.Server = "\([^"]*\)";.*/\1/p' "$ROOT/003_HDVC/src/Business/ServiceManager.cs" | sed -n ${N}p)
+HOST=$(sed -n 's/.*m_hdvcTsunagaru\.Server = "\([^"]*\)";.*/\1/p' "$ROOT/HDVC/src/Business/ServiceManager.cs" | sed -n ${N}p)
 [ -n "$HOST" ] || { echo "no host name found in ServiceManager.cs" >&2; exit 1; }
 
 mkdir -p "$DIR"

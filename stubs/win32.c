@@ -1,6 +1,6 @@
 /*
  * Stand-in for the Windows APIs (user32, gdi32, shell32) that the program calls itself; the exe's
- * config (003_HDVC/App.config) maps those library names here. There is no Windows window manager
+ * config (HDVC/App.config) maps those library names here. There is no Windows window manager
  * under Mono: window longs are kept per window, regions are plain rectangles, and what cannot be
  * known here (a window's screen rectangle, a window DC) is reported as a failure, as Windows does
  * for a window it does not know.
