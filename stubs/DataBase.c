@@ -1,5 +1,5 @@
 /*
- * libDataBase.so: the native export side of DataBase.dll (not a stand-in: the logic is 001's).
+ * libDataBase.so: the native export side of DataBase.dll (not a stand-in: the logic is VCORE_SettingDLL's).
  * On Windows DataBase.dll was a C++/CLI mixed assembly that exported these C functions itself;
  * Mono cannot export managed methods, so this shim exports them and forwards each call to the
  * static method of the same name in Module1 of VCORE_SettingDLL.dll (VCORE_SettingDLL) through Mono's
