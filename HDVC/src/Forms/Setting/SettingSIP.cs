@@ -404,8 +404,6 @@ namespace HDVC.Forms.Setting
                 bool Return = true;
 
                 int saveResult = SaveSetting();
-                if (0 != saveResult)
-                    return;
                 if (0 == saveResult)
                 {
                     m_changeItem = false;
@@ -434,6 +432,11 @@ namespace HDVC.Forms.Setting
                             return;
                         }
                     }
+                }
+                else
+                {
+                    // A failed save has shown its error; no success message follows.
+                    return;
                 }
 
                 if (Result == 0)
