@@ -488,14 +488,14 @@ namespace HDVC.CustomControl
             {
                 // Reached for a disabled control in a checked state too. Then the box and the
                 // check mark take the checked gray colours because the state stays a Check value.
-                bool m_bCheckState = m_buttonStatus >= ButtonStatus.bsCheckNormal;
-                c1 = m_bCheckState ? checkBoxCheckGrayOutColor1 : checkBoxGrayOutColor1;
-                c2 = m_bCheckState ? checkBoxCheckGrayOutColor2 : checkBoxGrayOutColor2;
-                c3 = m_bCheckState ? checkBoxCheckGrayOutColor3 : checkBoxGrayOutColor3;
-                c4 = m_bCheckState ? checkBoxCheckGrayOutColor4 : checkBoxGrayOutColor4;
-                c5 = m_bCheckState ? checkBoxCheckGrayOutColor5 : checkBoxGrayOutColor5;
-                c6 = m_bCheckState ? checkBoxCheckGrayOutColor6 : checkBoxGrayOutColor6;
-                if (m_bCheckState)
+                bool isChecked = m_buttonStatus >= ButtonStatus.bsCheckNormal;
+                c1 = isChecked ? checkBoxCheckGrayOutColor1 : checkBoxGrayOutColor1;
+                c2 = isChecked ? checkBoxCheckGrayOutColor2 : checkBoxGrayOutColor2;
+                c3 = isChecked ? checkBoxCheckGrayOutColor3 : checkBoxGrayOutColor3;
+                c4 = isChecked ? checkBoxCheckGrayOutColor4 : checkBoxGrayOutColor4;
+                c5 = isChecked ? checkBoxCheckGrayOutColor5 : checkBoxGrayOutColor5;
+                c6 = isChecked ? checkBoxCheckGrayOutColor6 : checkBoxGrayOutColor6;
+                if (isChecked)
                 {
                     c7 = checkBoxCheckGrayOutColor7;
                 }
