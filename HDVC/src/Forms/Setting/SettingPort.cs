@@ -499,8 +499,8 @@ namespace HDVC.Forms.Setting
                 textBoxVideoRTPPort.ForeColor = System.Drawing.Color.Black;
 				textBoxSubVideoRTPPort.ForeColor = System.Drawing.Color.Black;
                 int ret = 0;
-                // SaveSetting runs only when something changed since loading or the last good save, and
-                // only when Sipctl_block_invite returns 0. ret stays 0 when nothing changed, so
+                // SaveSetting runs only when something changed since loading or the last good save,
+                // and only when Sipctl_block_invite returns 0. ret stays 0 when nothing changed, so
                 // the success message below also appears in that case. A nonzero
                 // Sipctl_block_invite result is kept in ret, so no success message is shown. A
                 // failed save returns -1 and shows only its error.
