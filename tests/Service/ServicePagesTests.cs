@@ -152,6 +152,22 @@ namespace HDVC.Tests.Service
             Assert.False(ServiceManager.ServiceRegister);
         }
 
+        /// <summary>
+        /// The pages that end a registration, also shown only after a granted precheck: each header
+        /// is tall enough for the localized text it shows.
+        /// </summary>
+        [Fact]
+        public void RegisteredPagesSizeTheirHeadersToTheLocalizedText()
+        {
+            foreach (Form page in new Form[] { new SettingServiceHasRegistered(null), new SettingServiceReregistration1() })
+                using (page)
+                    foreach (string name in new[] { "labelHeader", "labelHeader2" })
+                    {
+                        Label header = Field<Label>(page, name);
+                        Assert.True(header.Height >= header.GetPreferredSize(System.Drawing.Size.Empty).Height, name);
+                    }
+        }
+
         [Fact]
         public void WrongCaptchaIsRefusedAndTheCaptchaPageComesBack()
         {

@@ -30,8 +30,8 @@ namespace HDVC.Forms.Setting
         {
             InitializeComponent();
 
-            SetupMainLayout();
             LoadLocalizeString();
+            SetupMainLayout();
             m_provisionSettting = provisioningData;
         }
 

@@ -46,11 +46,8 @@ namespace HDVC.Forms.Setting
         public SettingServiceReregistration1()
         {
             InitializeComponent();
-            // Layout runs before the localized strings are loaded, so header heights come from the
-            // designer texts. For example, "Registration completed.\r\n" splits into two parts,
-            // giving a height of 40.
-            SetupMainLayout();
             LoadLocalizeString();
+            SetupMainLayout();
         }
         private void SetupMainLayout()
         {
