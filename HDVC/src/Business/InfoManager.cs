@@ -169,13 +169,12 @@ namespace HDVC.Business
 // Macを調べる場合
             else
             {
-                // Only Ethernet-type adapters are searched. If none of them has the IP, the MAC of
-                // the last Ethernet adapter checked is returned rather than an empty string.
+                // Only Ethernet-type adapters are searched. If none of them has the IP, an empty
+                // string is returned.
                 foreach (NetworkInterface adapter in adapters)
                 {
                     if (adapter.NetworkInterfaceType == NetworkInterfaceType.Ethernet)
                     {
-                        physicalAddress = adapter.GetPhysicalAddress().ToString();
                         IPInterfaceProperties properties = adapter.GetIPProperties();
                         foreach (UnicastIPAddressInformation unicast in properties.UnicastAddresses)
                         {
@@ -183,7 +182,7 @@ namespace HDVC.Business
                             {
                                 if (localIPAddress == unicast.Address.ToString())
                                 {
-                                    return physicalAddress;
+                                    return adapter.GetPhysicalAddress().ToString();
                                 }
                             }
                         }
