@@ -40,13 +40,15 @@ namespace HDVC.CustomControl
             get { return m_value; }
             set
             {
-                // An assignment is stored only if it lies within Minimum..Maximum, differs from
-                // the current value and a ValueChanged handler is attached. Otherwise it is
-                // ignored without an error.
-                if (value >= m_mininum && value <= m_maximum && m_value != value && ValueChanged != null)
+                // An assignment is stored only if it lies within Minimum..Maximum and differs from
+                // the current value. Otherwise it is ignored without an error.
+                if (value >= m_mininum && value <= m_maximum && m_value != value)
                 {
                     m_value = value;
-                    ValueChanged.Invoke(this, new EventArgs());
+                    if (ValueChanged != null)
+                    {
+                        ValueChanged.Invoke(this, new EventArgs());
+                    }
                     Invalidate();
                 }
             }
